@@ -1,0 +1,91 @@
+using System;
+using InTheHand.Bluetooth;
+using ZeroFormatter;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Stored with ZeroFormatter and marked [Serializable]. The Index numbers fix the stored
+    /// layout, so renumbering or reusing one stops earlier data from reading back.
+    /// </summary>
+    [Serializable]
+    [ZeroFormattable]
+    public class BLEDevice
+    {
+        [Index(0)]
+        public string Id { get; set; }
+        [Index(1)]
+        public string Name { get; set; }
+        [Index(2)]
+        public int MagTypeFrom { get; set; }
+        [Index(3)]
+        public int Dot { get; set; }
+        [Index(4)]
+        public decimal MinVal { get; set; }
+        [Index(5)]
+        public decimal MaxVal { get; set; }
+        [Index(6)]
+        public decimal Data { get; set; }
+        [Index(7)]
+        public int MagTypeTo { get; set; }
+        [Index(8)]
+        public string Units { get; set; }
+        /// <summary>
+        /// GATT handles belong to the live connection and are excluded from both serializers. A
+        /// deserialized device has null handles until the Set methods are called.
+        /// </summary>
+        [NonSerialized]
+        [IgnoreFormat]
+        private GattCharacteristic IntenalUniChar;
+        [NonSerialized]
+        [IgnoreFormat]
+        private GattCharacteristic IntenalValueChar;
+        [NonSerialized]
+        [IgnoreFormat]
+        private BluetoothDevice IntenalInnerDevice;
+        [IgnoreFormat]
+        public GattCharacteristic GetUnitChar => this.IntenalUniChar;
+        [IgnoreFormat]
+        public GattCharacteristic GetValueChar => this.IntenalValueChar;
+        [IgnoreFormat]
+        public BluetoothDevice GetInnerDevice => this.IntenalInnerDevice;
+
+        public void SetUnitChar(GattCharacteristic unitChar) => this.IntenalUniChar = unitChar;
+
+        public void SetValueChar(GattCharacteristic valueChar) => this.IntenalValueChar = valueChar;
+
+        public void SetInnerDevice(BluetoothDevice innerDevice) => this.IntenalInnerDevice = innerDevice;
+
+        /// <summary>
+        /// Limits scaled by 10^Dot. Example: MinVal -100, MaxVal 60000, Dot 2 give a range of -1.0
+        /// to 600.0.
+        /// </summary>
+        [IgnoreFormat]
+        public RangeTP RangeTP {
+            get {
+                return new RangeTP() { Min = (double)(MinVal / Divisor), Max = (double)(MaxVal / Divisor), R = 100.0 };
+            }
+        }
+        /// <summary>
+        /// Same example with a Bar code: "-1 to 600 bar", with values rounded to 2 decimals.
+        /// </summary>
+        [IgnoreFormat]
+        public string Label => $"{ Math.Round(MinVal / Divisor, 2)} to { Math.Round(MaxVal / Divisor, 2)} {BLEHelper.GetAliasLabel(MagTypeFrom)}";
+        [IgnoreFormat]
+        public string DefaultUnits => BLEHelper.GetAliasLabel(MagTypeFrom) ?? "";
+        /// <summary>
+        /// Dot 0 gives a divisor of 1, so raw values are used as they are.
+        /// </summary>
+        [IgnoreFormat]
+        private decimal Divisor => (decimal)Math.Pow(10, Dot);
+        [IgnoreFormat]
+        public int State => 4;
+        /// <summary>
+        /// Example: Data 12345 with Dot 3 gives 12.345.
+        /// </summary>
+        [IgnoreFormat]
+        public decimal ScaledData => Data / Divisor;
+        [IgnoreFormat]
+        public string Range => Label;
+    }
+}

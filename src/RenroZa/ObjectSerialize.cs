@@ -1,0 +1,452 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using ZeroFormatter;
+
+
+
+namespace RenroZa
+{
+    public static class ObjectSerialize
+    {
+        public static byte[] SerializeN(this CSensorLogic obj)
+        {
+
+            try
+            {
+
+                if (obj == null)
+                {
+                    return null;
+                }
+                var sBaseDir = Application.StartupPath + "\\Tests\\" + obj.StartTime.ToString("yyyyMMdd") + "\\" + obj.TestName;
+                Directory.CreateDirectory(sBaseDir);
+                string details = sBaseDir + "\\details.xml";
+                var test = new CTest(obj.TestName
+                                    , obj.TestComments
+                                    , obj.StartTime.ToString("yyyyMMddHHmmss")
+                                    , obj.StopTime.ToString("yyyyMMddHHmmss")
+                                    , obj.DurationSeconds.ToString()
+                                    , obj.Annotations, obj.StartTime);
+                obj.mTest = test;
+
+               
+
+                using (StreamWriter writeStream = new StreamWriter(details))
+                {
+                    XmlSerializer sw = new XmlSerializer(typeof(CTest));
+                    sw.Serialize(writeStream, test);
+                    writeStream.Flush();
+                }
+
+                // serializar los sensores
+                obj.sensorNames = obj.dSensors.Values.Select(x => x.SensorName).ToList<string>();
+                Parallel.ForEach(obj.dSensors.Values, sensor =>
+                {
+                    using (var fs = new FileStream(sBaseDir + "\\" + sensor.SensorName + ".dat", FileMode.Create, System.IO.FileAccess.ReadWrite))
+                    {
+                        WriteBytes(fs, sensor);
+                        System.Runtime.GCSettings.LargeObjectHeapCompactionMode = System.Runtime.GCLargeObjectHeapCompactionMode.CompactOnce;
+                        GC.Collect();
+                    }
+
+
+
+                });
+
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(ms, obj);
+                    var dataCompress = Compress(ms.ToArray());
+                    using (var fs = new FileStream(sBaseDir + "\\test.dat", FileMode.Create, System.IO.FileAccess.Write))
+                    {
+
+                        fs.Write(dataCompress, 0, dataCompress.Length);
+                    }
+                }
+
+
+                return new byte[1];
+            }
+            catch (Exception)
+            {
+                return null;
+
+            }
+        }
+        private static void WriteBytes(System.IO.FileStream fs, CSensor sensor)
+        {
+
+            lock (CSensor._lockerSensor)
+            {
+                var data = ZeroFormatterSerializer.Serialize(sensor.dPairVal.ToDictionary(x => x.Key, x => new Tuple<long, double>(x.Value.dt.Ticks, x.Value.Val)));
+                fs.Write(data, 0, data.Length);
+            }
+
+
+
+
+        }
+        public static CSensorLogic DeSerializeN(string sFileName)
+        {
+            CSensorLogic obj = InternalDeSerializeN(sFileName);
+            System.Runtime.GCSettings.LargeObjectHeapCompactionMode = System.Runtime.GCLargeObjectHeapCompactionMode.CompactOnce;
+            GC.Collect();
+            return obj;
+
+        }
+        private static CSensorLogic InternalDeSerializeN(string sFileName)
+        {
+
+            CSensorLogic obj = null;
+            var dirpath = Path.GetDirectoryName(sFileName);
+
+            var alltest = File.ReadAllBytes(sFileName);
+            using (MemoryStream ms = new MemoryStream())
+            {
+                BinaryFormatter formatter = new BinaryFormatter();
+                var dataUnompress = Decompress(alltest);
+                ms.Write(dataUnompress, 0, dataUnompress.Length);
+                ms.Seek(0, SeekOrigin.Begin);
+                obj = (CSensorLogic)formatter.UnsafeDeserialize(ms, null);
+
+                foreach (var item in obj.dSensors.Keys)
+                {
+                    var allBytes = File.ReadAllBytes(dirpath + "\\" + item + ".dat");
+                    var dicRdkeys = ZeroFormatterSerializer.Deserialize<Dictionary<int, Tuple<long, double>>>(allBytes);
+                    lock(CSensor._lockerSensor)
+                    {
+                        obj.dSensors[item].dPairVal = dicRdkeys.ToDictionary(y => y.Key, y => new CPairVal(new DateTime(y.Value.Item1),y.Value.Item2));
+                    }
+
+                   
+                }
+
+
+
+            }
+
+
+            return obj;
+        }
+        public static byte[] Serialize(this CSensorLogic obj)
+        {
+
+            try
+            {
+
+                if (obj == null)
+                {
+                    return null;
+                }
+                var sBaseDir = Application.StartupPath + "\\Tests\\" + DateTime.Now.ToString("yyyyMMdd") + "\\" + obj.TestName;
+                Directory.CreateDirectory(sBaseDir);
+                string details = sBaseDir + "\\details.xml";
+                var test = new CTest(obj.TestName
+                                    , obj.TestComments
+                                    , obj.StartTime.ToString("yyyyMMddHHmmss")
+                                    , obj.StopTime.ToString("yyyyMMddHHmmss")
+                                    , obj.DurationSeconds.ToString()
+                                    , obj.Annotations, obj.StartTime);
+                obj.mTest = test;
+
+                using (StreamWriter writeStream = new StreamWriter(details))
+                {
+                    XmlSerializer sw = new XmlSerializer(typeof(CTest));
+                    sw.Serialize(writeStream, test);
+                    writeStream.Flush();
+                }
+
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(ms, obj);
+                    var dataCompress = Compress(ms.ToArray());
+                    using (var fs = new FileStream(sBaseDir + "\\test.dat", FileMode.Create, System.IO.FileAccess.Write))
+                    {
+
+                        fs.Write(dataCompress, 0, dataCompress.Length);
+                    }
+
+                    return dataCompress;
+                }
+
+
+            }
+            catch (Exception)
+            {
+                return null;
+
+            }
+        }
+        public static object DeSerialize(string sFileName)
+        {
+            try
+            {
+                var alltest = File.ReadAllBytes(sFileName);
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    var dataUnompress = Decompress(alltest);
+                    ms.Write(dataUnompress, 0, dataUnompress.Length);
+                    ms.Seek(0, SeekOrigin.Begin);
+                    return formatter.UnsafeDeserialize(ms, null);
+
+                }
+
+
+            }
+            catch (Exception ex)
+            {
+                var r = ex.ToString();
+
+            } return null;
+        }
+
+        public static byte[] SerializeTimed(CAllTimed obj)
+        {
+
+            try
+            {
+
+                if (obj == null)
+                {
+                    return null;
+                }
+                var sBaseDir = Application.StartupPath;
+                string path = sBaseDir + "\\timedTests.dat";
+
+                using (StreamWriter writeStream = new StreamWriter(path))
+                {
+                    XmlSerializer sw = new XmlSerializer(typeof(CAllTimed));
+                    sw.Serialize(writeStream, obj);
+                    writeStream.Flush();
+                }
+
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(ms, obj);
+                    var dataCompress = Compress(ms.ToArray());
+                    using (var fs = new FileStream(path, FileMode.Create, System.IO.FileAccess.Write))
+                    {
+
+                        fs.Write(dataCompress, 0, dataCompress.Length);
+                    }
+
+                    return dataCompress;
+                    
+                }
+
+
+            }
+            catch (Exception)
+            {
+                return null;
+
+            }
+        }
+        public static byte[] SerializeTrigger(CAllTriggered obj)
+        {
+
+            try
+            {
+
+                if (obj == null)
+                {
+                    return null;
+                }
+                var sBaseDir = Application.StartupPath;
+                string path = sBaseDir + "\\triggered.dat";
+
+                using (StreamWriter writeStream = new StreamWriter(path))
+                {
+                    XmlSerializer sw = new XmlSerializer(typeof(CAllTriggered));
+                    sw.Serialize(writeStream, obj);
+                    writeStream.Flush();
+                }
+
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(ms, obj);
+                    var dataCompress = Compress(ms.ToArray());
+                    using (var fs = new FileStream(path, FileMode.Create, System.IO.FileAccess.Write))
+                    {
+
+                        fs.Write(dataCompress, 0, dataCompress.Length);
+                    }
+
+                    return dataCompress;
+
+                }
+
+
+            }
+            catch (Exception)
+            {
+                return null;
+
+            }
+        }
+        public static byte[] SerializeSensorConfig(CSensor obj)
+        {
+
+            try
+            {
+
+                if (obj == null)
+                {
+                    return null;
+                }
+                Form_Dashboard.SensorConfig.mSensorConfig[obj.SensorSerialCode] = obj;
+                var sBaseDir = Application.StartupPath;
+                var preconfDir = sBaseDir + "\\Preconf";
+                Directory.CreateDirectory(preconfDir);
+                string path = preconfDir+ "\\sensorconfig.dat";
+
+               
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(ms, Form_Dashboard.SensorConfig);
+                    var dataCompress = Compress(ms.ToArray());
+                    using (var fs = new FileStream(path, FileMode.Create, System.IO.FileAccess.Write))
+                    {
+
+                        fs.Write(dataCompress, 0, dataCompress.Length);
+                    }
+
+                    return dataCompress;
+
+                }
+
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+                return null;
+
+            }
+        }
+
+        public static List<CTest> LoadTestsDetailsByDate(bool bDate ,bool bComments, DateTime dtSelectedDateInit, DateTime dtSelectedDateEnd, string testComments)
+        {
+
+            try
+            {
+
+                var l_tests = new List<CTest>();
+
+                var dirpath = Application.StartupPath + "\\Tests\\";
+
+                var l_date_ordered = Directory.GetDirectories(dirpath).ToList().OrderByDescending(p => p);
+                var date1 = dtSelectedDateInit.ToString("yyyyMMdd");
+                var date2 = dtSelectedDateEnd.ToString("yyyyMMdd");
+
+                foreach (var dir in l_date_ordered)
+                {
+
+                    var d = Path.GetFileName(dir);
+                    if(bDate)
+                    {
+                        if (d.CompareTo(date1) < 0 || d.CompareTo(date2) > 0)
+                        {
+                            continue;
+                        }
+                    }
+
+
+                    var subPath = Application.StartupPath + "\\Tests\\" + d;
+                    var alldirs = System.IO.Directory.GetDirectories(subPath);
+
+                    foreach (string dirtest in alldirs)
+                    {
+                        var xmlfiles = System.IO.Directory.GetFiles(dirtest, "*.xml");
+
+                        foreach (string filepath in xmlfiles)
+                        {
+                            using (FileStream readStream = File.OpenRead(filepath))
+                            {
+                                XmlSerializer sr = new XmlSerializer(typeof(CTest));
+                                CTest tests = sr.Deserialize(readStream) as CTest;
+
+                                tests.SubPath = dirtest;
+                                var sc = "";
+                                foreach(var c in tests.TestComments)
+                                {
+                                    sc = sc + c + " ";
+
+                                }
+                                if (!bComments || sc.ToLower().Contains(testComments.ToLower()))
+                                {
+                                    l_tests.Add(tests);
+                                }
+                            }
+                        }
+                    }
+                }
+
+                return l_tests.OrderByDescending(x => x.DateTimeStart).ToList();
+
+
+            }
+            catch (Exception)
+            {
+            }
+            return null;
+
+        }
+
+        public static byte[] Compress(byte[] input)
+        {
+            using (var result = new MemoryStream())
+            {
+
+
+                using (var compressionStream = new GZipStream(result, CompressionMode.Compress))
+                {
+                    compressionStream.Write(input, 0, input.Length);
+
+                }
+
+                return result.ToArray();
+
+            }
+        }
+
+        public static byte[] Decompress(byte[] input)
+        {
+            using (var result = new MemoryStream())
+            {
+                using (var ms = new MemoryStream(input))
+                {
+
+                    using (var gZipStream = new GZipStream(ms, CompressionMode.Decompress))
+                    {
+                        gZipStream.CopyTo(result);
+                    }
+
+                }
+
+                return result.ToArray();
+
+            }
+        }
+
+
+
+
+    }
+
+
+}
