@@ -1,11 +1,9 @@
-using CustomControls;
-using CustomControls.Msgs;
 using InTheHand.Bluetooth;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static RenroZa.MbComm;
+using MbComm;
 
 namespace RenroZa
 {

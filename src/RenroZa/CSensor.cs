@@ -9,14 +9,12 @@ using System.Drawing.Drawing2D;
 using System.IO.Ports;
 using System.Windows.Forms;
 using ZeroFormatter;
-using InTheHand.Bluetooth;
 using System.Threading;
 using System.Management;
 using System.Security.Cryptography.X509Certificates;
 using static System.Net.Mime.MediaTypeNames;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
-using Microsoft.Toolkit.Forms.UI.Controls.WebView;
 using System.Dynamic;
 
 namespace RenroZa

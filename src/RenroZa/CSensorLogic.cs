@@ -6,7 +6,6 @@ using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using System.Linq;
-using RenroZa.ModBus;
 using static MbComm.MbProcess;
 
 namespace RenroZa

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using ZedGraph;
-using QuarovanWireless;
-using StandardFormsCollection;
 using System.Management;
 using System.Xml.Serialization;
 

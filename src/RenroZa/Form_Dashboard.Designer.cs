@@ -1,4 +1,3 @@
-using CustomControls;
 using RenroZa.Properties;
 using System;
 using System.ComponentModel;

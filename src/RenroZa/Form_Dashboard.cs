@@ -1,4 +1,3 @@
-using RenroZa.CustomComponents;
 using RenroZa.Properties;
 using System;
 using System.Collections.Generic;

@@ -31,7 +31,7 @@ namespace RenroZa
             float len = RunDateFont.GetWidthPoint(text, 8);
 
             Rectangle pageSize = document.PageSize;
-            cb.SetRGBColorFill(100, 100, 100);
+            cb.SetRgbColorFill(100, 100, 100);
             cb.BeginText();
             cb.SetFontAndSize(RunDateFont, 8);
             cb.SetTextMatrix(document.LeftMargin, pageSize.GetBottom(document.BottomMargin) - 30);

@@ -1,5 +1,4 @@
 using CsvHelper;
-using QuarovanWireless;
 using System;
 using System.Diagnostics;
 using System.Drawing.Printing;
@@ -10,7 +9,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Xml.Serialization;
 
-using ZedGraph;
 
 namespace RenroZa
 {

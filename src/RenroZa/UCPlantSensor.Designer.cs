@@ -1,4 +1,3 @@
-using Controls.OwnControls;
 
 namespace RenroZa
 {

@@ -1,14 +1,10 @@
-using Controls.OwnControls;
 using MbComm;
-using MbComm.Common;
-using MbComm.Properties;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Windows.Controls;
 using System.Windows.Forms;
 
 namespace RenroZa

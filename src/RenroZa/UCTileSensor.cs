@@ -1,4 +1,3 @@
-using CustomControls;
 using MbComm;
 using System;
 using System.Drawing;
