@@ -4,8 +4,11 @@ set -u
 cd "$(dirname "$0")/.."
 dotnet build tests/RenroZa.Tests/RenroZa.Tests.csproj -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# The gateway stand-in's pseudo-terminal needs the modem-line shim (stubs/ptyshim).
+shim=$PWD/stubs/ptyshim/ptyshim.so
+[ -f "$shim" ] || gcc -shared -fPIC -O2 -o "$shim" stubs/ptyshim/ptyshim.c -ldl || exit 1
 result=$(mktemp --suffix .xml)
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/RenroZa.Tests/bin/Debug/net48/RenroZa.Tests.dll -noshadow -xml "$result"
+MONO_IOMAP=all LD_PRELOAD="$shim" xvfb-run -a mono "$runner" tests/RenroZa.Tests/bin/Debug/net48/RenroZa.Tests.dll -noshadow -xml "$result"
 code=$?
 python3 - "$result" <<'PY' || code=1
 import sys, xml.etree.ElementTree as ET

@@ -33,6 +33,14 @@ namespace MbComm
 		public static UInt16 uiDataBaseRegisterAddr = 0;
 
 		public static List<WDevice> devicesDetected = new List<WDevice>();
+
+		/// <summary>
+		/// States of a channel's reading, as WDevice.State gives them.
+		/// </summary>
+		public static class DataState
+		{
+			public const int BadNoConnect = (int)STATE.NOK;
+		}
 #endregion
 
 		/// <summary>

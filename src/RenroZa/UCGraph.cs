@@ -245,7 +245,7 @@ namespace RenroZa
 
             // Outside a loaded test, this restores the Y scale last chosen in the single-area
             // scale dialog; see chart1_MouseDown.
-            if (!Form_Dashboard.UsingTest && Form_Dashboard.LastYMax != Double.NaN && Form_Dashboard.LastYMin != Double.NaN)
+            if (!Form_Dashboard.UsingTest && !double.IsNaN(Form_Dashboard.LastYMax) && !double.IsNaN(Form_Dashboard.LastYMin))
             {
                 chart1.ChartAreas[0].AxisY.Maximum = Form_Dashboard.LastYMax;
                 chart1.ChartAreas[0].AxisY.Minimum = Form_Dashboard.LastYMin;

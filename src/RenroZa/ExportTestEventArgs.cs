@@ -1,0 +1,11 @@
+using System;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Event data of ExportTestEventHandler and GoToTestEventHandler.
+    /// </summary>
+    public class ExportTestEventArgs : EventArgs
+    {
+    }
+}

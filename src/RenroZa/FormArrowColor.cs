@@ -1,0 +1,66 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Dialog to pick the colour of a plant-view arrow, optionally for all arrows.
+    /// </summary>
+    public class FormArrowColor : Form
+    {
+        public Color selectedColor = Color.Black;
+        public bool bApplyAll = false;
+        private readonly Panel pnlColor;
+        private readonly CheckBox chkAll;
+
+        public FormArrowColor()
+        {
+            Text = "Arrow Settings";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            BackColor = Color.FromArgb(26, 36, 46);
+            ForeColor = Color.White;
+            Font = new Font("Segoe UI", 10F);
+            ClientSize = new Size(300, 140);
+
+            var lbl = new Label { Text = "Arrow colour", Location = new Point(15, 18), AutoSize = true };
+            pnlColor = new Panel { Location = new Point(130, 15), Size = new Size(60, 26), BorderStyle = BorderStyle.FixedSingle, Cursor = Cursors.Hand };
+            var btnPick = FlatButton("Change...", new Point(200, 14), DialogResult.None);
+            chkAll = new CheckBox { Text = "Apply to all arrows", Location = new Point(15, 55), AutoSize = true };
+            var btnOk = FlatButton("OK", new Point(110, 95), DialogResult.OK);
+            var btnCancel = FlatButton("Cancel", new Point(200, 95), DialogResult.Cancel);
+
+            pnlColor.Click += PickColor;
+            btnPick.Click += PickColor;
+            btnOk.Click += (s, e) => bApplyAll = chkAll.Checked;
+            AcceptButton = btnOk;
+            CancelButton = btnCancel;
+            Controls.AddRange(new Control[] { lbl, pnlColor, btnPick, chkAll, btnOk, btnCancel });
+            SetColor(selectedColor);
+        }
+
+        public void SetColor(Color color)
+        {
+            selectedColor = color;
+            pnlColor.BackColor = color;
+        }
+
+        private void PickColor(object sender, EventArgs e)
+        {
+            using (var dlg = new ColorDialog { Color = selectedColor, FullOpen = true })
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    SetColor(dlg.Color);
+            }
+        }
+
+        private static Button FlatButton(string text, Point location, DialogResult result)
+        {
+            var b = new Button { Text = text, Location = location, Size = new Size(85, 28), DialogResult = result, FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
+            b.FlatAppearance.BorderColor = Color.FromArgb(138, 146, 153);
+            return b;
+        }
+    }
+}

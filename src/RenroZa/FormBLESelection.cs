@@ -1,0 +1,65 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Lets the user tick the Bluetooth sensors to use. OK writes the ticks into the CDefaultBles
+    /// and saves it to Bles.xml; Cancel leaves the saved choice as it was.
+    /// </summary>
+    public class FormBLESelection : Form
+    {
+        private readonly CDefaultBles bles;
+        private readonly CheckedListBox clbSensors;
+
+        public FormBLESelection(CDefaultBles bles)
+        {
+            this.bles = bles;
+            Text = "Bluetooth sensors";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterScreen;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            TopMost = true;
+            BackColor = Color.FromArgb(26, 36, 46);
+            ForeColor = Color.White;
+            Font = new Font("Segoe UI", 9.75F);
+            ClientSize = new Size(380, 330);
+
+            Controls.Add(new Label { Text = "Tick the Bluetooth sensors to use:", Location = new Point(12, 10), AutoSize = true });
+            clbSensors = new CheckedListBox { Location = new Point(12, 36), Size = new Size(356, 240), CheckOnClick = true, BorderStyle = BorderStyle.FixedSingle, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
+            foreach (var b in bles.Bles)
+                clbSensors.Items.Add(string.IsNullOrEmpty(b.Name) ? b.Id : b.Name + "  (" + b.Id + ")", b.Enabled);
+            Controls.Add(clbSensors);
+
+            // OK closes from its handler, once the choice is saved.
+            var btnOk = AddButton("OK", DialogResult.None, 182);
+            btnOk.Click += btnOk_Click;
+            AcceptButton = btnOk;
+            CancelButton = AddButton("Cancel", DialogResult.Cancel, 278);
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            for (int i = 0; i < bles.Bles.Count; i++)
+                bles.Bles[i].Enabled = clbSensors.GetItemChecked(i);
+            try
+            {
+                CDefaultBles.SaveDefaultBles(bles);
+                DialogResult = DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                new MessageInfo("The selection could not be saved: " + ex.Message).ShowDialog(this);
+            }
+        }
+
+        private Button AddButton(string text, DialogResult r, int x)
+        {
+            var b = new Button { Text = text, DialogResult = r, Location = new Point(x, 288), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
+            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
+            Controls.Add(b);
+            return b;
+        }
+    }
+}

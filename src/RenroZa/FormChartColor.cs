@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Chart colour dialog: chart background, axis labels and one colour per sensor, each picked
+    /// with a ColorDialog. Sensor picks go to mTempColor; OK makes them the sensors' colours and
+    /// saves the chart colours as the defaults (CDefaultChartColor).
+    /// </summary>
+    public class FormChartColor : Form
+    {
+        public Dictionary<string, CSensor> dSensors = new Dictionary<string, CSensor>();
+        private CSensorLogic mSensorLogic;
+        private readonly Button btnBack, btnLabels;
+        private readonly FlowLayoutPanel pnlSensors;
+
+        public FormChartColor()
+        {
+            Text = "Chart colours";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            BackColor = Color.FromArgb(26, 36, 46);
+            ForeColor = Color.White;
+            Font = new Font("Segoe UI", 9.75F);
+            ClientSize = new Size(340, 420);
+
+            Controls.Add(new Label { Text = "Chart background", Location = new Point(12, 16), AutoSize = true });
+            btnBack = Chip(Color.White, null);
+            btnBack.Location = new Point(250, 12);
+            Controls.Add(new Label { Text = "Axis labels", Location = new Point(12, 52), AutoSize = true });
+            btnLabels = Chip(Color.Black, null);
+            btnLabels.Location = new Point(250, 48);
+            Controls.Add(btnBack);
+            Controls.Add(btnLabels);
+
+            Controls.Add(new Label { Text = "Sensors", Location = new Point(12, 90), AutoSize = true, Font = new Font("Segoe UI", 9.75F, FontStyle.Bold) });
+            pnlSensors = new FlowLayoutPanel { Location = new Point(12, 114), Size = new Size(316, 252), AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.FromArgb(32, 43, 56) };
+            Controls.Add(pnlSensors);
+
+            var btnOk = AddButton("OK", DialogResult.OK, 142);
+            btnOk.Click += btnOk_Click;
+            AcceptButton = btnOk;
+            ActiveControl = btnOk;
+            CancelButton = AddButton("Cancel", DialogResult.Cancel, 238);
+        }
+
+        public void SetSensorLogic(CSensorLogic sensorLogic)
+        {
+            mSensorLogic = sensorLogic;
+        }
+
+        public void SetSensors(Dictionary<string, CSensor> sensors)
+        {
+            dSensors = sensors ?? new Dictionary<string, CSensor>();
+            pnlSensors.Controls.Clear();
+            foreach (var s in dSensors.Values)
+            {
+                s.mTempColor = s.mColor;
+                var row = new Panel { Size = new Size(290, 32), Margin = new Padding(0) };
+                row.Controls.Add(new Label { Text = s.DisplayName, Location = new Point(4, 6), Size = new Size(220, 20), AutoEllipsis = true });
+                var chip = Chip(s.mColor, c => s.mTempColor = c);
+                chip.Location = new Point(234, 3);
+                row.Controls.Add(chip);
+                pnlSensors.Controls.Add(row);
+            }
+        }
+
+        public void SetColor(Color back, Color labels)
+        {
+            btnBack.BackColor = back;
+            btnLabels.BackColor = labels;
+        }
+
+        public Tuple<Color, Color> GetColors()
+        {
+            return Tuple.Create(btnBack.BackColor, btnLabels.BackColor);
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            foreach (var s in dSensors.Values)
+            {
+                s.mColor = s.mTempColor;
+                s.CreateCircle();
+                mSensorLogic?.CheckImages(s);
+            }
+            try
+            {
+                CDefaultChartColor.Save(btnBack.BackColor, btnLabels.BackColor);
+            }
+            catch { }
+        }
+
+        // A colour swatch that opens a ColorDialog; onPick receives the chosen colour.
+        private Button Chip(Color c, Action<Color> onPick)
+        {
+            var b = new Button { Size = new Size(60, 24), FlatStyle = FlatStyle.Flat, BackColor = c, UseVisualStyleBackColor = false };
+            b.FlatAppearance.BorderColor = Color.Gray;
+            b.Click += (s, e) =>
+            {
+                using (var dlg = new ColorDialog { Color = b.BackColor, FullOpen = true })
+                {
+                    if (dlg.ShowDialog(this) != DialogResult.OK) return;
+                    b.BackColor = dlg.Color;
+                    onPick?.Invoke(dlg.Color);
+                }
+            };
+            return b;
+        }
+
+        private Button AddButton(string text, DialogResult r, int x)
+        {
+            var b = new Button { Text = text, DialogResult = r, Location = new Point(x, 378), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
+            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
+            Controls.Add(b);
+            return b;
+        }
+    }
+}

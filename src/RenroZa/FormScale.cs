@@ -1,0 +1,120 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Y axis range of a chart area: automatic, or a maximum and minimum (checked to be numbers with
+    /// max > min before OK closes). In the split-graph view it also offers the sensor's colour.
+    /// </summary>
+    public class FormScale : Form
+    {
+        private readonly bool bMultiArea;
+        private readonly CheckBox chkAuto;
+        private readonly TextBox txtMax, txtMin;
+        private readonly Label lblColor;
+        private readonly Button btnColor;
+        private double yMax, yMin;
+        private Color? newColor;
+
+        public FormScale(bool multiArea)
+        {
+            bMultiArea = multiArea;
+            Text = "Y axis scale";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            BackColor = Color.FromArgb(26, 36, 46);
+            ForeColor = Color.White;
+            Font = new Font("Segoe UI", 9.75F);
+            ClientSize = new Size(260, 210);
+
+            chkAuto = new CheckBox { Text = "Automatic", Location = new Point(16, 12), AutoSize = true };
+            chkAuto.CheckedChanged += (s, e) => txtMax.Enabled = txtMin.Enabled = !chkAuto.Checked;
+            Controls.Add(chkAuto);
+            txtMax = AddField("Maximum", 46);
+            txtMin = AddField("Minimum", 80);
+            lblColor = new Label { Text = "Sensor colour", Location = new Point(16, 118), AutoSize = true, Visible = false };
+            btnColor = new Button { Location = new Point(110, 114), Size = new Size(60, 24), FlatStyle = FlatStyle.Flat, UseVisualStyleBackColor = false, Visible = false };
+            btnColor.FlatAppearance.BorderColor = Color.Gray;
+            btnColor.Click += btnColor_Click;
+            Controls.Add(lblColor);
+            Controls.Add(btnColor);
+
+            // OK closes from its handler, only once the range is valid.
+            var btnOk = AddButton("OK", DialogResult.None, 62);
+            btnOk.Click += btnOk_Click;
+            AcceptButton = btnOk;
+            CancelButton = AddButton("Cancel", DialogResult.Cancel, 158);
+        }
+
+        /// <summary>Current range and sensor colour; no usable range starts as automatic.</summary>
+        public void SetAll(double yMax, double yMin, Color? axisColor)
+        {
+            txtMax.Text = yMax.ToString(CultureInfo.CurrentCulture);
+            txtMin.Text = yMin.ToString(CultureInfo.CurrentCulture);
+            chkAuto.Checked = !(yMax > yMin);
+            lblColor.Visible = btnColor.Visible = bMultiArea && axisColor.HasValue;
+            if (axisColor.HasValue) btnColor.BackColor = axisColor.Value;
+        }
+
+        public Tuple<bool, double, double> GetScale()
+        {
+            return Tuple.Create(chkAuto.Checked, yMax, yMin);
+        }
+
+        public Color? GetColor()
+        {
+            return newColor;
+        }
+
+        private static bool TryParse(string s, out double d)
+        {
+            return (double.TryParse(s, NumberStyles.Float, CultureInfo.CurrentCulture, out d)
+                || double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                && !double.IsNaN(d) && !double.IsInfinity(d);
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            string error = null;
+            if (!chkAuto.Checked)
+            {
+                if (!TryParse(txtMax.Text, out yMax) || !TryParse(txtMin.Text, out yMin))
+                    error = "Maximum and minimum must be numbers.";
+                else if (yMax <= yMin || double.IsInfinity(yMax - yMin))
+                    error = "The maximum must be greater than the minimum.";
+            }
+            if (error == null) DialogResult = DialogResult.OK;
+            else new MessageInfo(error).ShowDialog(this);
+        }
+
+        private void btnColor_Click(object sender, EventArgs e)
+        {
+            using (var dlg = new ColorDialog { Color = btnColor.BackColor, FullOpen = true })
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK) return;
+                btnColor.BackColor = dlg.Color;
+                newColor = dlg.Color;
+            }
+        }
+
+        private TextBox AddField(string caption, int y)
+        {
+            Controls.Add(new Label { Text = caption, Location = new Point(16, y + 3), AutoSize = true });
+            var t = new TextBox { Location = new Point(110, y), Size = new Size(134, 24), BorderStyle = BorderStyle.FixedSingle, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
+            Controls.Add(t);
+            return t;
+        }
+
+        private Button AddButton(string text, DialogResult r, int x)
+        {
+            var b = new Button { Text = text, DialogResult = r, Location = new Point(x, 168), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
+            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
+            Controls.Add(b);
+            return b;
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Dialog listing the connected sensors (name and serial) to pick one for a canvas sensor tile.
+    /// </summary>
+    public class FormSelectSensor : Form
+    {
+        public CSensor SelectedSensor = null;
+        private readonly ListView lvSensors;
+
+        public FormSelectSensor()
+        {
+            Text = "Select Sensor";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            BackColor = Color.FromArgb(26, 36, 46);
+            ForeColor = Color.White;
+            Font = new Font("Segoe UI", 10F);
+            ClientSize = new Size(360, 320);
+
+            lvSensors = new ListView
+            {
+                Location = new Point(15, 15), Size = new Size(330, 245), View = View.Details, FullRowSelect = true, MultiSelect = false,
+                HideSelection = false, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White, BorderStyle = BorderStyle.FixedSingle
+            };
+            lvSensors.Columns.Add("Sensor", 190);
+            lvSensors.Columns.Add("Serial", 130);
+            lvSensors.SelectedIndexChanged += (s, e) => SelectedSensor = lvSensors.SelectedItems.Count > 0 ? (CSensor)lvSensors.SelectedItems[0].Tag : null;
+            lvSensors.DoubleClick += (s, e) => { if (SelectedSensor != null) DialogResult = DialogResult.OK; };
+            var btnOk = FlatButton("OK", new Point(170, 278), DialogResult.OK);
+            var btnCancel = FlatButton("Cancel", new Point(260, 278), DialogResult.Cancel);
+
+            AcceptButton = btnOk;
+            CancelButton = btnCancel;
+            Controls.AddRange(new Control[] { lvSensors, btnOk, btnCancel });
+        }
+
+        public void SetSensors(Dictionary<string, CSensor> sensors)
+        {
+            lvSensors.Items.Clear();
+            foreach (CSensor sensor in sensors.Values)
+                lvSensors.Items.Add(new ListViewItem(new[] { sensor.DisplayName, sensor.SensorSerialCode }) { Tag = sensor });
+            SelectedSensor = null;
+            if (lvSensors.Items.Count > 0)
+            {
+                lvSensors.Items[0].Selected = true;
+                SelectedSensor = (CSensor)lvSensors.Items[0].Tag;
+            }
+        }
+
+        private static Button FlatButton(string text, Point location, DialogResult result)
+        {
+            var b = new Button { Text = text, Location = location, Size = new Size(85, 28), DialogResult = result, FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
+            b.FlatAppearance.BorderColor = Color.FromArgb(138, 146, 153);
+            return b;
+        }
+    }
+}

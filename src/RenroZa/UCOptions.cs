@@ -1,0 +1,363 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Test Setup page: edits the start-up options (StartUpOtions, applied through COptions), saves
+    /// the last recorded test under a name and exports the zoomed range of the test as PDF.
+    /// </summary>
+    public class UCOptions : UserControl
+    {
+        private static readonly string[] PressureNames = { "bar", "psi", "mbar", "kPa", "MPa" };
+        private static readonly string[] TempNames = { "ºC", "ºF" };
+        private static readonly string[] Formats = { "0.0", "0.00", "0.000", "0.0000" };
+        private static readonly Color BackDark = Color.FromArgb(26, 36, 46), BackField = Color.FromArgb(32, 43, 56);
+
+        private CSensorLogic mSensorLogic;
+        private readonly FlowLayoutPanel flow;
+        private readonly ComboBox cbPressureUnits, cbPressureType, cbTempUnits, cbVUnits, cbIUnits, cbAcUnits,
+            cbPressureFormat, cbTempFormat, cbXAxis, cbScanRate, cbFilterType, cbCsv;
+        private readonly TextBox txtSensorVariables, txtPressureInterval, txtTempInterval, txtTriggerOffset, txtHigh, txtLow,
+            txtAlarmTime, txtAlarmType, txtAlarmDelay, txtFilterN, txtFilterT, txtFilterNMoving, txtTestName, txtComments;
+        private readonly CheckBox chkHideMaxMin, chkTimeZero, chkWireless, chkBle, chkScheduler, chkTrigger, chkSound,
+            chkAlarmDelay, chkFilter;
+
+        public event SaveTestEventHandler SaveTest;
+
+        public UCOptions()
+        {
+            BackColor = BackDark;
+            ForeColor = Color.White;
+            Font = new Font("Segoe UI", 9.75F);
+            flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, Padding = new Padding(6) };
+            Controls.Add(flow);
+
+            var t = Group("Units");
+            cbPressureUnits = Combo(t, "Pressure", PressureNames);
+            cbPressureType = Combo(t, "Pressure reference", "Absolute", "Gauge");
+            cbTempUnits = Combo(t, "Temperature", TempNames);
+            cbVUnits = Combo(t, "Voltage", "V", "mV");
+            cbIUnits = Combo(t, "Current", "A", "mA");
+            cbAcUnits = Combo(t, "AC voltage", "Vac", "mVac");
+
+            t = Group("Display");
+            cbPressureFormat = Combo(t, "Pressure format", Formats);
+            cbTempFormat = Combo(t, "Temperature format", Formats);
+            cbXAxis = Combo(t, "X axis", "Seconds", "Minutes", "HH:mm:ss", "ddMMyy/HH:mm:ss");
+            cbCsv = Combo(t, "CSV delimiter", "Comma (,)", "Semicolon (;)", "Tab");
+            txtSensorVariables = Num(t, "Sensor variables");
+            chkHideMaxMin = Check(t, "Hide max/min");
+            chkTimeZero = Check(t, "Time axis from zero");
+
+            t = Group("Acquisition");
+            cbScanRate = Combo(t, "Scan rate", "50 ms", "500 ms", "1 s", "10 s", "1 min", "15 min", "1 h");
+            txtPressureInterval = Num(t, "Pressure interval");
+            txtTempInterval = Num(t, "Temperature interval");
+            txtTriggerOffset = Num(t, "Trigger offset");
+            chkWireless = Check(t, "Use wireless sensors");
+            chkBle = Check(t, "Use Bluetooth LE sensors");
+            chkScheduler = Check(t, "Use scheduler");
+            chkTrigger = Check(t, "Trigger recording");
+
+            t = Group("Alarms");
+            txtHigh = Num(t, "High alarm");
+            txtLow = Num(t, "Low alarm");
+            txtAlarmType = Num(t, "Alarm type");
+            txtAlarmTime = Num(t, "Sound every (s)");
+            txtAlarmDelay = Num(t, "Alarm delay");
+            chkAlarmDelay = Check(t, "Delay alarms");
+            chkSound = Check(t, "Alarm sound");
+
+            t = Group("Filter");
+            chkFilter = Check(t, "Filter readings");
+            cbFilterType = Combo(t, "Filter type", "Savitzky-Golay", "Moving average");
+            txtFilterN = Num(t, "Side points");
+            txtFilterT = Num(t, "Polynomial order");
+            txtFilterNMoving = Num(t, "Moving average points");
+
+            t = Group("Save test");
+            txtTestName = Row(t, "Test name", Field());
+            txtComments = Row(t, "Comments", Field());
+            txtComments.Multiline = true;
+            txtComments.ScrollBars = ScrollBars.Vertical;
+            txtComments.Height = 80;
+            var btnSave = new Button { Text = "Save", Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = BackField, Anchor = AnchorStyles.Right };
+            btnSave.FlatAppearance.BorderColor = Color.Gray;
+            btnSave.Click += btnSaveTest_Click;
+            t.Controls.Add(btnSave);
+            t.SetColumnSpan(btnSave, 2);
+
+            ShowOptions(Current());
+            VisibleChanged += (s, e) => { if (Visible) ShowOptions(Current()); };
+        }
+
+        public void SetSensorLogic(CSensorLogic logic)
+        {
+            mSensorLogic = logic;
+        }
+
+        /// <summary>True when the shown page differs from the options in use (or holds a non-number).
+        /// A hidden page holds no edits (it reloads when shown), so it reports no change.</summary>
+        public bool OptionsChanged()
+        {
+            if (!Visible) return false;
+            var o = FromPage(false);
+            return o == null || ToXml(o) != ToXml(Current());
+        }
+
+        /// <summary>Saves and applies the page's options (COptions.Save also calls SetOptions).</summary>
+        public void SaveOptionsChanges()
+        {
+            var o = FromPage(true);
+            if (o != null) COptions.Save(o);
+        }
+
+        /// <summary>PDF of the test between two OLE dates (the chart's zoomed X range).</summary>
+        public void ExportPdf(double minOA, double maxOA)
+        {
+            var dash = FindForm() as Form_Dashboard;
+            if (dash == null || mSensorLogic == null) return;
+            string dir = Path.Combine(Application.StartupPath, "Exports");
+            Directory.CreateDirectory(dir);
+            using (var dlg = new SaveFileDialog { InitialDirectory = dir, DefaultExt = "pdf", Filter = "pdf (.pdf)|*.pdf", ValidateNames = true })
+            {
+                dlg.FileName = string.IsNullOrEmpty(mSensorLogic.TestName) ? DateTime.Now.ToString("yyyyMMddHHmmss") : mSensorLogic.TestName;
+                if (dlg.ShowDialog(dash) != DialogResult.OK) return;
+                try
+                {
+                    // Comments of a saved test are already in the report; unsaved ones come from this page.
+                    dash.ExportPDF(dlg.FileName, mSensorLogic, minOA, maxOA, mSensorLogic.TestComments == null ? txtComments.Text : "");
+                }
+                catch (Exception ex)
+                {
+                    new MessageInfo("The PDF could not be written: " + ex.Message).ShowDialog(dash);
+                    return;
+                }
+                try
+                {
+                    Process.Start(dlg.FileName);
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        private void btnSaveTest_Click(object sender, EventArgs e)
+        {
+            string name = txtTestName.Text.Trim();
+            if (name == "")
+            {
+                new MessageInfo("Please enter a name for the test.").ShowDialog(FindForm());
+                return;
+            }
+            if (mSensorLogic == null) return;
+            mSensorLogic.SetTestName(name, txtComments.Lines.Where(l => l.Trim() != "").ToList());
+            mSensorLogic.SetAnnotations();
+            if (mSensorLogic.SerializeN() == null)
+            {
+                new MessageInfo("The test could not be saved.").ShowDialog(FindForm());
+                return;
+            }
+            SaveTest?.Invoke(this, new SaveTestEventArgs { tempSensorLogic = mSensorLogic });
+            new MessageInfo("Test \"" + name + "\" saved.").ShowDialog(FindForm());
+        }
+
+        // The options in use, in StartUpOtions form (the inverse of COptions.SetOptions).
+        private static StartUpOtions Current()
+        {
+            return new StartUpOtions
+            {
+                SensorVariables = COptions.SensorVariables,
+                PressureUnits = Math.Max(0, Array.IndexOf(PressureNames, COptions.PressureUnits)),
+                PressureType = COptions.PressureType,
+                PressureFormats = COptions.PressureFormats,
+                XAxis = COptions.XAxis,
+                Scanning = COptions.Scanning,
+                ScanningRate = COptions.ScanningRate,
+                TemperatureUnits = COptions.TemperatureUnits == "ºF" ? 1 : 0,
+                VUnits = COptions.VUnits == "mV" ? 1 : 0,
+                IUnits = COptions.IUnits == "mA" ? 1 : 0,
+                AcUnits = COptions.AcUnits == "mVac" ? 1 : 0,
+                CSVDelimiter = COptions.CSVDelimiter,
+                TemperatureFormats = COptions.TemperatureFormats,
+                PressureInterval = COptions.PressureInterval,
+                TemperatureInterval = COptions.TemperatureInterval,
+                Alarm = COptions.Alarm,
+                AlarmType = COptions.AlarmType,
+                HighPressureAlarm = COptions.HighPressureAlarm,
+                LowPressureAlarm = COptions.LowPressureAlarm,
+                AlarmTime = COptions.AlarmTime,
+                EnableSound = COptions.EnableSound,
+                bTimeZero = COptions.bTimeZero,
+                bAutoSaveCSV = COptions.bAutoSaveCSV,
+                bHideMaxMin = COptions.bHideMaxMin,
+                bUseWireless = COptions.bUseWireless,
+                bUseBluetooth = COptions.bUseBluetooth,
+                bSaveBeforeRecord = COptions.bSaveBeforeRecord,
+                bAlarmDelay = COptions.bAlarmDelay,
+                AlarmDelay = COptions.AlarmDelay,
+                TriggerOffset = COptions.TriggerOffset,
+                bUseScheduler = COptions.bUseScheduler,
+                bTrigger = COptions.bTrigger,
+                bFilter = COptions.bFilter,
+                FilterN = COptions.FilterN,
+                FilterT = COptions.FilterT,
+                FilterType = COptions.FilterType,
+                FilterNMoving = COptions.FilterNMoving
+            };
+        }
+
+        private void ShowOptions(StartUpOtions o)
+        {
+            SetIndex(cbPressureUnits, o.PressureUnits);
+            SetIndex(cbPressureType, o.PressureType);
+            SetIndex(cbTempUnits, o.TemperatureUnits);
+            SetIndex(cbVUnits, o.VUnits);
+            SetIndex(cbIUnits, o.IUnits);
+            SetIndex(cbAcUnits, o.AcUnits);
+            SetIndex(cbPressureFormat, o.PressureFormats);
+            SetIndex(cbTempFormat, o.TemperatureFormats);
+            SetIndex(cbXAxis, o.XAxis);
+            SetIndex(cbScanRate, o.ScanningRate);
+            SetIndex(cbFilterType, o.FilterType);
+            SetIndex(cbCsv, o.CSVDelimiter);
+            txtSensorVariables.Text = Str(o.SensorVariables);
+            txtPressureInterval.Text = Str(o.PressureInterval);
+            txtTempInterval.Text = Str(o.TemperatureInterval);
+            txtTriggerOffset.Text = Str(o.TriggerOffset);
+            txtHigh.Text = Str(o.HighPressureAlarm);
+            txtLow.Text = Str(o.LowPressureAlarm);
+            txtAlarmType.Text = Str(o.AlarmType);
+            txtAlarmTime.Text = Str(o.AlarmTime);
+            txtAlarmDelay.Text = Str(o.AlarmDelay);
+            txtFilterN.Text = Str(o.FilterN);
+            txtFilterT.Text = Str(o.FilterT);
+            txtFilterNMoving.Text = Str(o.FilterNMoving);
+            chkHideMaxMin.Checked = o.bHideMaxMin;
+            chkTimeZero.Checked = o.bTimeZero;
+            chkWireless.Checked = o.bUseWireless;
+            chkBle.Checked = o.bUseBluetooth;
+            chkScheduler.Checked = o.bUseScheduler;
+            chkTrigger.Checked = o.bTrigger;
+            chkSound.Checked = o.EnableSound;
+            chkAlarmDelay.Checked = o.bAlarmDelay;
+            chkFilter.Checked = o.bFilter;
+        }
+
+        // The page's options; null when a number field does not hold a number (with a message if warn).
+        // Alarm, bAutoSaveCSV and bSaveBeforeRecord are not on the page: SetOptions always resets them.
+        private StartUpOtions FromPage(bool warn)
+        {
+            var c = Current();
+            var o = new StartUpOtions
+            {
+                PressureUnits = cbPressureUnits.SelectedIndex,
+                PressureType = cbPressureType.SelectedIndex == 1 ? (int)ESensorMode.GAUGE : (int)ESensorMode.ABS,
+                TemperatureUnits = cbTempUnits.SelectedIndex,
+                VUnits = cbVUnits.SelectedIndex,
+                IUnits = cbIUnits.SelectedIndex,
+                AcUnits = cbAcUnits.SelectedIndex,
+                PressureFormats = cbPressureFormat.SelectedIndex,
+                TemperatureFormats = cbTempFormat.SelectedIndex,
+                XAxis = cbXAxis.SelectedIndex,
+                ScanningRate = cbScanRate.SelectedIndex,
+                Scanning = c.Scanning,
+                FilterType = cbFilterType.SelectedIndex,
+                CSVDelimiter = cbCsv.SelectedIndex,
+                Alarm = c.Alarm,
+                bAutoSaveCSV = c.bAutoSaveCSV,
+                bSaveBeforeRecord = c.bSaveBeforeRecord,
+                bHideMaxMin = chkHideMaxMin.Checked,
+                bTimeZero = chkTimeZero.Checked,
+                bUseWireless = chkWireless.Checked,
+                bUseBluetooth = chkBle.Checked,
+                bUseScheduler = chkScheduler.Checked,
+                bTrigger = chkTrigger.Checked,
+                EnableSound = chkSound.Checked,
+                bAlarmDelay = chkAlarmDelay.Checked,
+                bFilter = chkFilter.Checked
+            };
+            int i;
+            double d;
+            string bad = null;
+            if (Int(txtSensorVariables, out i)) o.SensorVariables = i; else bad = bad ?? "Sensor variables";
+            if (Dbl(txtPressureInterval, out d)) o.PressureInterval = d; else bad = bad ?? "Pressure interval";
+            if (Dbl(txtTempInterval, out d)) o.TemperatureInterval = d; else bad = bad ?? "Temperature interval";
+            if (Int(txtTriggerOffset, out i)) o.TriggerOffset = i; else bad = bad ?? "Trigger offset";
+            if (Dbl(txtHigh, out d)) o.HighPressureAlarm = d; else bad = bad ?? "High alarm";
+            if (Dbl(txtLow, out d)) o.LowPressureAlarm = d; else bad = bad ?? "Low alarm";
+            if (Int(txtAlarmType, out i)) o.AlarmType = i; else bad = bad ?? "Alarm type";
+            if (Dbl(txtAlarmTime, out d)) o.AlarmTime = d; else bad = bad ?? "Sound every (s)";
+            if (Int(txtAlarmDelay, out i)) o.AlarmDelay = i; else bad = bad ?? "Alarm delay";
+            if (Int(txtFilterN, out i)) o.FilterN = i; else bad = bad ?? "Side points";
+            if (Int(txtFilterT, out i)) o.FilterT = i; else bad = bad ?? "Polynomial order";
+            if (Int(txtFilterNMoving, out i)) o.FilterNMoving = i; else bad = bad ?? "Moving average points";
+            if (bad == null) return o;
+            if (warn) new MessageInfo("\"" + bad + "\" must be a number. The options were not saved.").ShowDialog(FindForm());
+            return null;
+        }
+
+        private static string ToXml(StartUpOtions o)
+        {
+            var sw = new StringWriter();
+            new XmlSerializer(typeof(StartUpOtions)).Serialize(sw, o);
+            return sw.ToString();
+        }
+
+        private static string Str(double v) => v.ToString(CultureInfo.InvariantCulture);
+
+        private static bool Int(TextBox t, out int v) =>
+            int.TryParse(t.Text.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out v);
+
+        private static bool Dbl(TextBox t, out double v) =>
+            (double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out v)
+             || double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            && !double.IsNaN(v) && !double.IsInfinity(v);
+
+        private static void SetIndex(ComboBox c, int i) => c.SelectedIndex = i >= 0 && i < c.Items.Count ? i : 0;
+
+        private TableLayoutPanel Group(string title)
+        {
+            var g = new GroupBox { Text = title, ForeColor = Color.White, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(6) };
+            var t = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Location = new Point(8, 22) };
+            g.Controls.Add(t);
+            flow.Controls.Add(g);
+            return t;
+        }
+
+        private static T Row<T>(TableLayoutPanel t, string label, T c) where T : Control
+        {
+            t.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left, ForeColor = Color.White });
+            t.Controls.Add(c);
+            return c;
+        }
+
+        private static TextBox Field() =>
+            new TextBox { Width = 160, BackColor = BackField, ForeColor = Color.White, BorderStyle = BorderStyle.FixedSingle };
+
+        private static TextBox Num(TableLayoutPanel t, string label) => Row(t, label, Field());
+
+        private static ComboBox Combo(TableLayoutPanel t, string label, params string[] items)
+        {
+            var c = new ComboBox { Width = 160, DropDownStyle = ComboBoxStyle.DropDownList, FlatStyle = FlatStyle.Flat, BackColor = BackField, ForeColor = Color.White };
+            c.Items.AddRange(items);
+            return Row(t, label, c);
+        }
+
+        private static CheckBox Check(TableLayoutPanel t, string text)
+        {
+            var c = new CheckBox { Text = text, AutoSize = true, ForeColor = Color.White };
+            t.Controls.Add(c);
+            t.SetColumnSpan(c, 2);
+            return c;
+        }
+    }
+}

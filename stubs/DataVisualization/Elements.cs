@@ -1,0 +1,153 @@
+// Stand-in for MSChart (System.Windows.Forms.DataVisualization.Charting): Mono's assembly is an empty shell.
+// Named elements and their collections, legend, enums and event arguments.
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Linq;
+
+namespace System.Windows.Forms.DataVisualization.Charting
+{
+    public enum AxisName { Y, X, X2, Y2 }
+    public enum SeriesChartType { Line = 3, FastLine = 6 }
+    public enum ChartValueType { Auto, Double, DateTime, DateTimeOffset }
+    public enum Docking { Top, Right, Bottom, Left }
+    public enum ChartImageFormat { Jpeg, Png, Bmp, Gif }
+    public enum LineAnchorCapStyle { None, Arrow }
+    public enum CalloutStyle { SimpleLine, Borderline, Rectangle }
+    public enum DateTimeIntervalType { Auto, Number, Years, Months, Weeks, Days, Hours, Minutes, Seconds, Milliseconds, NotSet }
+    public enum ChartElementType { Nothing, PlottingArea, AxisLabels, AxisTitle, LegendArea, LegendItem, Annotation }
+
+    /// <summary>Base of everything a chart holds by name.</summary>
+    public abstract class ChartNamedElement
+    {
+        public virtual string Name { get; set; }
+        public object Tag { get; set; }
+        internal Chart Chart;
+        internal object Owner;
+    }
+
+    /// <summary>Element list that can also be indexed by name; unnamed items get "Type1", "Type2"...</summary>
+    public class ChartNamedElementCollection<T> : Collection<T> where T : ChartNamedElement
+    {
+        internal readonly Chart Chart;
+        internal int Suspended;
+        internal ChartNamedElementCollection(Chart chart) { Chart = chart; }
+
+        public T this[string name] => FindByName(name) ?? throw new ArgumentException("No chart element named '" + name + "'.");
+        public T FindByName(string name) => this.FirstOrDefault(x => x.Name == name);
+        public void SuspendUpdates() { Suspended++; }
+        public void ResumeUpdates() { if (Suspended > 0) Suspended--; Chart.Touch(); }
+
+        protected virtual void Attach(T item) { }
+        protected override void InsertItem(int index, T item)
+        {
+            if (string.IsNullOrEmpty(item.Name))
+            {
+                string prefix = typeof(T).Name;
+                int n = 1;
+                while (FindByName(prefix + n) != null) n++;
+                item.Name = prefix + n;
+            }
+            item.Chart = Chart;
+            item.Owner = this;
+            Attach(item);
+            base.InsertItem(index, item);
+            Chart.Touch();
+        }
+        protected override void SetItem(int index, T item) { RemoveItem(index); InsertItem(index, item); }
+        protected override void RemoveItem(int index) { this[index].Owner = null; base.RemoveItem(index); Chart.Touch(); }
+        protected override void ClearItems() { foreach (var x in this) x.Owner = null; base.ClearItems(); Chart.Touch(); }
+    }
+
+    public class ChartAreaCollection : ChartNamedElementCollection<ChartArea> { internal ChartAreaCollection(Chart c) : base(c) { } }
+    public class LegendCollection : ChartNamedElementCollection<Legend> { internal LegendCollection(Chart c) : base(c) { } }
+    public class TitleCollection : ChartNamedElementCollection<Title> { internal TitleCollection(Chart c) : base(c) { } }
+    public class AnnotationCollection : ChartNamedElementCollection<Annotation> { internal AnnotationCollection(Chart c) : base(c) { } }
+    public class SeriesCollection : ChartNamedElementCollection<Series>
+    {
+        internal SeriesCollection(Chart c) : base(c) { }
+        // A series without an area goes to the first one, as in the original.
+        protected override void Attach(Series s)
+        {
+            if (string.IsNullOrEmpty(s.ChartArea) && Chart.ChartAreas.Count > 0) s.ChartArea = Chart.ChartAreas[0].Name;
+        }
+    }
+
+    /// <summary>Chart title (held only; the program just clears them).</summary>
+    public class Title : ChartNamedElement { }
+
+    /// <summary>Legend listing the series, drawn as a row at the top of the chart.</summary>
+    public class Legend : ChartNamedElement
+    {
+        public bool Enabled { get; set; } = true;
+        public Docking Docking { get; set; } = Docking.Right;
+        public Color BackColor { get; set; } = Color.Transparent;
+        public Color BorderColor { get; set; } = Color.Empty;
+        public Color ForeColor { get; set; } = Color.Black;
+        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
+    }
+
+    public class LegendCell
+    {
+        public LegendCell(string text) { Text = text; }
+        public string Text { get; set; }
+    }
+
+    public class LegendCellCollection : Collection<LegendCell> { }
+
+    /// <summary>One legend row: cell 0 is the series symbol, cell 1 its text.</summary>
+    public class LegendItem
+    {
+        public string Name { get; set; }
+        public Color Color { get; set; }
+        public LegendCellCollection Cells { get; } = new LegendCellCollection();
+        internal RectangleF Bounds;
+    }
+
+    public class LegendItemsCollection : Collection<LegendItem> { }
+
+    public class CustomizeLegendEventArgs : EventArgs
+    {
+        public CustomizeLegendEventArgs(LegendItemsCollection items) { LegendItems = items; }
+        public LegendItemsCollection LegendItems { get; }
+    }
+
+    public class FormatNumberEventArgs : EventArgs
+    {
+        internal FormatNumberEventArgs(double value, string format, ChartValueType valueType, string localizedValue, ChartElementType elementType)
+        {
+            Value = value; Format = format; ValueType = valueType; LocalizedValue = localizedValue; ElementType = elementType;
+        }
+        public double Value { get; }
+        public string Format { get; }
+        public ChartValueType ValueType { get; }
+        public string LocalizedValue { get; set; }
+        public ChartElementType ElementType { get; }
+    }
+
+    public class ViewEventArgs : EventArgs
+    {
+        public ViewEventArgs(Axis axis) { Axis = axis; }
+        public Axis Axis { get; }
+        public ChartArea ChartArea => Axis.Area;
+    }
+
+    public class ChartPaintEventArgs : EventArgs
+    {
+        public ChartPaintEventArgs(Chart chart) { Chart = chart; }
+        public Chart Chart { get; }
+    }
+
+    public class AnnotationPositionChangingEventArgs : EventArgs
+    {
+        public double NewAnchorLocationX { get; set; } = double.NaN;
+        public double NewAnchorLocationY { get; set; } = double.NaN;
+    }
+
+    /// <summary>What lies under a pixel of the chart.</summary>
+    public class HitTestResult
+    {
+        public ChartElementType ChartElementType { get; internal set; }
+        public ChartArea ChartArea { get; internal set; }
+        public Axis Axis { get; internal set; }
+    }
+}

@@ -1,0 +1,90 @@
+// Stand-in for MSChart (System.Windows.Forms.DataVisualization.Charting): Mono's assembly is an empty shell.
+// Series, data points and the point collection.
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.Drawing;
+
+namespace System.Windows.Forms.DataVisualization.Charting
+{
+    /// <summary>One plotted line; ChartArea names the area it is drawn in.</summary>
+    public class Series : ChartNamedElement
+    {
+        Color color = Color.Empty;
+        bool enabled = true, inLegend = true;
+        string area = "";
+
+        public Series() { Points = new DataPointCollection(this); }
+
+        public DataPointCollection Points { get; }
+        public Color Color { get => color; set { color = value; Chart?.Touch(); } }
+        public bool Enabled { get => enabled; set { enabled = value; Chart?.Touch(); } }
+        public bool IsVisibleInLegend { get => inLegend; set { inLegend = value; Chart?.Touch(); } }
+        public string ChartArea { get => area; set { area = value; Chart?.Touch(); } }
+        public SeriesChartType ChartType { get; set; } = SeriesChartType.Line;
+        public ChartValueType XValueType { get; set; } = ChartValueType.Auto;
+        public SmartLabelStyle SmartLabelStyle { get; } = new SmartLabelStyle();
+    }
+
+    /// <summary>Label-overlap settings (held; labels are not drawn on points).</summary>
+    public class SmartLabelStyle
+    {
+        public bool Enabled { get; set; } = true;
+    }
+
+    /// <summary>One X value with its Y values; a NaN Y or IsEmpty breaks the line.</summary>
+    public class DataPoint
+    {
+        internal Series Series;
+        public DataPoint() { }
+        public DataPoint(double xValue, double yValue) { XValue = xValue; YValues = new[] { yValue }; }
+        public double XValue { get; set; }
+        public double[] YValues { get; set; } = { 0.0 };
+        public bool IsEmpty { get; set; }
+    }
+
+    /// <summary>The points of a series; DateTime X values are stored as OLE-automation dates.</summary>
+    public class DataPointCollection : Collection<DataPoint>
+    {
+        readonly Series series;
+        internal int Suspended;
+        internal DataPointCollection(Series s) { series = s; }
+
+        static double ToDouble(object v, Series s)
+        {
+            if (v is DateTime dt)
+            {
+                if (s != null && s.XValueType == ChartValueType.Auto) s.XValueType = ChartValueType.DateTime;
+                return dt.ToOADate();
+            }
+            return Convert.ToDouble(v);
+        }
+
+        public int AddXY(object xValue, params object[] yValue)
+        {
+            var p = new DataPoint { XValue = ToDouble(xValue, series), YValues = Array.ConvertAll(yValue, y => ToDouble(y, null)) };
+            Add(p);
+            return Count - 1;
+        }
+
+        /// <summary>Replaces the points with pairs taken from the two lists.</summary>
+        public void DataBindXY(IEnumerable xValue, params IEnumerable[] yValues)
+        {
+            Clear();
+            var ys = new IEnumerator[yValues.Length];
+            for (int i = 0; i < ys.Length; i++) ys[i] = yValues[i].GetEnumerator();
+            foreach (object x in xValue)
+            {
+                var y = new double[ys.Length];
+                for (int i = 0; i < ys.Length; i++) y[i] = ys[i].MoveNext() ? ToDouble(ys[i].Current, null) : double.NaN;
+                Add(new DataPoint { XValue = ToDouble(x, series), YValues = y });
+            }
+        }
+
+        public void SuspendUpdates() { Suspended++; }
+        public void ResumeUpdates() { if (Suspended > 0) Suspended--; series.Chart?.Touch(); }
+
+        protected override void InsertItem(int index, DataPoint item) { item.Series = series; base.InsertItem(index, item); series.Chart?.Touch(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); series.Chart?.Touch(); }
+        protected override void ClearItems() { base.ClearItems(); series.Chart?.Touch(); }
+    }
+}

@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.Linq;
+using MbComm;
+using Xunit;
+
+namespace RenroZa.Tests
+{
+    public class DetectionTests
+    {
+        [Fact]
+        public void DetectSensorsFindsTheGatewayChannelsWithSerialsAndTypes()
+        {
+            using (new GatewayStandIn("0 15 100234 220 2 6 0.2 0.8 60", "5 12 70000 150 3 7 0.3 0.6 120"))
+            {
+                COptions.SetOptions(new StartUpOtions { bUseBluetooth = false });
+                MbProcess.devicesDetected = new List<WDevice>();
+                var logic = new CSensorLogic(null);
+
+                logic.DetectSensors(false);
+
+                Assert.Equal(new[] { "Sensor 1", "Sensor 6" }, logic.dSensors.Keys.OrderBy(k => k));
+                var pressure = logic.dSensors["Sensor 1"];
+                Assert.Equal("100234", pressure.SensorSerialCode);
+                Assert.Equal((int)EWC.PRES10BAR, pressure.mDevice.Type);
+                Assert.Equal("p1", pressure.SensorNewName);
+                Assert.Equal("bar", pressure.Wrapper.Units);
+                var temperature = logic.dSensors["Sensor 6"];
+                Assert.Equal("70000", temperature.SensorSerialCode);
+                Assert.Equal((int)EWC.TEMP, temperature.mDevice.Type);
+                Assert.Equal("T6", temperature.SensorNewName);
+                Assert.Equal(GatewayStandIn.Link, temperature.mDevice.sPort);
+            }
+        }
+    }
+
+    public class DeviceRulesTests
+    {
+        [Fact]
+        public void KnownTypeCodeGivesTheRangeOfItsType()
+        {
+            COptions.SetOptions(new StartUpOtions { PressureUnits = 1, PressureType = (int)ESensorMode.GAUGE });
+            WDevice d = DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES15Bar1_5, 3);
+
+            Assert.True(d.Valid);
+            Assert.Equal(3, d.ChannelBase0);
+            Assert.Equal(-14.5m, d.Zero);
+            Assert.Equal(150m, d.Span);
+            Assert.Equal((int)EFromMagUnits.psi_g, d.MagTypeFrom);
+            Assert.Equal((int)EToPMagUnits.psi_g, d.MagTypeTo);
+            Assert.Equal("psi", d.Units);
+            d.Data = 60002.768m;
+            Assert.Equal(150m, d.ScaledData);
+        }
+
+        [Fact]
+        public void UnknownOrEmptyTypeCodeIsNotValid()
+        {
+            Assert.False(DeviceType.GetDeviceSpanZeroLabel(0, 0).Valid);
+            Assert.False(DeviceType.GetDeviceSpanZeroLabel(250, 1).Valid);
+        }
+
+        [Fact]
+        public void StateChecksRateThenStalenessThenQuality()
+        {
+            COptions.bTest = false;
+            Assert.Equal((int)STATE.OFFLINE, new WDevice { UpdateRate = 0, Quality = 0, Age = 100 }.State);
+            Assert.Equal((int)STATE.NOK, new WDevice { UpdateRate = 10, Quality = 250, Age = 31 }.State);
+            Assert.Equal((int)STATE.NOK, new WDevice { UpdateRate = 10, Quality = 0, Age = 1 }.State);
+            Assert.Equal((int)STATE.SQNOK, new WDevice { UpdateRate = 10, Quality = 99, Age = 30 }.State);
+            Assert.Equal((int)STATE.SQG, new WDevice { UpdateRate = 10, Quality = 199, Age = 1 }.State);
+            Assert.Equal((int)STATE.SQO, new WDevice { UpdateRate = 10, Quality = 200, Age = 1 }.State);
+            COptions.bTest = true;
+            Assert.Equal((int)STATE.SQO, new WDevice { UpdateRate = 0 }.State);
+            COptions.bTest = false;
+        }
+
+        [Fact]
+        public void PrefixFollowsTheSourceUnitOrTheBleName()
+        {
+            Assert.Equal("p", new DeviceWrapper(new WDevice { MagTypeFrom = (int)EFromMagUnits.psi_abs }).Prefix);
+            Assert.Equal("T", new DeviceWrapper(new WDevice { MagTypeFrom = (int)EFromMagUnits.C }).Prefix);
+            Assert.Equal("mA", new DeviceWrapper(new WDevice { MagTypeFrom = (int)EFromMagUnits.mA }).Prefix);
+            Assert.Equal("", new DeviceWrapper(new WDevice { MagTypeFrom = 0 }).Prefix);
+            Assert.Equal("DPG-1000", new DeviceWrapper(new BLEDevice { Name = "DPG-1000" }).Prefix);
+        }
+    }
+}

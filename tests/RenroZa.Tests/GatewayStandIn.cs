@@ -1,0 +1,39 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+// The program keeps its options and sensors in static state, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RenroZa.Tests
+{
+    /// <summary>
+    /// Runs the gateway stand-in (stubs/gateway/gateway.py) on a pseudo-terminal linked at Link,
+    /// with the channels given as gateway.conf lines.
+    /// </summary>
+    public sealed class GatewayStandIn : IDisposable
+    {
+        public const string Link = "/dev/ttyUSB9";
+        private readonly Process process;
+        public readonly string ConfFile = Path.GetTempFileName();
+
+        public GatewayStandIn(params string[] channels)
+        {
+            File.WriteAllLines(ConfFile, channels);
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs/gateway/gateway.py") + "\" \"" + ConfFile + "\" " + Link) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !File.Exists(Link); i++)
+                Thread.Sleep(50);
+        }
+
+        public void Dispose()
+        {
+            // SIGTERM lets the stand-in remove its link.
+            Process.Start("kill", process.Id.ToString()).WaitForExit();
+            process.WaitForExit(2000);
+            File.Delete(ConfFile);
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System.Linq;
+using MbComm;
+using Xunit;
+
+namespace RenroZa.Tests
+{
+    public class RecordingTests
+    {
+        [Fact]
+        public void ShortRunRecordsScaledReadingsWithIncreasingTimes()
+        {
+            // Channel 0: PRES10BAR (0..10 bar) held at half range; channel 1 has quality 0.
+            using (new GatewayStandIn("0 15 111 220 1 6 0.5 0.5 60", "1 12 222 0 1 6 0.5 0.5 60"))
+            using (var j = new Joined())
+            {
+                j.Logic.RunTests();
+                Joined.Pump(3000);
+                j.Logic.StopStests();
+
+                var pressure = j.Logic.dSensors["Sensor 1"].dPairVal.OrderBy(p => p.Key).Select(p => p.Value).ToList();
+                Assert.True(pressure.Count >= 3, "readings: " + pressure.Count);
+                for (int i = 1; i < pressure.Count; i++)
+                    Assert.True(pressure[i].dt > pressure[i - 1].dt);
+                Assert.All(pressure, p => Assert.Equal(((30003 - 2.768) / 60000.0) * 10, p.Val, 6));
+
+                var dropped = j.Logic.dSensors["Sensor 2"];
+                Assert.All(dropped.dPairVal.Values, p => Assert.True(double.IsNaN(p.Val)));
+                Assert.True(dropped.NoValueOrInHighLowAlarm);
+            }
+        }
+
+        private static CSensor Sensor(int quality)
+        {
+            var device = DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES10BAR, 0);
+            device.UpdateRate = 10;
+            device.Quality = quality;
+            var s = new CSensor(null, true, true, "Sensor 1", new DeviceWrapper(device), 1, 0, MbProcess.SensorTypeWireless, "1");
+            s.InitRunTests();
+            return s;
+        }
+
+        [Fact]
+        public void UpdateValuesAppliesCalibrationTracksExtremesAndSkipsPauses()
+        {
+            COptions.SetOptions(new StartUpOtions());
+            var s = Sensor(220);
+            s.PressCalibrationVal = 0.5;
+            foreach (decimal raw in new[] { 30002.768m, 12002.768m, 48002.768m })
+            {
+                s.Wrapper.Data = raw;
+                s.UpdateValues();
+            }
+            Assert.Equal(new[] { 4.5, 1.5, 7.5 }, s.dPairVal.OrderBy(p => p.Key).Select(p => System.Math.Round(p.Value.Val, 9)));
+            Assert.Equal(7.5, s.SensorMaxPresValue, 9);
+            Assert.Equal(1.5, s.SensorMinPresValue, 9);
+
+            Form_Dashboard.nPause = 1;
+            try { s.UpdateValues(); } finally { Form_Dashboard.nPause = 0; }
+            Assert.Equal(3, s.dPairVal.Count);
+
+            s.Wrapper.WDevice.Quality = 0;
+            s.UpdateValues();
+            Assert.True(double.IsNaN(s.SensorPresValue));
+            Assert.Equal(7.5, s.SensorMaxPresValue, 9);
+        }
+
+        [Fact]
+        public void AlarmIsAMissingReadingOrAnEnabledLimitCrossedInDisplayUnits()
+        {
+            COptions.SetOptions(new StartUpOtions { PressureUnits = 2, PressureType = (int)ESensorMode.GAUGE });
+            var s = Sensor(220);
+            s.SensorPresValue = 2.0; // bar, shown as 2000 mbar
+            s.HighPressureAlarm = 1500;
+            s.LowPressureAlarm = 100;
+            Assert.False(s.NoValueOrInHighLowAlarm);
+            s.bAlarm = true;
+            Assert.True(s.NoValueOrInHighLowAlarm);
+            s.SensorPresValue = 0.05;
+            Assert.True(s.NoValueOrInHighLowAlarm);
+            s.SensorPresValue = 1.0;
+            Assert.False(s.NoValueOrInHighLowAlarm);
+            s.SensorPresValue = double.NaN;
+            Assert.True(s.NoValueOrInHighLowAlarm);
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MbComm;
+using Xunit;
+
+namespace RenroZa.Tests
+{
+    public class SavedTestsTests : IDisposable
+    {
+        private static readonly string TestsDir = Path.Combine(Application.StartupPath, "Tests");
+
+        public SavedTestsTests() => Dispose();
+
+        public void Dispose()
+        {
+            if (Directory.Exists(TestsDir))
+                Directory.Delete(TestsDir, true);
+        }
+
+        /// <summary>
+        /// A finished recording of two wireless sensors, 10 readings one second apart.
+        /// </summary>
+        private static CSensorLogic Recorded(string name, List<string> comments, DateTime start)
+        {
+            var logic = new CSensorLogic(null);
+            foreach (int n in new[] { 1, 2 })
+            {
+                var s = new CSensor(logic, true, true, "Sensor " + n, new DeviceWrapper(DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES10BAR, n - 1)),
+                    n, 0, MbProcess.SensorTypeWireless, "50" + n);
+                for (int i = 0; i < 10; i++)
+                    s.dPairVal[i] = new CPairVal(start.AddSeconds(i), n * 10 + i * 0.25);
+                logic.dSensors[s.SensorName] = s;
+            }
+            logic.StartTime = start;
+            logic.StopTime = start.AddSeconds(9);
+            logic.DurationSeconds = 9;
+            logic.TestName = name;
+            logic.TestComments = comments;
+            logic.Annotations = new List<CAnnotation> { new CAnnotation(start.AddSeconds(3).ToOADate(), 1, 0, 0, "valve", new List<string> { "opened" }, 0) };
+            return logic;
+        }
+
+        [Fact]
+        public void SavedTestReadsBackWithItsReadingsAndAnnotations()
+        {
+            var start = new DateTime(2026, 12, 1, 10, 0, 0);
+            Assert.NotNull(Recorded("run-a", new List<string> { "first" }, start).SerializeN());
+
+            var file = Path.Combine(TestsDir, "20261201", "run-a", "test.dat");
+            Assert.True(File.Exists(Path.Combine(TestsDir, "20261201", "run-a", "Sensor 2.dat")));
+            var loaded = ObjectSerialize.DeSerializeN(file);
+
+            Assert.Equal("run-a", loaded.TestName);
+            Assert.Equal(new[] { "Sensor 1", "Sensor 2" }, loaded.dSensors.Keys.OrderBy(k => k));
+            var readings = loaded.dSensors["Sensor 2"].dPairVal.OrderBy(p => p.Key).Select(p => p.Value).ToList();
+            Assert.Equal(10, readings.Count);
+            Assert.Equal(start.AddSeconds(4), readings[4].dt);
+            Assert.Equal(21.0, readings[4].Val);
+            Assert.Equal("valve", loaded.Annotations.Single().name);
+            Assert.Equal("valve", loaded.mTest.Annotations.Single().name);
+        }
+
+        [Fact]
+        public void SavedTestsAreListedNewestFirstAndFilteredByDateAndComment()
+        {
+            Recorded("run-a", new List<string> { "first" }, new DateTime(2026, 12, 1, 10, 0, 0)).SerializeN();
+            Recorded("run-b", new List<string> { "Second", "try" }, new DateTime(2026, 12, 3, 9, 0, 0)).SerializeN();
+
+            var all = ObjectSerialize.LoadTestsDetailsByDate(false, false, DateTime.MinValue, DateTime.MinValue, "");
+            Assert.Equal(new[] { "run-b", "run-a" }, all.Select(t => t.TestName));
+            var byComment = ObjectSerialize.LoadTestsDetailsByDate(false, true, DateTime.MinValue, DateTime.MinValue, "second");
+            Assert.Equal("run-b", byComment.Single().TestName);
+            var byDate = ObjectSerialize.LoadTestsDetailsByDate(true, false, new DateTime(2026, 12, 1), new DateTime(2026, 12, 2), "");
+            Assert.Equal("run-a", byDate.Single().TestName);
+            Assert.Empty(ObjectSerialize.LoadTestsDetailsByDate(true, false, new DateTime(2027, 1, 1), new DateTime(2027, 1, 2), ""));
+        }
+
+        [Fact]
+        public void FilterKeepsOnlyTheReadingsInTheWindow()
+        {
+            var start = new DateTime(2026, 12, 1, 10, 0, 0);
+            using (var j = new Joined(false))
+            {
+                var logic = Recorded("run-a", new List<string>(), start);
+                j.Associate(logic);
+                j.Graph.GetChart().ChartAreas[0].AxisX.Minimum = start.ToOADate();
+
+                logic.Filter(start.AddSeconds(2).ToOADate(), start.AddSeconds(5).ToOADate());
+
+                var kept = logic.dSensors["Sensor 1"].dPairVal.OrderBy(p => p.Key).ToList();
+                Assert.Equal(new[] { 0, 1, 2, 3 }, kept.Select(p => p.Key));
+                Assert.Equal(start.AddSeconds(2), kept[0].Value.dt);
+                Assert.Equal(3, logic.DurationSeconds);
+                Assert.Equal(4, logic.dSensors["Sensor 2"].nCountRead);
+            }
+        }
+    }
+}
