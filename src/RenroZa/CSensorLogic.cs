@@ -146,6 +146,18 @@ namespace RenroZa
             {
                 dSensors[v.Key] = v.Value;
             }
+            // Settings kept by serial code (FormSensorSettings) are read once and given to the sensors.
+            if (Form_Dashboard.SensorConfig.mSensorConfig.Count == 0)
+                Form_Dashboard.SensorConfig = ObjectSerialize.DeSerialize(System.IO.Path.Combine(Application.StartupPath, "Preconf", "sensorconfig.dat")) as CSensorConfig ?? Form_Dashboard.SensorConfig;
+            foreach (var s in dSensors.Values)
+                if (Form_Dashboard.SensorConfig.mSensorConfig.TryGetValue(s.SensorSerialCode, out var c))
+                {
+                    s.SensorNewName = c.SensorNewName;
+                    s.Enabled = c.Enabled;
+                    s.bAlarm = c.bAlarm;
+                    s.HighPressureAlarm = c.HighPressureAlarm;
+                    s.LowPressureAlarm = c.LowPressureAlarm;
+                }
             if (bShowNumber)
             {
                 FormNotice fs = new FormNotice();

@@ -21,7 +21,7 @@ namespace RenroZa
         {
             Text = "Chart colours";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             BackColor = Color.FromArgb(26, 36, 46);
             ForeColor = Color.White;

@@ -24,7 +24,7 @@ namespace RenroZa
             bMultiArea = multiArea;
             Text = "Y axis scale";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             BackColor = Color.FromArgb(26, 36, 46);
             ForeColor = Color.White;

@@ -16,7 +16,7 @@ namespace RenroZa
         {
             Text = "X axis";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             BackColor = Color.FromArgb(26, 36, 46);
             ForeColor = Color.White;

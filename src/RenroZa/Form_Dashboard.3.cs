@@ -80,6 +80,8 @@ namespace RenroZa
             pnlControlsDashBoard.Visible = n == Utils.nSelectedDashBoard || n == Utils.nSelectedTesting;
             pnlTestControls.Visible = n == Utils.nSelectedTesting;
             pnlGraph.Dock = n == Utils.nSelectedTesting ? DockStyle.Bottom : DockStyle.Fill;
+            if (n == Utils.nSelectedTesting)
+                pnlGraph.Height = pnlControlsDashBoard.Height / 3;
             btnExportZoomPDF.Visible = n == Utils.nSelectedTesting;
             pnlTableReadings.Visible = n == Utils.nSelectedReadings;
             pnlSensorsTable.Visible = n == Utils.nSelectedConnectedSensors;

@@ -475,9 +475,7 @@ namespace RenroZa
 
         private void btnNewHome_Click(object sender, EventArgs e)
         {
-            // This sets the view directly, so unlike SetNSelected it does not save pending option
-            // changes.
-            Utils.nSelected = Utils.nSelectedDashBoard;
+            SetNSelected(Utils.nSelectedDashBoard);
             SetSelected();
         }
 
@@ -541,8 +539,10 @@ namespace RenroZa
 
         private void btnSearchSensors_Click(object sender, EventArgs e)
         {
-            // The cached BLE list is emptied so the rescan does not reuse earlier results.
+            // The cached BLE and wireless lists are emptied so the rescan does not reuse earlier
+            // results.
             BLEHelper._cachedBleDevices = new List<BLEDevice>();
+            MbComm.MbProcess.devicesDetected = new List<MbComm.WDevice>();
             RescanSensors(true);
             
         }

@@ -78,6 +78,7 @@ namespace RenroZa
         {
             InitializeComponent();
             chart1.FormatNumber += Chart1_FormatNumber;
+            chart1.ContextMenuStrip = contextMenuStrip1;
             chart1.ChartAreas[0].AxisX.LabelStyle.Format = "HH:mm:ss.fff";
             chart1.ChartAreas[0].CursorX.IsUserEnabled = true;
             chart1.ChartAreas[0].CursorX.IsUserSelectionEnabled = true;
@@ -644,6 +645,9 @@ namespace RenroZa
                     {
                         return;
                     }
+
+                    // A click on a note opens its edit dialog instead.
+                    if (CheckAnnotationSelected()) return;
 
                     Chart1_Zoom(sender, e);
 
@@ -1371,6 +1375,8 @@ namespace RenroZa
         {
             try
             {
+                // The context menu's handlers place notes at the right-clicked pixel.
+                if (e.Button == MouseButtons.Right) firstPoint = e.Location;
                 HitTestResult r = chart1.HitTest(e.X, e.Y);
                 ChartArea mch = null;
                 // A click on axis labels or titles opens a scale dialog instead of starting a

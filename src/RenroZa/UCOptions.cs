@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using MbComm;
 
 namespace RenroZa
 {
@@ -101,6 +102,8 @@ namespace RenroZa
         public void SetSensorLogic(CSensorLogic logic)
         {
             mSensorLogic = logic;
+            // Called once the sensors are joined to the graph, also at start: the X axis format follows the options.
+            logic?.ucGraph?.SetAxisXHourFormat();
         }
 
         /// <summary>True when the shown page differs from the options in use (or holds a non-number).
@@ -116,7 +119,56 @@ namespace RenroZa
         public void SaveOptionsChanges()
         {
             var o = FromPage(true);
-            if (o != null) COptions.Save(o);
+            if (o == null) return;
+            COptions.Save(o);
+            ApplyToSensors();
+        }
+
+        // Wireless sensors are shown in the units of the options (BLE sensors keep their own unit); the
+        // views showing values, units and formats are refreshed.
+        private void ApplyToSensors()
+        {
+            var l = mSensorLogic;
+            if (l == null) return;
+            bool unitsChanged = false;
+            foreach (var s in l.dSensors.Values.Where(x => x.Wrapper != null))
+            {
+                if (s.Wrapper.DeviceType == MbProcess.SensorTypeWireless)
+                {
+                    string shown;
+                    int to = (int)DeviceType.DisplayUnits((EFromMagUnits)s.Wrapper.MagTypeFrom, out shown);
+                    unitsChanged |= to != s.Wrapper.MagTypeTo;
+                    s.Wrapper.MagTypeTo = to;
+                    s.Wrapper.Units = shown;
+                }
+                s.SensorUnits = s.Wrapper.Units;
+            }
+            var g = l.ucGraph;
+            if (g != null)
+            {
+                g.SetAxisXHourFormat();
+                // The series hold converted values: they are drawn again from the readings.
+                lock (CSensor._lockerSensor)
+                    foreach (var s in l.dSensors.Values.Where(x => x.Wrapper != null && g.dSeries.ContainsKey(x.SensorName)))
+                        g.AddReadingRangeTests(s, 0, s.dPairVal.Count);
+                var chart = g.GetChart();
+                foreach (var ca in chart.ChartAreas)
+                    ca.AxisY.LabelStyle.Format = ca.AxisY2.LabelStyle.Format = COptions.GetPressureFormat();
+                if (unitsChanged)
+                {
+                    // A Y scale chosen in the old units no longer fits: the live view spans the sensors' ranges.
+                    Form_Dashboard.LastYMax = Form_Dashboard.LastYMin = double.NaN;
+                    g.AutoAdjust();
+                    var on = l.dSensors.Values.Where(x => x.Enabled && x.Wrapper != null).ToList();
+                    if (on.Any() && !Form_Dashboard.UsingTest)
+                        g.SetY(on.Max(x => x.ConvertUnits(x.PRange.Max)), on.Min(x => x.ConvertUnits(x.PRange.Min)));
+                }
+                chart.Invalidate();
+            }
+            l.ucTableSensors?.UpdateLabels();
+            l.ucTableReadings?.UpdateLabels();
+            l.ucGraphSelection?.UpdateLabels();
+            l.ucVisualisation?.UpdateLabels();
         }
 
         /// <summary>PDF of the test between two OLE dates (the chart's zoomed X range).</summary>

@@ -1,10 +1,13 @@
 namespace RenroZa
 {
     /// <summary>
-    /// "Numerical Display" view: the same tile flow as UCTableSensors, which also follows sensor renames.
+    /// "Numerical Display" view: the same tile flow as UCTableSensors, which also follows sensor renames;
+    /// its tiles do not open the sensor settings.
     /// </summary>
     public class UCTableReadings : UCTableSensors
     {
+        protected override bool OpensSettings => false;
+
         public void DoRename()
         {
             foreach (var tile in dUCSensors.Values)

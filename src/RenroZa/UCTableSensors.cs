@@ -6,11 +6,14 @@ namespace RenroZa
 {
     /// <summary>
     /// "Connected Sensors" view: a scrolling flow of one UCTileSensor tile per sensor, keyed by sensor name.
+    /// Clicking a tile opens the sensor's settings (FormSensorSettings).
     /// </summary>
     public class UCTableSensors : UserControl
     {
         public Dictionary<string, UCTileSensor> dUCSensors = new Dictionary<string, UCTileSensor>();
         protected readonly FlowLayoutPanel flp = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
+
+        protected virtual bool OpensSettings => true;
 
         public UCTableSensors()
         {
@@ -27,10 +30,24 @@ namespace RenroZa
                 tile.SetSensor(kv.Value);
                 tile.SetSensorLogic(kv.Value.mSensorLogic);
                 tile.SetVals();
+                if (OpensSettings)
+                    OpenSettingsOnClick(tile, kv.Value);
                 dUCSensors[kv.Key] = tile;
                 flp.Controls.Add(tile);
             }
             flp.ResumeLayout();
+        }
+
+        // The tile's labels cover it, so every child answers the click.
+        private void OpenSettingsOnClick(Control c, CSensor s)
+        {
+            c.Click += (o, e) =>
+            {
+                using (var f = new FormSensorSettings(s))
+                    f.ShowDialog(FindForm());
+            };
+            foreach (Control child in c.Controls)
+                OpenSettingsOnClick(child, s);
         }
 
         public void ClearSensors()

@@ -157,25 +157,27 @@ namespace RenroZa
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
             canvas.DeleteSelected();
+            fProperties.propertyGrid.SelectedObject = null;
         }
         void btnText_MouseDown(object sender, MouseEventArgs e)
         {
             // The string payload is the key that OnCanvasDragDrop matches on, so the texts must
-            // stay identical. DoDragDrop blocks until the drop is finished.
-            btnText.DoDragDrop("Text", DragDropEffects.Copy);
+            // stay identical. DoDragDrop blocks until the drop is finished. The drag starts from the
+            // strip, a Control, because Mono's ToolStripItem.DoDragDrop returns without dragging.
+            toolBoxControls.DoDragDrop("Text", DragDropEffects.Copy);
         }
 
         private void btnInsertImage_MouseDown(object sender, MouseEventArgs e)
         {
-            btnText.DoDragDrop("Image", DragDropEffects.Copy);
+            toolBoxControls.DoDragDrop("Image", DragDropEffects.Copy);
         }
         private void btnInsertArrow_MouseDown(object sender, MouseEventArgs e)
         {
-            btnText.DoDragDrop("Arrow", DragDropEffects.Copy);
+            toolBoxControls.DoDragDrop("Arrow", DragDropEffects.Copy);
         }
         private void btnInsertSensor_MouseDown(object sender, MouseEventArgs e)
         {
-            btnText.DoDragDrop("Sensor", DragDropEffects.Copy);
+            toolBoxControls.DoDragDrop("Sensor", DragDropEffects.Copy);
         }
 
         public void HidePropertiesAndExitEditMode()

@@ -1,0 +1,132 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// Settings of one sensor, opened from its tile in the Connected Sensors view: name, on/off and
+    /// the high/low alarm (in the units the sensor is shown in). OK applies them and keeps them in
+    /// Preconf\sensorconfig.dat by serial code.
+    /// </summary>
+    public class FormSensorSettings : Form
+    {
+        private readonly CSensor mSensor;
+        private readonly TextBox txtName, txtHigh, txtLow;
+        private readonly CheckBox chkOn, chkAlarm;
+
+        public FormSensorSettings(CSensor s)
+        {
+            mSensor = s;
+            Text = "Sensor settings";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            BackColor = Color.FromArgb(26, 36, 46);
+            ForeColor = Color.White;
+            Font = new Font("Segoe UI", 9.75F);
+            ClientSize = new Size(330, 250);
+
+            string units = s.Wrapper?.Units ?? s.SensorUnits;
+            // A sensor whose alarm was never set starts from the limits of the Test Setup page.
+            bool set = s.bAlarm || s.HighPressureAlarm != s.LowPressureAlarm;
+            AddLabel("Serial", 14);
+            Controls.Add(new Label { Text = s.SensorSerialCode, Location = new Point(150, 14), AutoSize = true, ForeColor = Color.FromArgb(138, 146, 153) });
+            txtName = AddField("Name", 44, s.DisplayName);
+            chkOn = AddCheck("Sensor on", 78, s.Enabled);
+            chkAlarm = AddCheck("Alarm", 106, s.bAlarm);
+            txtHigh = AddField("High alarm (" + units + ")", 136, Str(set ? s.HighPressureAlarm : COptions.HighPressureAlarm));
+            txtLow = AddField("Low alarm (" + units + ")", 168, Str(set ? s.LowPressureAlarm : COptions.LowPressureAlarm));
+
+            var btnOk = AddButton("OK", 124);
+            var btnCancel = AddButton("Cancel", 226);
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnOk.Click += btnOk_Click;
+            AcceptButton = btnOk;
+            CancelButton = btnCancel;
+        }
+
+        /// <summary>
+        /// Sets the sensor's name, on/off and alarm, brings the views in step and saves the settings.
+        /// </summary>
+        public static void Apply(CSensor s, string name, bool on, bool alarm, double high, double low)
+        {
+            if (name != s.DisplayName)
+            {
+                s.SensorNewName = name;
+                s.bRenamed = true;
+            }
+            s.Enabled = on;
+            s.bAlarm = alarm;
+            s.HighPressureAlarm = high;
+            s.LowPressureAlarm = low;
+            var l = s.mSensorLogic;
+            if (l?.ucGraphSelection != null)
+            {
+                // On/off is the graph selection's tick: ticking the box brings chart and sensor in step
+                // (now, or on the running test's next pass).
+                if (l.ucGraphSelection.dUCSensors.TryGetValue(s.SensorName, out var check))
+                    check.SetCheck(on);
+                if (!l.bRun)
+                    l.CheckCheckedStateSensorNoInvoke(s);
+                l.DoRename();
+                l.CheckImages(s);
+                l.ucGraph?.GetChart().Invalidate();
+            }
+            // The file keeps the settings, not the readings: a copy without history is stored.
+            ObjectSerialize.SerializeSensorConfig(new CSensor(null, s.Enabled, s.Detected, s.SensorName, s.Wrapper, s.SensorNumber, 0, s.SensorType, s.SensorSerialCode)
+            {
+                SensorNewName = s.SensorNewName, bAlarm = s.bAlarm, HighPressureAlarm = s.HighPressureAlarm, LowPressureAlarm = s.LowPressureAlarm
+            });
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            double high = 0, low = 0;
+            string bad = txtName.Text.Trim() == "" ? "Please enter a name for the sensor."
+                : !Dbl(txtHigh, out high) ? "\"High alarm\" must be a number."
+                : !Dbl(txtLow, out low) ? "\"Low alarm\" must be a number." : null;
+            if (bad != null)
+            {
+                new MessageInfo(bad).ShowDialog(this);
+                return;
+            }
+            Apply(mSensor, txtName.Text.Trim(), chkOn.Checked, chkAlarm.Checked, high, low);
+            DialogResult = DialogResult.OK;
+        }
+
+        private static string Str(double v) => v.ToString(CultureInfo.InvariantCulture);
+
+        private static bool Dbl(TextBox t, out double v) =>
+            (double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out v)
+             || double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out v))
+            && !double.IsNaN(v) && !double.IsInfinity(v);
+
+        private void AddLabel(string text, int y) =>
+            Controls.Add(new Label { Text = text, Location = new Point(12, y), AutoSize = true });
+
+        private TextBox AddField(string label, int y, string text)
+        {
+            AddLabel(label, y + 3);
+            var t = new TextBox { Text = text, Location = new Point(150, y), Width = 166, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White, BorderStyle = BorderStyle.FixedSingle };
+            Controls.Add(t);
+            return t;
+        }
+
+        private CheckBox AddCheck(string text, int y, bool check)
+        {
+            var c = new CheckBox { Text = text, Checked = check, Location = new Point(150, y), AutoSize = true };
+            Controls.Add(c);
+            return c;
+        }
+
+        private Button AddButton(string text, int x)
+        {
+            var b = new Button { Text = text, Location = new Point(x, 208), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56) };
+            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
+            Controls.Add(b);
+            return b;
+        }
+    }
+}
