@@ -1,4 +1,7 @@
+using System;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using MbComm;
 using Xunit;
 
@@ -81,6 +84,45 @@ namespace RenroZa.Tests
             Assert.False(s.NoValueOrInHighLowAlarm);
             s.SensorPresValue = double.NaN;
             Assert.True(s.NoValueOrInHighLowAlarm);
+        }
+    
+        [Fact]
+        public void AlarmTimerListsEachNewAlarmOnceAndClearsAfterTheReadingIsBack()
+        {
+            using (var f = new Form_Dashboard())
+            {
+                object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+                var s = Sensor(220);
+                s.SensorPresValue = double.NaN;
+                ((CSensorLogic)Field(f, "mSensorLogic")).dSensors[s.SensorName] = s;
+                var grid = (DataGridView)Field(Field(f, "ucTableAlarms"), "grid");
+                var tick = typeof(Form_Dashboard).GetMethod("timerAlarm_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+                Form_Dashboard.nRun = 1;
+                try
+                {
+                    tick.Invoke(f, new object[] { null, EventArgs.Empty });
+                    tick.Invoke(f, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(1, grid.Rows.Count);
+                    Assert.Equal("--.--", grid.Rows[0].Cells[2].Value);
+                    Assert.True(Form_Dashboard.InAlarm);
+                    Assert.NotNull(Form_Dashboard.dtFirstAlarm);
+
+                    s.SensorPresValue = 5.0;
+                    for (int i = 0; i < 7; i++)
+                        tick.Invoke(f, new object[] { null, EventArgs.Empty });
+                    Assert.True(Form_Dashboard.InAlarm);
+                    tick.Invoke(f, new object[] { null, EventArgs.Empty });
+                    Assert.False(Form_Dashboard.InAlarm);
+                    Assert.Equal(1, grid.Rows.Count);
+                }
+                finally
+                {
+                    Form_Dashboard.nRun = 0;
+                    Form_Dashboard.InAlarm = false;
+                    Form_Dashboard.bFirstAlarm = false;
+                    Form_Dashboard.dtFirstAlarm = null;
+                }
+            }
         }
     }
 }
