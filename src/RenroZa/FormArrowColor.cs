@@ -16,14 +16,7 @@ namespace RenroZa
 
         public FormArrowColor()
         {
-            Text = "Arrow Settings";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 10F);
-            ClientSize = new Size(300, 140);
+            DarkDialog(this, "Arrow Settings", new Size(300, 140));
 
             var lbl = new Label { Text = "Arrow colour", Location = new Point(15, 18), AutoSize = true };
             pnlColor = new Panel { Location = new Point(130, 15), Size = new Size(60, 26), BorderStyle = BorderStyle.FixedSingle, Cursor = Cursors.Hand };
@@ -56,7 +49,22 @@ namespace RenroZa
             }
         }
 
-        private static Button FlatButton(string text, Point location, DialogResult result)
+        /// <summary>
+        /// The fixed dark dialog look shared by the plant-view dialogs.
+        /// </summary>
+        internal static void DarkDialog(Form f, string title, Size size)
+        {
+            f.Text = title;
+            f.FormBorderStyle = FormBorderStyle.FixedDialog;
+            f.MaximizeBox = f.MinimizeBox = f.ShowInTaskbar = false;
+            f.StartPosition = FormStartPosition.CenterParent;
+            f.BackColor = Color.FromArgb(26, 36, 46);
+            f.ForeColor = Color.White;
+            f.Font = new Font("Segoe UI", 10F);
+            f.ClientSize = size;
+        }
+
+        internal static Button FlatButton(string text, Point location, DialogResult result)
         {
             var b = new Button { Text = text, Location = location, Size = new Size(85, 28), DialogResult = result, FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
             b.FlatAppearance.BorderColor = Color.FromArgb(138, 146, 153);

@@ -8,13 +8,13 @@ namespace RenroZa
 {
     /// <summary>
     /// Report template editor: chooses the HTML template of the PDF report (DefaultTemplateConfig)
-    /// and keeps it in PdfTemplate.xml in the program folder. LoadConfig gives it to the PDF export.
+    /// and keeps it in PdfTemplate.xml in the program folder.
     /// </summary>
     public class FormPdfTemplate : Form
     {
         private readonly TextBox txtTemplate;
 
-        public static string ConfigFile { get { return Path.Combine(Application.StartupPath, "PdfTemplate.xml"); } }
+        private static string ConfigFile { get { return Path.Combine(Application.StartupPath, "PdfTemplate.xml"); } }
 
         public FormPdfTemplate()
         {
@@ -39,7 +39,7 @@ namespace RenroZa
             CancelButton = AddButton("Cancel", DialogResult.Cancel, 398, 82);
         }
 
-        public static DefaultTemplateConfig LoadConfig()
+        private static DefaultTemplateConfig LoadConfig()
         {
             try
             {
@@ -52,7 +52,7 @@ namespace RenroZa
             }
         }
 
-        public static void SaveConfig(DefaultTemplateConfig config)
+        private static void SaveConfig(DefaultTemplateConfig config)
         {
             using (var sw = new StreamWriter(ConfigFile))
                 new XmlSerializer(typeof(DefaultTemplateConfig)).Serialize(sw, config);

@@ -14,14 +14,7 @@ namespace RenroZa
 
         public FormSelectSensor()
         {
-            Text = "Select Sensor";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 10F);
-            ClientSize = new Size(360, 320);
+            FormArrowColor.DarkDialog(this, "Select Sensor", new Size(360, 320));
 
             lvSensors = new ListView
             {
@@ -32,8 +25,8 @@ namespace RenroZa
             lvSensors.Columns.Add("Serial", 130);
             lvSensors.SelectedIndexChanged += (s, e) => SelectedSensor = lvSensors.SelectedItems.Count > 0 ? (CSensor)lvSensors.SelectedItems[0].Tag : null;
             lvSensors.DoubleClick += (s, e) => { if (SelectedSensor != null) DialogResult = DialogResult.OK; };
-            var btnOk = FlatButton("OK", new Point(170, 278), DialogResult.OK);
-            var btnCancel = FlatButton("Cancel", new Point(260, 278), DialogResult.Cancel);
+            var btnOk = FormArrowColor.FlatButton("OK", new Point(170, 278), DialogResult.OK);
+            var btnCancel = FormArrowColor.FlatButton("Cancel", new Point(260, 278), DialogResult.Cancel);
 
             AcceptButton = btnOk;
             CancelButton = btnCancel;
@@ -51,13 +44,6 @@ namespace RenroZa
                 lvSensors.Items[0].Selected = true;
                 SelectedSensor = (CSensor)lvSensors.Items[0].Tag;
             }
-        }
-
-        private static Button FlatButton(string text, Point location, DialogResult result)
-        {
-            var b = new Button { Text = text, Location = location, Size = new Size(85, 28), DialogResult = result, FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
-            b.FlatAppearance.BorderColor = Color.FromArgb(138, 146, 153);
-            return b;
         }
     }
 }

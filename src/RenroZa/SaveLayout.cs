@@ -15,20 +15,13 @@ namespace RenroZa
 
         public SaveLayout()
         {
-            Text = "Save Layout";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 10F);
-            ClientSize = new Size(340, 150);
+            FormArrowColor.DarkDialog(this, "Save Layout", new Size(340, 150));
 
             var lbl = new Label { Text = "Layout name", Location = new Point(15, 15), AutoSize = true };
             txtName = new TextBox { Location = new Point(15, 40), Width = 310, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White, BorderStyle = BorderStyle.FixedSingle };
             chkAll = new CheckBox { Text = "Also use as the start-up layout", Location = new Point(15, 75), AutoSize = true };
-            var btnOk = FlatButton("OK", new Point(150, 110), DialogResult.OK);
-            var btnCancel = FlatButton("Cancel", new Point(240, 110), DialogResult.Cancel);
+            var btnOk = FormArrowColor.FlatButton("OK", new Point(150, 110), DialogResult.OK);
+            var btnCancel = FormArrowColor.FlatButton("Cancel", new Point(240, 110), DialogResult.Cancel);
 
             btnOk.Click += (s, e) => bAll = chkAll.Checked;
             AcceptButton = btnOk;
@@ -39,12 +32,5 @@ namespace RenroZa
         public void SetName(string name) => txtName.Text = name;
 
         public string GetName() => txtName.Text.Trim();
-
-        private static Button FlatButton(string text, Point location, DialogResult result)
-        {
-            var b = new Button { Text = text, Location = location, Size = new Size(85, 28), DialogResult = result, FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
-            b.FlatAppearance.BorderColor = Color.FromArgb(138, 146, 153);
-            return b;
-        }
     }
 }
