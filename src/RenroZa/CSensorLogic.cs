@@ -73,6 +73,9 @@ namespace RenroZa
                 foreach (var dev in wl)
                 {
                     string PortName = "Sensor " + (dev.ChannelBase0 + 1).ToString();
+                    // The cached device keeps the unit of its first detection: the options' unit is set again.
+                    dev.MagTypeTo = (int)DeviceType.DisplayUnits((MbComm.EFromMagUnits)dev.MagTypeFrom, out string shown);
+                    dev.Units = shown;
 
                     // Sensors are matched by serial number, not by port name, because the channel
                     // or position can change between scans. A match keeps its enabled state, name

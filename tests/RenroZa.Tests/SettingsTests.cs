@@ -85,7 +85,11 @@ namespace RenroZa.Tests
         [Fact]
         public void AfterAUnitsChangeWirelessSensorsConvertToTheNewUnitsAndBleSensorsKeepTheirOwn()
         {
-            COptions.SetOptions(new StartUpOtions());
+            var gateway = new GatewayStandIn("0 15 100234 220 2 6 0.2 0.8 60");
+            COptions.SetOptions(new StartUpOtions { bUseBluetooth = false });
+            // The gateway's devices are detected (and cached) in bar, before the change.
+            MbProcess.devicesDetected = new List<WDevice>();
+            new CSensorLogic(null).DetectSensors(false);
             var logic = new CSensorLogic(null);
             var wireless = new CSensor(logic, true, true, "Sensor 1", new DeviceWrapper(DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES10BAR, 0)),
                 1, 0, MbProcess.SensorTypeWireless, "100234");
@@ -109,9 +113,15 @@ namespace RenroZa.Tests
                 Assert.Equal(14.5038, wireless.ConvertUnits(1.0), 4);
                 Assert.Equal("bar", ble.Wrapper.Units);
                 Assert.Equal(2.0, ble.ConvertUnits(2.0), 9);
+                // Start detects again: the live sensors take the new unit, not the cached one.
+                var live = new CSensorLogic(null);
+                live.DetectSensors(false);
+                Assert.Equal("psi", live.dSensors["Sensor 1"].SensorUnits);
             }
             finally
             {
+                gateway.Dispose();
+                MbProcess.devicesDetected = new List<WDevice>();
                 File.Delete(Path.Combine(Application.StartupPath, "StartUp.xml"));
                 COptions.SetOptions(new StartUpOtions());
             }
