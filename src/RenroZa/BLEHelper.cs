@@ -1,3 +1,4 @@
+using CustomControls;
 using InTheHand.Bluetooth;
 using System;
 using System.Collections.Generic;

@@ -9,6 +9,7 @@ using System.Drawing.Drawing2D;
 using System.IO.Ports;
 using System.Windows.Forms;
 using ZeroFormatter;
+using InTheHand.Bluetooth;
 using System.Threading;
 using System.Management;
 using System.Security.Cryptography.X509Certificates;

@@ -1,3 +1,4 @@
+using CustomControls;
 using RenroZa.Properties;
 using System;
 using System.ComponentModel;

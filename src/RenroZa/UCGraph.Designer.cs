@@ -27,6 +27,7 @@ namespace RenroZa
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.annotationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pointToPointToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            ((System.ComponentModel.ISupportInitialize)(this.chart1)).BeginInit();
             this.pnlBack.SuspendLayout();
             this.pnlChart.SuspendLayout();
             this.pnlTop.SuspendLayout();
@@ -169,6 +170,7 @@ namespace RenroZa
             this.Controls.Add(this.pnlBack);
             this.Name = "UCGraph";
             this.Size = new System.Drawing.Size(374, 448);
+            ((System.ComponentModel.ISupportInitialize)(this.chart1)).EndInit();
             this.pnlBack.ResumeLayout(false);
             this.pnlChart.ResumeLayout(false);
             this.pnlTop.ResumeLayout(false);

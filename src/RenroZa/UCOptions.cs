@@ -24,11 +24,9 @@ namespace RenroZa
         private CSensorLogic mSensorLogic;
         private readonly FlowLayoutPanel flow;
         private readonly ComboBox cbPressureUnits, cbPressureType, cbTempUnits, cbVUnits, cbIUnits, cbAcUnits,
-            cbPressureFormat, cbTempFormat, cbXAxis, cbScanRate, cbFilterType, cbCsv;
-        private readonly TextBox txtSensorVariables, txtPressureInterval, txtTempInterval, txtTriggerOffset, txtHigh, txtLow,
-            txtAlarmTime, txtAlarmType, txtAlarmDelay, txtFilterN, txtFilterT, txtFilterNMoving, txtTestName, txtComments;
-        private readonly CheckBox chkHideMaxMin, chkTimeZero, chkWireless, chkBle, chkScheduler, chkTrigger, chkSound,
-            chkAlarmDelay, chkFilter;
+            cbPressureFormat, cbXAxis, cbScanRate, cbCsv;
+        private readonly TextBox txtHigh, txtLow, txtAlarmTime, txtTestName, txtComments;
+        private readonly CheckBox chkWireless, chkBle, chkSound;
 
         public event SaveTestEventHandler SaveTest;
 
@@ -50,38 +48,19 @@ namespace RenroZa
 
             t = Group("Display");
             cbPressureFormat = Combo(t, "Pressure format", Formats);
-            cbTempFormat = Combo(t, "Temperature format", Formats);
             cbXAxis = Combo(t, "X axis", "Seconds", "Minutes", "HH:mm:ss", "ddMMyy/HH:mm:ss");
             cbCsv = Combo(t, "CSV delimiter", "Comma (,)", "Semicolon (;)", "Tab");
-            txtSensorVariables = Num(t, "Sensor variables");
-            chkHideMaxMin = Check(t, "Hide max/min");
-            chkTimeZero = Check(t, "Time axis from zero");
 
             t = Group("Acquisition");
             cbScanRate = Combo(t, "Scan rate", "50 ms", "500 ms", "1 s", "10 s", "1 min", "15 min", "1 h");
-            txtPressureInterval = Num(t, "Pressure interval");
-            txtTempInterval = Num(t, "Temperature interval");
-            txtTriggerOffset = Num(t, "Trigger offset");
             chkWireless = Check(t, "Use wireless sensors");
             chkBle = Check(t, "Use Bluetooth LE sensors");
-            chkScheduler = Check(t, "Use scheduler");
-            chkTrigger = Check(t, "Trigger recording");
 
             t = Group("Alarms");
             txtHigh = Num(t, "High alarm");
             txtLow = Num(t, "Low alarm");
-            txtAlarmType = Num(t, "Alarm type");
             txtAlarmTime = Num(t, "Sound every (s)");
-            txtAlarmDelay = Num(t, "Alarm delay");
-            chkAlarmDelay = Check(t, "Delay alarms");
             chkSound = Check(t, "Alarm sound");
-
-            t = Group("Filter");
-            chkFilter = Check(t, "Filter readings");
-            cbFilterType = Combo(t, "Filter type", "Savitzky-Golay", "Moving average");
-            txtFilterN = Num(t, "Side points");
-            txtFilterT = Num(t, "Polynomial order");
-            txtFilterNMoving = Num(t, "Moving average points");
 
             t = Group("Save test");
             txtTestName = Row(t, "Test name", Field());
@@ -276,82 +255,41 @@ namespace RenroZa
             SetIndex(cbIUnits, o.IUnits);
             SetIndex(cbAcUnits, o.AcUnits);
             SetIndex(cbPressureFormat, o.PressureFormats);
-            SetIndex(cbTempFormat, o.TemperatureFormats);
             SetIndex(cbXAxis, o.XAxis);
             SetIndex(cbScanRate, o.ScanningRate);
-            SetIndex(cbFilterType, o.FilterType);
             SetIndex(cbCsv, o.CSVDelimiter);
-            txtSensorVariables.Text = Str(o.SensorVariables);
-            txtPressureInterval.Text = Str(o.PressureInterval);
-            txtTempInterval.Text = Str(o.TemperatureInterval);
-            txtTriggerOffset.Text = Str(o.TriggerOffset);
             txtHigh.Text = Str(o.HighPressureAlarm);
             txtLow.Text = Str(o.LowPressureAlarm);
-            txtAlarmType.Text = Str(o.AlarmType);
             txtAlarmTime.Text = Str(o.AlarmTime);
-            txtAlarmDelay.Text = Str(o.AlarmDelay);
-            txtFilterN.Text = Str(o.FilterN);
-            txtFilterT.Text = Str(o.FilterT);
-            txtFilterNMoving.Text = Str(o.FilterNMoving);
-            chkHideMaxMin.Checked = o.bHideMaxMin;
-            chkTimeZero.Checked = o.bTimeZero;
             chkWireless.Checked = o.bUseWireless;
             chkBle.Checked = o.bUseBluetooth;
-            chkScheduler.Checked = o.bUseScheduler;
-            chkTrigger.Checked = o.bTrigger;
             chkSound.Checked = o.EnableSound;
-            chkAlarmDelay.Checked = o.bAlarmDelay;
-            chkFilter.Checked = o.bFilter;
         }
 
         // The page's options; null when a number field does not hold a number (with a message if warn).
-        // Alarm, bAutoSaveCSV and bSaveBeforeRecord are not on the page: SetOptions always resets them.
+        // Options the page does not show are kept as they are in use (Alarm, bAutoSaveCSV and
+        // bSaveBeforeRecord too, though SetOptions always resets them).
         private StartUpOtions FromPage(bool warn)
         {
-            var c = Current();
-            var o = new StartUpOtions
-            {
-                PressureUnits = cbPressureUnits.SelectedIndex,
-                PressureType = cbPressureType.SelectedIndex == 1 ? (int)ESensorMode.GAUGE : (int)ESensorMode.ABS,
-                TemperatureUnits = cbTempUnits.SelectedIndex,
-                VUnits = cbVUnits.SelectedIndex,
-                IUnits = cbIUnits.SelectedIndex,
-                AcUnits = cbAcUnits.SelectedIndex,
-                PressureFormats = cbPressureFormat.SelectedIndex,
-                TemperatureFormats = cbTempFormat.SelectedIndex,
-                XAxis = cbXAxis.SelectedIndex,
-                ScanningRate = cbScanRate.SelectedIndex,
-                Scanning = c.Scanning,
-                FilterType = cbFilterType.SelectedIndex,
-                CSVDelimiter = cbCsv.SelectedIndex,
-                Alarm = c.Alarm,
-                bAutoSaveCSV = c.bAutoSaveCSV,
-                bSaveBeforeRecord = c.bSaveBeforeRecord,
-                bHideMaxMin = chkHideMaxMin.Checked,
-                bTimeZero = chkTimeZero.Checked,
-                bUseWireless = chkWireless.Checked,
-                bUseBluetooth = chkBle.Checked,
-                bUseScheduler = chkScheduler.Checked,
-                bTrigger = chkTrigger.Checked,
-                EnableSound = chkSound.Checked,
-                bAlarmDelay = chkAlarmDelay.Checked,
-                bFilter = chkFilter.Checked
-            };
-            int i;
+            var o = Current();
+            o.PressureUnits = cbPressureUnits.SelectedIndex;
+            o.PressureType = cbPressureType.SelectedIndex == 1 ? (int)ESensorMode.GAUGE : (int)ESensorMode.ABS;
+            o.TemperatureUnits = cbTempUnits.SelectedIndex;
+            o.VUnits = cbVUnits.SelectedIndex;
+            o.IUnits = cbIUnits.SelectedIndex;
+            o.AcUnits = cbAcUnits.SelectedIndex;
+            o.PressureFormats = cbPressureFormat.SelectedIndex;
+            o.XAxis = cbXAxis.SelectedIndex;
+            o.ScanningRate = cbScanRate.SelectedIndex;
+            o.CSVDelimiter = cbCsv.SelectedIndex;
+            o.bUseWireless = chkWireless.Checked;
+            o.bUseBluetooth = chkBle.Checked;
+            o.EnableSound = chkSound.Checked;
             double d;
             string bad = null;
-            if (Int(txtSensorVariables, out i)) o.SensorVariables = i; else bad = bad ?? "Sensor variables";
-            if (Dbl(txtPressureInterval, out d)) o.PressureInterval = d; else bad = bad ?? "Pressure interval";
-            if (Dbl(txtTempInterval, out d)) o.TemperatureInterval = d; else bad = bad ?? "Temperature interval";
-            if (Int(txtTriggerOffset, out i)) o.TriggerOffset = i; else bad = bad ?? "Trigger offset";
             if (Dbl(txtHigh, out d)) o.HighPressureAlarm = d; else bad = bad ?? "High alarm";
             if (Dbl(txtLow, out d)) o.LowPressureAlarm = d; else bad = bad ?? "Low alarm";
-            if (Int(txtAlarmType, out i)) o.AlarmType = i; else bad = bad ?? "Alarm type";
             if (Dbl(txtAlarmTime, out d)) o.AlarmTime = d; else bad = bad ?? "Sound every (s)";
-            if (Int(txtAlarmDelay, out i)) o.AlarmDelay = i; else bad = bad ?? "Alarm delay";
-            if (Int(txtFilterN, out i)) o.FilterN = i; else bad = bad ?? "Side points";
-            if (Int(txtFilterT, out i)) o.FilterT = i; else bad = bad ?? "Polynomial order";
-            if (Int(txtFilterNMoving, out i)) o.FilterNMoving = i; else bad = bad ?? "Moving average points";
             if (bad == null) return o;
             if (warn) new MessageInfo("\"" + bad + "\" must be a number. The options were not saved.").ShowDialog(FindForm());
             return null;
@@ -365,9 +303,6 @@ namespace RenroZa
         }
 
         private static string Str(double v) => v.ToString(CultureInfo.InvariantCulture);
-
-        private static bool Int(TextBox t, out int v) =>
-            int.TryParse(t.Text.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out v);
 
         private static bool Dbl(TextBox t, out double v) =>
             (double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out v)

@@ -1,3 +1,4 @@
+using CustomControls;
 using MbComm;
 using System;
 using System.Drawing;

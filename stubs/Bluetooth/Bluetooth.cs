@@ -44,23 +44,13 @@ namespace InTheHand.Bluetooth
     }
 
     /// <summary>A GATT service or characteristic UUID.</summary>
-    public struct BluetoothUuid : IEquatable<BluetoothUuid>
+    public struct BluetoothUuid
     {
-        public Guid Value { get; }
+        internal readonly Guid Value;
 
         private BluetoothUuid(Guid g) { Value = g; }
 
         public static BluetoothUuid FromGuid(Guid uuid) => new BluetoothUuid(uuid);
-
-        public static implicit operator Guid(BluetoothUuid u) => u.Value;
-
-        public bool Equals(BluetoothUuid other) => Value == other.Value;
-
-        public override bool Equals(object obj) => obj is BluetoothUuid u && Equals(u);
-
-        public override int GetHashCode() => Value.GetHashCode();
-
-        public override string ToString() => Value.ToString();
     }
 
     /// <summary>A discovered (simulated) sensor.</summary>
@@ -88,8 +78,6 @@ namespace InTheHand.Bluetooth
             double t = (DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
             return Low + (High - Low) * (0.5 + 0.5 * Math.Sin(2 * Math.PI * t / Period));
         }
-
-        public override string ToString() => Name;
     }
 
     /// <summary>The GATT connection of a device.</summary>
@@ -99,7 +87,7 @@ namespace InTheHand.Bluetooth
 
         internal RemoteGattServer(BluetoothDevice device) { Device = device; }
 
-        public BluetoothDevice Device { get; }
+        internal readonly BluetoothDevice Device;
         public bool IsConnected { get; private set; }
 
         public Task ConnectAsync()
@@ -108,13 +96,11 @@ namespace InTheHand.Bluetooth
             return Task.FromResult(true);
         }
 
-        public void Disconnect() { IsConnected = false; }
-
         /// <summary>The service with that UUID, or null when the device has none.</summary>
         public Task<GattService> GetPrimaryServiceAsync(BluetoothUuid service)
         {
             if (!IsConnected) throw new InvalidOperationException("The device is not connected.");
-            return Task.FromResult(service.Value == SensorService ? new GattService(Device, service) : null);
+            return Task.FromResult(service.Value == SensorService ? new GattService(Device) : null);
         }
     }
 
@@ -124,10 +110,9 @@ namespace InTheHand.Bluetooth
         internal static readonly Guid DataChar = Guid.Parse("df471524-9da9-47cb-abf2-44ba6959979b");
         internal static readonly Guid UnitChar = Guid.Parse("df47152b-9da9-47cb-abf2-44ba6959979b");
 
-        internal GattService(BluetoothDevice device, BluetoothUuid uuid) { Device = device; Uuid = uuid; }
+        internal GattService(BluetoothDevice device) { Device = device; }
 
-        public BluetoothDevice Device { get; }
-        public BluetoothUuid Uuid { get; }
+        internal readonly BluetoothDevice Device;
 
         /// <summary>The characteristic with that UUID, or null when the service has none.</summary>
         public Task<GattCharacteristic> GetCharacteristicAsync(BluetoothUuid characteristic)
@@ -142,8 +127,8 @@ namespace InTheHand.Bluetooth
     {
         internal GattCharacteristic(GattService service, BluetoothUuid uuid) { Service = service; Uuid = uuid; }
 
-        public GattService Service { get; }
-        public BluetoothUuid Uuid { get; }
+        internal readonly GattService Service;
+        internal readonly BluetoothUuid Uuid;
 
         /// <summary>Reads the current value; throws when the device is not connected.</summary>
         public Task<byte[]> ReadValueAsync()

@@ -31,7 +31,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Color BackColor { get; set; } = Color.Empty;
         public Color LineColor { get; set; } = Color.Black;
         public int LineWidth { get; set; } = 1;
-        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
+        internal readonly Font Font = new Font("Microsoft Sans Serif", 8f);
         public SmartLabelStyle SmartLabelStyle { get; } = new SmartLabelStyle();
 
         public void SetAnchor(DataPoint dataPoint) { AnchorDataPoint = dataPoint; AnchorDataPoint2 = null; }

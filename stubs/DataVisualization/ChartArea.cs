@@ -62,9 +62,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             var pr = PlotRect;
             if (BackColor.A > 0) using (var b = new SolidBrush(BackColor)) g.FillRectangle(b, pr);
-            if (AxisX.MajorGrid.Enabled) using (var p = new Pen(AxisX.MajorGrid.LineColor))
-                    foreach (var l in XLabels) { float x = (float)AxisX.Px(l.Key); g.DrawLine(p, x, pr.Top, x, pr.Bottom); }
-            if (AxisY.MajorGrid.Enabled) using (var p = new Pen(AxisY.MajorGrid.LineColor))
+            using (var p = new Pen(AxisX.MajorGrid.LineColor))
+                foreach (var l in XLabels) { float x = (float)AxisX.Px(l.Key); g.DrawLine(p, x, pr.Top, x, pr.Bottom); }
+            using (var p = new Pen(AxisY.MajorGrid.LineColor))
                     foreach (var l in YLabels) { float y = (float)AxisY.Px(l.Key); g.DrawLine(p, pr.Left, y, pr.Right, y); }
             using (var p = new Pen(AxisY.LineColor)) g.DrawLine(p, pr.Left, pr.Top, pr.Left, pr.Bottom);
             using (var p = new Pen(AxisX.LineColor)) g.DrawLine(p, pr.Left, pr.Bottom, pr.Right, pr.Bottom);
@@ -97,7 +97,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             g.Restore(state);
         }
 
-        // A polyline through the points, clipped to the plot; empty or NaN points break it and
+        // A polyline through the points, clipped to the plot; NaN points break it and
         // points closer than half a pixel to the last drawn one are skipped.
         void DrawSeries(Graphics g, Series s)
         {
@@ -111,7 +111,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 foreach (var p in s.Points)
                 {
                     double y = p.YValues.Length > 0 ? p.YValues[0] : double.NaN;
-                    if (p.IsEmpty || double.IsNaN(y) || double.IsNaN(p.XValue)) { Flush(); has = false; continue; }
+                    if (double.IsNaN(y) || double.IsNaN(p.XValue)) { Flush(); has = false; continue; }
                     double cx = AxisX.Px(p.XValue), cy = AxisY.Px(y);
                     if (has)
                     {
@@ -168,9 +168,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Color LineColor { get; set; } = Color.Black;
         public string Title { get; set; } = "";
         public Color TitleForeColor { get; set; } = Color.Black;
-        public Font TitleFont { get; set; } = new Font("Microsoft Sans Serif", 8f);
+        internal readonly Font TitleFont = new Font("Microsoft Sans Serif", 8f);
         public LabelStyle LabelStyle { get; } = new LabelStyle();
-        public Grid MajorGrid { get; } = new Grid { Enabled = true };
+        public Grid MajorGrid { get; } = new Grid();
         public Grid MinorGrid { get; } = new Grid();
         public TickMark MajorTickMark { get; } = new TickMark();
         public TickMark MinorTickMark { get; } = new TickMark();
@@ -191,7 +191,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     foreach (var p in s.Points)
                     {
                         double v = Vertical ? (p.YValues.Length > 0 ? p.YValues[0] : double.NaN) : p.XValue;
-                        if (p.IsEmpty || double.IsNaN(v) || double.IsInfinity(v)) continue;
+                        if (double.IsNaN(v) || double.IsInfinity(v)) continue;
                         if (v < lo) lo = v;
                         if (v > hi) hi = v;
                     }
@@ -226,15 +226,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             return Vertical ? r.Bottom - f * r.Height : r.Left + f * r.Width;
         }
 
-        public double ValueToPixelPosition(double axisValue)
-        {
-            Area.Chart?.EnsureLayout();
-            GetView(out double a, out double b);
-            var r = Area.PlotRect;
-            double f = (axisValue - a) / (b - a);
-            return Vertical ? r.Bottom - f * r.Height : r.Left + f * r.Width;
-        }
-
         public double PixelPositionToValue(double position)
         {
             Area.Chart?.EnsureLayout();
@@ -257,7 +248,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal List<KeyValuePair<double, string>> MakeLabels(float length)
         {
             var list = new List<KeyValuePair<double, string>>();
-            if (!LabelStyle.Enabled) return list;
             double a = viewMin, b = viewMax;
             bool date = IsDate;
             double raw = (b - a) / Math.Max(2, (int)(length / (Vertical ? 40 : 110)));
@@ -296,7 +286,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal AxisScaleView(Axis a) { axis = a; }
 
         public double Position { get => pos; set { pos = value; axis.Area.Chart?.Touch(); } }
-        public double Size { get => size; set { size = value; axis.Area.Chart?.Touch(); } }
+        internal double Size => size;
         public double MinSize { get; set; } = double.NaN;
         public double SmallScrollSize { get; set; } = double.NaN;
         public double SmallScrollMinSize { get; set; } = 1;
@@ -305,7 +295,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public double ViewMinimum { get { axis.GetView(out double a, out _); return a; } }
         public double ViewMaximum { get { axis.GetView(out _, out double b); return b; } }
 
-        public void Zoom(double viewStart, double viewEnd)
+        internal void Zoom(double viewStart, double viewEnd)
         {
             if (viewEnd < viewStart) { var t = viewStart; viewStart = viewEnd; viewEnd = t; }
             if (!double.IsNaN(MinSize) && viewEnd - viewStart < MinSize) viewEnd = viewStart + MinSize;
@@ -345,17 +335,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class LabelStyle
     {
-        public bool Enabled { get; set; } = true;
         public string Format { get; set; } = "";
         public Color ForeColor { get; set; } = Color.Black;
-        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
+        internal readonly Font Font = new Font("Microsoft Sans Serif", 8f);
         public double IntervalOffset { get; set; }
     }
 
     /// <summary>Grid line settings; the major grid is drawn at the label positions.</summary>
     public class Grid
     {
-        public bool Enabled { get; set; }
         public Color LineColor { get; set; } = Color.Black;
         public double Interval { get; set; }
         public double IntervalOffset { get; set; }
@@ -381,10 +369,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public ElementPosition(float x, float y, float width, float height) { this.x = x; this.y = y; w = width; h = height; }
 
         public bool Auto { get; set; }
-        public float X { get => x; set { x = value; Auto = false; } }
-        public float Y { get => y; set { y = value; Auto = false; } }
-        public float Width { get => w; set { w = value; Auto = false; } }
-        public float Height { get => h; set { h = value; Auto = false; } }
         public RectangleF ToRectangleF() => new RectangleF(x, y, w, h);
 
         internal void SetAuto(RectangleF percent) { x = percent.X; y = percent.Y; w = percent.Width; h = percent.Height; }

@@ -7,14 +7,14 @@ using System.Linq;
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum AxisName { Y, X, X2, Y2 }
-    public enum SeriesChartType { Line = 3, FastLine = 6 }
+    public enum SeriesChartType { FastLine }
     public enum ChartValueType { Auto, Double, DateTime, DateTimeOffset }
-    public enum Docking { Top, Right, Bottom, Left }
-    public enum ChartImageFormat { Jpeg, Png, Bmp, Gif }
+    public enum Docking { Top }
+    public enum ChartImageFormat { Png }
     public enum LineAnchorCapStyle { None, Arrow }
-    public enum CalloutStyle { SimpleLine, Borderline, Rectangle }
-    public enum DateTimeIntervalType { Auto, Number, Years, Months, Weeks, Days, Hours, Minutes, Seconds, Milliseconds, NotSet }
-    public enum ChartElementType { Nothing, PlottingArea, AxisLabels, AxisTitle, LegendArea, LegendItem, Annotation }
+    public enum CalloutStyle { Rectangle, Borderline }
+    public enum DateTimeIntervalType { Auto }
+    public enum ChartElementType { Nothing, AxisLabels, AxisTitle }
 
     /// <summary>Base of everything a chart holds by name.</summary>
     public abstract class ChartNamedElement
@@ -33,7 +33,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal ChartNamedElementCollection(Chart chart) { Chart = chart; }
 
         public T this[string name] => FindByName(name) ?? throw new ArgumentException("No chart element named '" + name + "'.");
-        public T FindByName(string name) => this.FirstOrDefault(x => x.Name == name);
+        internal T FindByName(string name) => this.FirstOrDefault(x => x.Name == name);
         public void SuspendUpdates() { Suspended++; }
         public void ResumeUpdates() { if (Suspended > 0) Suspended--; Chart.Touch(); }
 
@@ -78,12 +78,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>Legend listing the series, drawn as a row at the top of the chart.</summary>
     public class Legend : ChartNamedElement
     {
-        public bool Enabled { get; set; } = true;
-        public Docking Docking { get; set; } = Docking.Right;
+        public Docking Docking { get; set; }
         public Color BackColor { get; set; } = Color.Transparent;
         public Color BorderColor { get; set; } = Color.Empty;
         public Color ForeColor { get; set; } = Color.Black;
-        public Font Font { get; set; } = new Font("Microsoft Sans Serif", 8f);
+        internal readonly Font Font = new Font("Microsoft Sans Serif", 8f);
     }
 
     public class LegendCell
@@ -98,7 +97,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class LegendItem
     {
         public string Name { get; set; }
-        public Color Color { get; set; }
+        internal Color Color;
         public LegendCellCollection Cells { get; } = new LegendCellCollection();
         internal RectangleF Bounds;
     }
@@ -113,12 +112,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class FormatNumberEventArgs : EventArgs
     {
-        internal FormatNumberEventArgs(double value, string format, ChartValueType valueType, string localizedValue, ChartElementType elementType)
+        internal FormatNumberEventArgs(double value, ChartValueType valueType, string localizedValue, ChartElementType elementType)
         {
-            Value = value; Format = format; ValueType = valueType; LocalizedValue = localizedValue; ElementType = elementType;
+            Value = value; ValueType = valueType; LocalizedValue = localizedValue; ElementType = elementType;
         }
         public double Value { get; }
-        public string Format { get; }
         public ChartValueType ValueType { get; }
         public string LocalizedValue { get; set; }
         public ChartElementType ElementType { get; }
@@ -131,16 +129,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public ChartArea ChartArea => Axis.Area;
     }
 
-    public class ChartPaintEventArgs : EventArgs
-    {
-        public ChartPaintEventArgs(Chart chart) { Chart = chart; }
-        public Chart Chart { get; }
-    }
+    public class ChartPaintEventArgs : EventArgs { }
 
     public class AnnotationPositionChangingEventArgs : EventArgs
     {
         public double NewAnchorLocationX { get; set; } = double.NaN;
-        public double NewAnchorLocationY { get; set; } = double.NaN;
     }
 
     /// <summary>What lies under a pixel of the chart.</summary>

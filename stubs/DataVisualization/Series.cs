@@ -20,7 +20,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool Enabled { get => enabled; set { enabled = value; Chart?.Touch(); } }
         public bool IsVisibleInLegend { get => inLegend; set { inLegend = value; Chart?.Touch(); } }
         public string ChartArea { get => area; set { area = value; Chart?.Touch(); } }
-        public SeriesChartType ChartType { get; set; } = SeriesChartType.Line;
+        public SeriesChartType ChartType { get; set; }
         public ChartValueType XValueType { get; set; } = ChartValueType.Auto;
         public SmartLabelStyle SmartLabelStyle { get; } = new SmartLabelStyle();
     }
@@ -31,15 +31,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool Enabled { get; set; } = true;
     }
 
-    /// <summary>One X value with its Y values; a NaN Y or IsEmpty breaks the line.</summary>
+    /// <summary>One X value with its Y values; a NaN Y breaks the line.</summary>
     public class DataPoint
     {
         internal Series Series;
-        public DataPoint() { }
+        internal DataPoint() { }
         public DataPoint(double xValue, double yValue) { XValue = xValue; YValues = new[] { yValue }; }
         public double XValue { get; set; }
         public double[] YValues { get; set; } = { 0.0 };
-        public bool IsEmpty { get; set; }
     }
 
     /// <summary>The points of a series; DateTime X values are stored as OLE-automation dates.</summary>

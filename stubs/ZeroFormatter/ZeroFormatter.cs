@@ -16,8 +16,7 @@ namespace ZeroFormatter
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public class IndexAttribute : Attribute
     {
-        public int Index { get; }
-        public IndexAttribute(int index) { Index = index; }
+        public IndexAttribute(int index) { }
     }
 
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]

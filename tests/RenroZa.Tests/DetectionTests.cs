@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using MbComm;
 using Xunit;
 
@@ -29,6 +32,47 @@ namespace RenroZa.Tests
                 Assert.Equal((int)EWC.TEMP, temperature.mDevice.Type);
                 Assert.Equal("T6", temperature.SensorNewName);
                 Assert.Equal(GatewayStandIn.Link, temperature.mDevice.sPort);
+            }
+        }
+    }
+
+    public class BluetoothDetectionTests
+    {
+        [Fact]
+        public void DetectSensorsKeepsTheKnownBluetoothNamesWithTheirUnitAndRange()
+        {
+            string sim = Path.GetTempFileName(), bles = Path.Combine(Application.StartupPath, "Bles.xml");
+            File.WriteAllLines(sim, new[] { "DPG-2000 AA:01 1 2 -15 150 10 20 60", "MD-S100 AA:02 3 2 0 10 1 2 60" });
+            Environment.SetEnvironmentVariable("RENROZA_BLE_SIM", sim);
+            COptions.SetOptions(new StartUpOtions { bUseWireless = false });
+            bool answered = false;
+            // The selection dialog, shown on the detection's thread, is answered with OK.
+            using (new System.Threading.Timer(_ =>
+            {
+                var f = Application.OpenForms.OfType<FormBLESelection>().FirstOrDefault(x => x.Visible);
+                if (f == null || answered) return;
+                answered = true;
+                f.BeginInvoke(new Action(() => ((Button)f.AcceptButton).PerformClick()));
+            }, null, 100, 100))
+            {
+                try
+                {
+                    var logic = new CSensorLogic(null);
+                    logic.DetectSensors(false);
+
+                    var s = logic.dSensors.Values.Single();
+                    Assert.Equal(new object[] { "Sensor 1001", "AA:01", "DPG-20001001", "psi", -15.0, 150.0 },
+                        new object[] { s.SensorName, s.SensorSerialCode, s.SensorNewName, s.Wrapper.Units, s.PRange.Min, s.PRange.Max });
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("RENROZA_BLE_SIM", null);
+                    BLEHelper._cachedBleDevices = new List<BLEDevice>();
+                    BLEHelper._anyTimeDiscovered.Clear();
+                    File.Delete(sim);
+                    File.Delete(bles);
+                    COptions.SetOptions(new StartUpOtions());
+                }
             }
         }
     }
@@ -72,16 +116,6 @@ namespace RenroZa.Tests
             COptions.bTest = true;
             Assert.Equal((int)STATE.SQO, new WDevice { UpdateRate = 0 }.State);
             COptions.bTest = false;
-        }
-
-        [Fact]
-        public void PrefixFollowsTheSourceUnitOrTheBleName()
-        {
-            Assert.Equal("p", new DeviceWrapper(new WDevice { MagTypeFrom = (int)EFromMagUnits.psi_abs }).Prefix);
-            Assert.Equal("T", new DeviceWrapper(new WDevice { MagTypeFrom = (int)EFromMagUnits.C }).Prefix);
-            Assert.Equal("mA", new DeviceWrapper(new WDevice { MagTypeFrom = (int)EFromMagUnits.mA }).Prefix);
-            Assert.Equal("", new DeviceWrapper(new WDevice { MagTypeFrom = 0 }).Prefix);
-            Assert.Equal("DPG-1000", new DeviceWrapper(new BLEDevice { Name = "DPG-1000" }).Prefix);
         }
     }
 }

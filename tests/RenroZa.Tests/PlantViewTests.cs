@@ -1,6 +1,9 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using MbComm;
 using Xunit;
 
@@ -41,32 +44,52 @@ namespace RenroZa.Tests
         }
 
         [Fact]
-        public void SensorStyleDefaultsSaveAndLoadKeepTheStyleAndAMissingFileGivesNull()
+        public void SavedLayoutIsWrittenAsAWvlFileAndLoadedAtTheNextStart()
         {
-            string path = Path.Combine(Path.GetTempPath(), "renroza-sensor-defaults-test.txt");
-            File.Delete(path);
-            Assert.Null(SensorStyleDefaults.Load(path));
-
-            var style = new SensorStyleDefaults
+            string startUp = Path.Combine(Application.StartupPath, "layout.wvl"), named = Path.Combine(Application.StartupPath, "Visualisations", "hall.wvl");
+            File.Delete(startUp);
+            var sensor = new CSensor(null, true, true, "Sensor 1", new DeviceWrapper(DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES10BAR, 0)), 1, 0, MbProcess.SensorTypeWireless, "100234");
+            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            LayeredCanvas Canvas(UCVisualisation v) => (LayeredCanvas)typeof(UCVisualisation).GetField("canvas", flags).GetValue(v);
+            // The save dialog (name, also the start-up layout) and the notice after it are answered as they open.
+            var t = new Timer { Interval = 50 };
+            t.Tick += (o, e) =>
             {
-                Font = new Font("Arial", 14.5f, FontStyle.Italic), Align = ContentAlignment.BottomRight,
-                ForeColor = Color.Yellow, BackColor = Color.Navy, DrawBorder = true, BorderColor = Color.Lime,
-                UseAlarmColors = false, AlarmForeColor = Color.Black, AlarmBackColor = Color.Orange, AlarmBorderColor = Color.Pink,
-                ShowUnits = false, ShowMaxMin = true, HeaderForeColor = Color.Cyan, HeaderBackColor = Color.Maroon,
-                HeaderDrawBorder = true, HeaderBorderColor = Color.Gray, ShowHeader = false, HeaderFont = new Font("Arial", 9f, FontStyle.Bold)
+                var save = Application.OpenForms.OfType<SaveLayout>().FirstOrDefault(f => f.Visible);
+                if (save != null)
+                {
+                    save.SetName("hall");
+                    save.Controls.OfType<CheckBox>().Single().Checked = true;
+                    ((Button)save.AcceptButton).PerformClick();
+                }
+                Application.OpenForms.OfType<MessageInfo>().FirstOrDefault(f => f.Visible)?.Close();
             };
-            style.Save(path);
-            var back = SensorStyleDefaults.Load(path);
-            File.Delete(path);
-
-            object[] Values(SensorStyleDefaults d) => new object[]
+            try
             {
-                d.Font.FontFamily.Name, d.Font.Size, d.Font.Style, d.Align, d.ForeColor.ToArgb(), d.BackColor.ToArgb(), d.DrawBorder, d.BorderColor.ToArgb(),
-                d.UseAlarmColors, d.AlarmForeColor.ToArgb(), d.AlarmBackColor.ToArgb(), d.AlarmBorderColor.ToArgb(), d.ShowUnits, d.ShowMaxMin,
-                d.HeaderForeColor.ToArgb(), d.HeaderBackColor.ToArgb(), d.HeaderDrawBorder, d.HeaderBorderColor.ToArgb(), d.ShowHeader,
-                d.HeaderFont.FontFamily.Name, d.HeaderFont.Size, d.HeaderFont.Style
-            };
-            Assert.Equal(Values(style), Values(back));
+                using (var view = new UCVisualisation())
+                {
+                    view.Init();
+                    Canvas(view).AddLabel("Hall 1", new Rectangle(100, 20, 120, 40));
+                    Canvas(view).AddSensor(sensor, new Rectangle(200, 100, 120, 40));
+                    t.Start();
+                    typeof(UCVisualisation).GetMethod("btnSaveReport_Click", flags).Invoke(view, new object[] { null, EventArgs.Empty });
+                }
+                Assert.Equal(File.ReadAllText(startUp), File.ReadAllText(named));
+                using (var next = new UCVisualisation())
+                {
+                    next.Init();
+                    var layers = Canvas(next).Layers;
+                    Assert.Equal(new[] { "TextLayer", "SensorLayer" }, layers.Select(l => l.GetType().Name));
+                    Assert.Equal("Hall 1", layers.OfType<LayeredCanvas.TextLayer>().Single().Text);
+                    Assert.Equal("100234", layers.OfType<LayeredCanvas.SensorLayer>().Single().SensorId);
+                }
+            }
+            finally
+            {
+                t.Dispose();
+                File.Delete(startUp);
+                File.Delete(named);
+            }
         }
     }
 }

@@ -13,7 +13,8 @@ namespace RenroZa.Tests
         [Fact]
         public void OptionsSavedOnTheSetupPageReachCOptionsAndStartUpXml()
         {
-            COptions.SetOptions(new StartUpOtions());
+            // Options the page does not show keep their values.
+            COptions.SetOptions(new StartUpOtions { FilterN = 7, TemperatureFormats = 3 });
             try
             {
                 SaveOnPage(null, page =>
@@ -32,8 +33,8 @@ namespace RenroZa.Tests
                 Assert.False(COptions.bUseBluetooth);
                 var saved = COptions.Load();
                 Assert.True(File.Exists(Path.Combine(Application.StartupPath, "StartUp.xml")));
-                Assert.Equal(new object[] { 1, 1, 2, 7.5, false },
-                    new object[] { saved.PressureUnits, saved.PressureFormats, saved.ScanningRate, saved.HighPressureAlarm, saved.bUseBluetooth });
+                Assert.Equal(new object[] { 1, 1, 2, 7.5, false, 7, 3 },
+                    new object[] { saved.PressureUnits, saved.PressureFormats, saved.ScanningRate, saved.HighPressureAlarm, saved.bUseBluetooth, saved.FilterN, saved.TemperatureFormats });
             }
             finally
             {
