@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace RenroZa
@@ -11,7 +12,7 @@ namespace RenroZa
         public EditAnnotation()
         {
             Text = "Edit annotation";
-            AddButton("Delete", DialogResult.Abort, 12);
+            Controls.Add(DarkDialog.FlatButton("Delete", new Point(12, 288), DialogResult.Abort, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false));
         }
 
         public void Set(string name, List<string> comments)

@@ -16,14 +16,14 @@ namespace RenroZa
 
         public FormArrowColor()
         {
-            DarkDialog(this, "Arrow Settings", new Size(300, 140));
+            DarkDialog.Setup(this, "Arrow Settings", new Size(300, 140));
 
             var lbl = new Label { Text = "Arrow colour", Location = new Point(15, 18), AutoSize = true };
             pnlColor = new Panel { Location = new Point(130, 15), Size = new Size(60, 26), BorderStyle = BorderStyle.FixedSingle, Cursor = Cursors.Hand };
-            var btnPick = FlatButton("Change...", new Point(200, 14), DialogResult.None);
+            var btnPick = DarkDialog.FlatButton("Change...", new Point(200, 14), DialogResult.None);
             chkAll = new CheckBox { Text = "Apply to all arrows", Location = new Point(15, 55), AutoSize = true };
-            var btnOk = FlatButton("OK", new Point(110, 95), DialogResult.OK);
-            var btnCancel = FlatButton("Cancel", new Point(200, 95), DialogResult.Cancel);
+            var btnOk = DarkDialog.FlatButton("OK", new Point(110, 95), DialogResult.OK);
+            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(200, 95), DialogResult.Cancel);
 
             pnlColor.Click += PickColor;
             btnPick.Click += PickColor;
@@ -47,28 +47,6 @@ namespace RenroZa
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                     SetColor(dlg.Color);
             }
-        }
-
-        /// <summary>
-        /// The fixed dark dialog look shared by the plant-view dialogs.
-        /// </summary>
-        internal static void DarkDialog(Form f, string title, Size size)
-        {
-            f.Text = title;
-            f.FormBorderStyle = FormBorderStyle.FixedDialog;
-            f.MaximizeBox = f.MinimizeBox = f.ShowInTaskbar = false;
-            f.StartPosition = FormStartPosition.CenterParent;
-            f.BackColor = Color.FromArgb(26, 36, 46);
-            f.ForeColor = Color.White;
-            f.Font = new Font("Segoe UI", 10F);
-            f.ClientSize = size;
-        }
-
-        internal static Button FlatButton(string text, Point location, DialogResult result)
-        {
-            var b = new Button { Text = text, Location = location, Size = new Size(85, 28), DialogResult = result, FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
-            b.FlatAppearance.BorderColor = Color.FromArgb(138, 146, 153);
-            return b;
         }
     }
 }

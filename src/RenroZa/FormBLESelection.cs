@@ -16,15 +16,8 @@ namespace RenroZa
         public FormBLESelection(CDefaultBles bles)
         {
             this.bles = bles;
-            Text = "Bluetooth sensors";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
+            DarkDialog.Setup(this, "Bluetooth sensors", new Size(380, 330), 9.75F, FormStartPosition.CenterScreen);
             TopMost = true;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9.75F);
-            ClientSize = new Size(380, 330);
 
             Controls.Add(new Label { Text = "Tick the Bluetooth sensors to use:", Location = new Point(12, 10), AutoSize = true });
             clbSensors = new CheckedListBox { Location = new Point(12, 36), Size = new Size(356, 240), CheckOnClick = true, BorderStyle = BorderStyle.FixedSingle, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
@@ -33,10 +26,12 @@ namespace RenroZa
             Controls.Add(clbSensors);
 
             // OK closes from its handler, once the choice is saved.
-            var btnOk = AddButton("OK", DialogResult.None, 182);
+            var btnOk = DarkDialog.FlatButton("OK", new Point(182, 288), DialogResult.None, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(278, 288), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
             btnOk.Click += btnOk_Click;
+            Controls.AddRange(new Control[] { btnOk, btnCancel });
             AcceptButton = btnOk;
-            CancelButton = AddButton("Cancel", DialogResult.Cancel, 278);
+            CancelButton = btnCancel;
         }
 
         private void btnOk_Click(object sender, EventArgs e)
@@ -52,14 +47,6 @@ namespace RenroZa
             {
                 new MessageInfo("The selection could not be saved: " + ex.Message).ShowDialog(this);
             }
-        }
-
-        private Button AddButton(string text, DialogResult r, int x)
-        {
-            var b = new Button { Text = text, DialogResult = r, Location = new Point(x, 288), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
-            Controls.Add(b);
-            return b;
         }
     }
 }

@@ -19,14 +19,7 @@ namespace RenroZa
 
         public FormChartColor()
         {
-            Text = "Chart colours";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9.75F);
-            ClientSize = new Size(340, 420);
+            DarkDialog.Setup(this, "Chart colours", new Size(340, 420), 9.75F, FormStartPosition.CenterScreen);
 
             Controls.Add(new Label { Text = "Chart background", Location = new Point(12, 16), AutoSize = true });
             btnBack = Chip(Color.White, null);
@@ -41,11 +34,13 @@ namespace RenroZa
             pnlSensors = new FlowLayoutPanel { Location = new Point(12, 114), Size = new Size(316, 252), AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.FromArgb(32, 43, 56) };
             Controls.Add(pnlSensors);
 
-            var btnOk = AddButton("OK", DialogResult.OK, 142);
+            var btnOk = DarkDialog.FlatButton("OK", new Point(142, 378), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(238, 378), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
             btnOk.Click += btnOk_Click;
+            Controls.AddRange(new Control[] { btnOk, btnCancel });
             AcceptButton = btnOk;
             ActiveControl = btnOk;
-            CancelButton = AddButton("Cancel", DialogResult.Cancel, 238);
+            CancelButton = btnCancel;
         }
 
         public void SetSensorLogic(CSensorLogic sensorLogic)
@@ -109,14 +104,6 @@ namespace RenroZa
                     onPick?.Invoke(dlg.Color);
                 }
             };
-            return b;
-        }
-
-        private Button AddButton(string text, DialogResult r, int x)
-        {
-            var b = new Button { Text = text, DialogResult = r, Location = new Point(x, 378), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
-            Controls.Add(b);
             return b;
         }
     }

@@ -27,16 +27,14 @@ namespace RenroZa
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.Manual;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9F);
+            DarkDialog.Look(this, 9F);
             ClientSize = new Size(290, 380);
             var wa = Screen.PrimaryScreen.WorkingArea;
             Location = new Point(wa.Right - Width - 20, wa.Top + 120);
 
             var pnlTop = new Panel { Dock = DockStyle.Top, Height = 34, BackColor = Color.FromArgb(32, 43, 56) };
-            var btnAll = FlatButton("Show all", 6);
-            var btnNone = FlatButton("Hide all", 96);
+            var btnAll = DarkDialog.FlatButton("Show all", new Point(6, 4), DialogResult.None, new Size(84, 26), back: Color.FromArgb(26, 36, 46));
+            var btnNone = DarkDialog.FlatButton("Hide all", new Point(96, 4), DialogResult.None, new Size(84, 26), back: Color.FromArgb(26, 36, 46));
             btnAll.Click += (s, e) => RequestAll(true);
             btnNone.Click += (s, e) => RequestAll(false);
             pnlTop.Controls.AddRange(new Control[] { btnAll, btnNone });
@@ -45,13 +43,6 @@ namespace RenroZa
         }
 
         private int RowWidth => Math.Max(150, flp.ClientSize.Width - flp.Padding.Horizontal - 4 - SystemInformation.VerticalScrollBarWidth);
-
-        private Button FlatButton(string text, int x)
-        {
-            var b = new Button { Text = text, Location = new Point(x, 4), Size = new Size(84, 26), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(26, 36, 46), ForeColor = Color.White };
-            b.FlatAppearance.BorderColor = Color.FromArgb(138, 146, 153);
-            return b;
-        }
 
         private void RequestAll(bool b)
         {

@@ -13,20 +13,14 @@ namespace RenroZa
 
         public FormNotice()
         {
-            Text = "Sensors";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9.75F);
-            ClientSize = new Size(320, 130);
+            DarkDialog.Setup(this, "Sensors", new Size(320, 130), 9.75F, FormStartPosition.CenterScreen);
 
             lblText = new Label { Location = new Point(12, 12), Size = new Size(296, 64), TextAlign = ContentAlignment.MiddleCenter, Font = new Font("Segoe UI", 11F, FontStyle.Bold) };
             Controls.Add(lblText);
-            var btnRescan = AddButton("Rescan", 12);
+            var btnRescan = DarkDialog.FlatButton("Rescan", new Point(12, 88), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
             btnRescan.Click += (s, e) => bRescan = true;
-            var btnOk = AddButton("OK", 218);
+            var btnOk = DarkDialog.FlatButton("OK", new Point(218, 88), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            Controls.AddRange(new Control[] { btnRescan, btnOk });
             AcceptButton = CancelButton = btnOk;
             ActiveControl = btnOk;
         }
@@ -34,14 +28,6 @@ namespace RenroZa
         public void SetLabel(string text)
         {
             lblText.Text = text;
-        }
-
-        private Button AddButton(string text, int x)
-        {
-            var b = new Button { Text = text, DialogResult = DialogResult.OK, Location = new Point(x, 88), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
-            Controls.Add(b);
-            return b;
         }
     }
 }

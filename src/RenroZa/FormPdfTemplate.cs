@@ -18,25 +18,21 @@ namespace RenroZa
 
         public FormPdfTemplate()
         {
-            Text = "Report template";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9.75F);
-            ClientSize = new Size(500, 124);
+            DarkDialog.Setup(this, "Report template", new Size(500, 124), 9.75F);
 
             Controls.Add(new Label { Text = "Template file (HTML):", Location = new Point(12, 12), AutoSize = true });
             txtTemplate = new TextBox { Location = new Point(12, 38), Size = new Size(380, 24), BorderStyle = BorderStyle.FixedSingle, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White, Text = LoadConfig().DefaultTemplate };
             Controls.Add(txtTemplate);
-            AddButton("Browse...", DialogResult.None, 398, 36).Click += btnBrowse_Click;
+            var btnBrowse = DarkDialog.FlatButton("Browse...", new Point(398, 36), DialogResult.None, new Size(90, 28), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            btnBrowse.Click += btnBrowse_Click;
 
             // OK closes from its handler, once the choice is saved.
-            var btnOk = AddButton("OK", DialogResult.None, 302, 82);
+            var btnOk = DarkDialog.FlatButton("OK", new Point(302, 82), DialogResult.None, new Size(90, 28), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(398, 82), DialogResult.Cancel, new Size(90, 28), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
             btnOk.Click += btnOk_Click;
+            Controls.AddRange(new Control[] { btnBrowse, btnOk, btnCancel });
             AcceptButton = btnOk;
-            CancelButton = AddButton("Cancel", DialogResult.Cancel, 398, 82);
+            CancelButton = btnCancel;
         }
 
         private static DefaultTemplateConfig LoadConfig()
@@ -78,14 +74,6 @@ namespace RenroZa
             {
                 new MessageInfo("The template could not be saved: " + ex.Message).ShowDialog(this);
             }
-        }
-
-        private Button AddButton(string text, DialogResult r, int x, int y)
-        {
-            var b = new Button { Text = text, DialogResult = r, Location = new Point(x, y), Size = new Size(90, 28), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
-            Controls.Add(b);
-            return b;
         }
     }
 }

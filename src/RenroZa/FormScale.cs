@@ -22,14 +22,7 @@ namespace RenroZa
         public FormScale(bool multiArea)
         {
             bMultiArea = multiArea;
-            Text = "Y axis scale";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9.75F);
-            ClientSize = new Size(260, 210);
+            DarkDialog.Setup(this, "Y axis scale", new Size(260, 210), 9.75F, FormStartPosition.CenterScreen);
 
             chkAuto = new CheckBox { Text = "Automatic", Location = new Point(16, 12), AutoSize = true };
             chkAuto.CheckedChanged += (s, e) => txtMax.Enabled = txtMin.Enabled = !chkAuto.Checked;
@@ -44,10 +37,12 @@ namespace RenroZa
             Controls.Add(btnColor);
 
             // OK closes from its handler, only once the range is valid.
-            var btnOk = AddButton("OK", DialogResult.None, 62);
+            var btnOk = DarkDialog.FlatButton("OK", new Point(62, 168), DialogResult.None, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(158, 168), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
             btnOk.Click += btnOk_Click;
+            Controls.AddRange(new Control[] { btnOk, btnCancel });
             AcceptButton = btnOk;
-            CancelButton = AddButton("Cancel", DialogResult.Cancel, 158);
+            CancelButton = btnCancel;
         }
 
         /// <summary>Current range and sensor colour; no usable range starts as automatic.</summary>
@@ -107,14 +102,6 @@ namespace RenroZa
             var t = new TextBox { Location = new Point(110, y), Size = new Size(134, 24), BorderStyle = BorderStyle.FixedSingle, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
             Controls.Add(t);
             return t;
-        }
-
-        private Button AddButton(string text, DialogResult r, int x)
-        {
-            var b = new Button { Text = text, DialogResult = r, Location = new Point(x, 168), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
-            Controls.Add(b);
-            return b;
         }
     }
 }

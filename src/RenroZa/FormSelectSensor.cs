@@ -14,7 +14,7 @@ namespace RenroZa
 
         public FormSelectSensor()
         {
-            FormArrowColor.DarkDialog(this, "Select Sensor", new Size(360, 320));
+            DarkDialog.Setup(this, "Select Sensor", new Size(360, 320));
 
             lvSensors = new ListView
             {
@@ -25,8 +25,8 @@ namespace RenroZa
             lvSensors.Columns.Add("Serial", 130);
             lvSensors.SelectedIndexChanged += (s, e) => SelectedSensor = lvSensors.SelectedItems.Count > 0 ? (CSensor)lvSensors.SelectedItems[0].Tag : null;
             lvSensors.DoubleClick += (s, e) => { if (SelectedSensor != null) DialogResult = DialogResult.OK; };
-            var btnOk = FormArrowColor.FlatButton("OK", new Point(170, 278), DialogResult.OK);
-            var btnCancel = FormArrowColor.FlatButton("Cancel", new Point(260, 278), DialogResult.Cancel);
+            var btnOk = DarkDialog.FlatButton("OK", new Point(170, 278), DialogResult.OK);
+            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(260, 278), DialogResult.Cancel);
 
             AcceptButton = btnOk;
             CancelButton = btnCancel;

@@ -19,14 +19,7 @@ namespace RenroZa
         public FormSensorSettings(CSensor s)
         {
             mSensor = s;
-            Text = "Sensor settings";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9.75F);
-            ClientSize = new Size(330, 250);
+            DarkDialog.Setup(this, "Sensor settings", new Size(330, 250), 9.75F);
 
             string units = s.Wrapper?.Units ?? s.SensorUnits;
             // A sensor whose alarm was never set starts from the limits of the Test Setup page.
@@ -39,10 +32,10 @@ namespace RenroZa
             txtHigh = AddField("High alarm (" + units + ")", 136, Str(set ? s.HighPressureAlarm : COptions.HighPressureAlarm));
             txtLow = AddField("Low alarm (" + units + ")", 168, Str(set ? s.LowPressureAlarm : COptions.LowPressureAlarm));
 
-            var btnOk = AddButton("OK", 124);
-            var btnCancel = AddButton("Cancel", 226);
-            btnCancel.DialogResult = DialogResult.Cancel;
+            var btnOk = DarkDialog.FlatButton("OK", new Point(124, 208), DialogResult.None, new Size(90, 30), Color.FromArgb(44, 60, 77));
+            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(226, 208), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77));
             btnOk.Click += btnOk_Click;
+            Controls.AddRange(new Control[] { btnOk, btnCancel });
             AcceptButton = btnOk;
             CancelButton = btnCancel;
         }
@@ -119,14 +112,6 @@ namespace RenroZa
             var c = new CheckBox { Text = text, Checked = check, Location = new Point(150, y), AutoSize = true };
             Controls.Add(c);
             return c;
-        }
-
-        private Button AddButton(string text, int x)
-        {
-            var b = new Button { Text = text, Location = new Point(x, 208), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56) };
-            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
-            Controls.Add(b);
-            return b;
         }
     }
 }

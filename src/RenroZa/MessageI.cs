@@ -15,18 +15,10 @@ namespace RenroZa
 
         public MessageI()
         {
-            Text = "Error";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            ControlBox = ShowInTaskbar = false;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9.75F);
-            ClientSize = new Size(340, 130);
+            DarkDialog.Setup(this, "Error", new Size(340, 130), 9.75F, FormStartPosition.CenterScreen, controlBox: false);
 
             lblText = new Label { Location = new Point(12, 12), Size = new Size(316, 64), TextAlign = ContentAlignment.MiddleCenter, Font = new Font("Segoe UI", 10F, FontStyle.Bold), ForeColor = Color.FromArgb(255, 128, 128) };
-            btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(125, 88), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
-            btnOk.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
+            btnOk = DarkDialog.FlatButton("OK", new Point(125, 88), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
             Controls.Add(lblText);
             Controls.Add(btnOk);
             AcceptButton = CancelButton = btnOk;

@@ -15,14 +15,7 @@ namespace RenroZa
 
         public SaveAnnotation()
         {
-            Text = "Save annotation";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            BackColor = Color.FromArgb(26, 36, 46);
-            ForeColor = Color.White;
-            Font = new Font("Segoe UI", 9.75F);
-            ClientSize = new Size(420, 330);
+            DarkDialog.Setup(this, "Save annotation", new Size(420, 330), 9.75F, FormStartPosition.CenterScreen);
 
             Controls.Add(new Label { Text = "Name", Location = new Point(12, 12), AutoSize = true });
             txtName = new TextBox { Location = new Point(12, 34), Size = new Size(396, 24), BorderStyle = BorderStyle.FixedSingle, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White };
@@ -31,8 +24,11 @@ namespace RenroZa
             Controls.Add(txtName);
             Controls.Add(txtComments);
 
-            AcceptButton = AddButton("Save", DialogResult.OK, 222);
-            CancelButton = AddButton("Cancel", DialogResult.Cancel, 318);
+            var btnSave = DarkDialog.FlatButton("Save", new Point(222, 288), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(318, 288), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            Controls.AddRange(new Control[] { btnSave, btnCancel });
+            AcceptButton = btnSave;
+            CancelButton = btnCancel;
         }
 
         public void SetComments(List<string> comments)
@@ -48,14 +44,6 @@ namespace RenroZa
         public List<string> GetComments()
         {
             return txtComments.Lines.ToList();
-        }
-
-        protected Button AddButton(string text, DialogResult r, int x)
-        {
-            var b = new Button { Text = text, DialogResult = r, Location = new Point(x, 288), Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderColor = Color.FromArgb(44, 60, 77);
-            Controls.Add(b);
-            return b;
         }
     }
 }

@@ -27,18 +27,11 @@ namespace RenroZa
 
             using (Form dlg = new Form())
             {
-                dlg.Text = "Sensor Style";
-                dlg.FormBorderStyle = FormBorderStyle.FixedDialog;
-                dlg.MaximizeBox = dlg.MinimizeBox = dlg.ShowInTaskbar = false;
-                dlg.StartPosition = FormStartPosition.CenterScreen;
-                dlg.BackColor = Color.FromArgb(26, 36, 46);
-                dlg.ForeColor = Color.White;
-                dlg.Font = new Font("Segoe UI", 10F);
-                dlg.ClientSize = new Size(330, 130);
+                DarkDialog.Setup(dlg, "Sensor Style", new Size(330, 130), start: FormStartPosition.CenterScreen);
                 var chkAll = new CheckBox { Text = "Apply this style to all sensors", Location = new Point(15, 15), AutoSize = true, Checked = true };
                 var chkDefault = new CheckBox { Text = "Save as default for new sensors", Location = new Point(15, 45), AutoSize = true };
-                var btnOk = new Button { Text = "OK", Location = new Point(140, 88), Size = new Size(85, 28), DialogResult = DialogResult.OK, FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56) };
-                var btnCancel = new Button { Text = "Cancel", Location = new Point(230, 88), Size = new Size(85, 28), DialogResult = DialogResult.Cancel, FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56) };
+                var btnOk = DarkDialog.FlatButton("OK", new Point(140, 88), DialogResult.OK, border: Color.Empty);
+                var btnCancel = DarkDialog.FlatButton("Cancel", new Point(230, 88), DialogResult.Cancel, border: Color.Empty);
                 dlg.Controls.AddRange(new Control[] { chkAll, chkDefault, btnOk, btnCancel });
                 dlg.AcceptButton = btnOk;
                 dlg.CancelButton = btnCancel;

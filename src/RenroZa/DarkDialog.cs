@@ -1,0 +1,52 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RenroZa
+{
+    /// <summary>
+    /// The dark look shared by the program's own dialogs: form setup and flat buttons.
+    /// </summary>
+    internal static class DarkDialog
+    {
+        /// <summary>
+        /// A fixed dark dialog, not shown in the taskbar. Without controlBox it has no control box
+        /// at all instead of one without maximize and minimize boxes.
+        /// </summary>
+        internal static void Setup(Form f, string title, Size size, float fontSize = 10F, FormStartPosition start = FormStartPosition.CenterParent, bool controlBox = true)
+        {
+            f.Text = title;
+            f.FormBorderStyle = FormBorderStyle.FixedDialog;
+            if (controlBox)
+                f.MaximizeBox = f.MinimizeBox = false;
+            else
+                f.ControlBox = false;
+            f.ShowInTaskbar = false;
+            f.StartPosition = start;
+            Look(f, fontSize);
+            f.ClientSize = size;
+        }
+
+        /// <summary>
+        /// The dark colours and the Segoe UI font, also used by the sensor tool window.
+        /// </summary>
+        internal static void Look(Form f, float fontSize)
+        {
+            f.BackColor = Color.FromArgb(26, 36, 46);
+            f.ForeColor = Color.White;
+            f.Font = new Font("Segoe UI", fontSize);
+        }
+
+        /// <summary>
+        /// A flat dark button. Size, border and background default to those of the plant-view
+        /// dialogs; useVisualStyleBackColor is set only when given.
+        /// </summary>
+        internal static Button FlatButton(string text, Point location, DialogResult result, Size? size = null, Color? border = null, Color? back = null, bool? useVisualStyleBackColor = null)
+        {
+            var b = new Button { Text = text, Location = location, Size = size ?? new Size(85, 28), DialogResult = result, FlatStyle = FlatStyle.Flat, BackColor = back ?? Color.FromArgb(32, 43, 56), ForeColor = Color.White };
+            if (useVisualStyleBackColor.HasValue)
+                b.UseVisualStyleBackColor = useVisualStyleBackColor.Value;
+            b.FlatAppearance.BorderColor = border ?? Color.FromArgb(138, 146, 153);
+            return b;
+        }
+    }
+}
