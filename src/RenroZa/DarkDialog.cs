@@ -48,5 +48,11 @@ namespace RenroZa
             b.FlatAppearance.BorderColor = border ?? Color.FromArgb(138, 146, 153);
             return b;
         }
+
+        /// <summary>
+        /// The 90-wide flat button of the 9.75-point dialogs.
+        /// </summary>
+        internal static Button WideButton(string text, Point location, DialogResult result, int height = 30) =>
+            FlatButton(text, location, result, new Size(90, height), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
     }
 }

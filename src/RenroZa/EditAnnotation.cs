@@ -12,7 +12,7 @@ namespace RenroZa
         public EditAnnotation()
         {
             Text = "Edit annotation";
-            Controls.Add(DarkDialog.FlatButton("Delete", new Point(12, 288), DialogResult.Abort, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false));
+            Controls.Add(DarkDialog.WideButton("Delete", new Point(12, 288), DialogResult.Abort));
         }
 
         public void Set(string name, List<string> comments)

@@ -26,8 +26,8 @@ namespace RenroZa
             Controls.Add(clbSensors);
 
             // OK closes from its handler, once the choice is saved.
-            var btnOk = DarkDialog.FlatButton("OK", new Point(182, 288), DialogResult.None, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(278, 288), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnOk = DarkDialog.WideButton("OK", new Point(182, 288), DialogResult.None);
+            var btnCancel = DarkDialog.WideButton("Cancel", new Point(278, 288), DialogResult.Cancel);
             btnOk.Click += btnOk_Click;
             Controls.AddRange(new Control[] { btnOk, btnCancel });
             AcceptButton = btnOk;

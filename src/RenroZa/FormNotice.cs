@@ -17,9 +17,9 @@ namespace RenroZa
 
             lblText = new Label { Location = new Point(12, 12), Size = new Size(296, 64), TextAlign = ContentAlignment.MiddleCenter, Font = new Font("Segoe UI", 11F, FontStyle.Bold) };
             Controls.Add(lblText);
-            var btnRescan = DarkDialog.FlatButton("Rescan", new Point(12, 88), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnRescan = DarkDialog.WideButton("Rescan", new Point(12, 88), DialogResult.OK);
             btnRescan.Click += (s, e) => bRescan = true;
-            var btnOk = DarkDialog.FlatButton("OK", new Point(218, 88), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnOk = DarkDialog.WideButton("OK", new Point(218, 88), DialogResult.OK);
             Controls.AddRange(new Control[] { btnRescan, btnOk });
             AcceptButton = CancelButton = btnOk;
             ActiveControl = btnOk;

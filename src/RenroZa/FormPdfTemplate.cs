@@ -23,12 +23,12 @@ namespace RenroZa
             Controls.Add(new Label { Text = "Template file (HTML):", Location = new Point(12, 12), AutoSize = true });
             txtTemplate = new TextBox { Location = new Point(12, 38), Size = new Size(380, 24), BorderStyle = BorderStyle.FixedSingle, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White, Text = LoadConfig().DefaultTemplate };
             Controls.Add(txtTemplate);
-            var btnBrowse = DarkDialog.FlatButton("Browse...", new Point(398, 36), DialogResult.None, new Size(90, 28), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnBrowse = DarkDialog.WideButton("Browse...", new Point(398, 36), DialogResult.None, 28);
             btnBrowse.Click += btnBrowse_Click;
 
             // OK closes from its handler, once the choice is saved.
-            var btnOk = DarkDialog.FlatButton("OK", new Point(302, 82), DialogResult.None, new Size(90, 28), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(398, 82), DialogResult.Cancel, new Size(90, 28), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnOk = DarkDialog.WideButton("OK", new Point(302, 82), DialogResult.None, 28);
+            var btnCancel = DarkDialog.WideButton("Cancel", new Point(398, 82), DialogResult.Cancel, 28);
             btnOk.Click += btnOk_Click;
             Controls.AddRange(new Control[] { btnBrowse, btnOk, btnCancel });
             AcceptButton = btnOk;

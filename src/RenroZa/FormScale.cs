@@ -37,8 +37,8 @@ namespace RenroZa
             Controls.Add(btnColor);
 
             // OK closes from its handler, only once the range is valid.
-            var btnOk = DarkDialog.FlatButton("OK", new Point(62, 168), DialogResult.None, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(158, 168), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnOk = DarkDialog.WideButton("OK", new Point(62, 168), DialogResult.None);
+            var btnCancel = DarkDialog.WideButton("Cancel", new Point(158, 168), DialogResult.Cancel);
             btnOk.Click += btnOk_Click;
             Controls.AddRange(new Control[] { btnOk, btnCancel });
             AcceptButton = btnOk;

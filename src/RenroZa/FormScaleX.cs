@@ -21,8 +21,8 @@ namespace RenroZa
             Controls.AddRange(rbFormats);
             rbFormats[COptions.XAxis >= 0 && COptions.XAxis < rbFormats.Length ? COptions.XAxis : rbFormats.Length - 1].Checked = true;
 
-            var btnOk = DarkDialog.FlatButton("OK", new Point(62, 148), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(158, 148), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnOk = DarkDialog.WideButton("OK", new Point(62, 148), DialogResult.OK);
+            var btnCancel = DarkDialog.WideButton("Cancel", new Point(158, 148), DialogResult.Cancel);
             Controls.AddRange(new Control[] { btnOk, btnCancel });
             AcceptButton = btnOk;
             CancelButton = btnCancel;

@@ -32,8 +32,8 @@ namespace RenroZa
             txtHigh = AddField("High alarm (" + units + ")", 136, Str(set ? s.HighPressureAlarm : COptions.HighPressureAlarm));
             txtLow = AddField("Low alarm (" + units + ")", 168, Str(set ? s.LowPressureAlarm : COptions.LowPressureAlarm));
 
-            var btnOk = DarkDialog.FlatButton("OK", new Point(124, 208), DialogResult.None, new Size(90, 30), Color.FromArgb(44, 60, 77));
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(226, 208), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77));
+            var btnOk = DarkDialog.WideButton("OK", new Point(124, 208), DialogResult.None);
+            var btnCancel = DarkDialog.WideButton("Cancel", new Point(226, 208), DialogResult.Cancel);
             btnOk.Click += btnOk_Click;
             Controls.AddRange(new Control[] { btnOk, btnCancel });
             AcceptButton = btnOk;

@@ -18,7 +18,7 @@ namespace RenroZa
             DarkDialog.Setup(this, "Error", new Size(340, 130), 9.75F, FormStartPosition.CenterScreen, controlBox: false);
 
             lblText = new Label { Location = new Point(12, 12), Size = new Size(316, 64), TextAlign = ContentAlignment.MiddleCenter, Font = new Font("Segoe UI", 10F, FontStyle.Bold), ForeColor = Color.FromArgb(255, 128, 128) };
-            btnOk = DarkDialog.FlatButton("OK", new Point(125, 88), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            btnOk = DarkDialog.WideButton("OK", new Point(125, 88), DialogResult.OK);
             Controls.Add(lblText);
             Controls.Add(btnOk);
             AcceptButton = CancelButton = btnOk;

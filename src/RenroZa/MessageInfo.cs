@@ -13,7 +13,7 @@ namespace RenroZa
             DarkDialog.Setup(this, "Info", new Size(340, 130), 9.75F);
 
             Controls.Add(new Label { Text = text, Location = new Point(12, 12), Size = new Size(316, 64), TextAlign = ContentAlignment.MiddleCenter });
-            var btnOk = DarkDialog.FlatButton("OK", new Point(125, 88), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnOk = DarkDialog.WideButton("OK", new Point(125, 88), DialogResult.OK);
             Controls.Add(btnOk);
             AcceptButton = CancelButton = btnOk;
         }

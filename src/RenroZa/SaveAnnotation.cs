@@ -24,8 +24,8 @@ namespace RenroZa
             Controls.Add(txtName);
             Controls.Add(txtComments);
 
-            var btnSave = DarkDialog.FlatButton("Save", new Point(222, 288), DialogResult.OK, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(318, 288), DialogResult.Cancel, new Size(90, 30), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+            var btnSave = DarkDialog.WideButton("Save", new Point(222, 288), DialogResult.OK);
+            var btnCancel = DarkDialog.WideButton("Cancel", new Point(318, 288), DialogResult.Cancel);
             Controls.AddRange(new Control[] { btnSave, btnCancel });
             AcceptButton = btnSave;
             CancelButton = btnCancel;
