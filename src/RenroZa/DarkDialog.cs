@@ -38,13 +38,11 @@ namespace RenroZa
 
         /// <summary>
         /// A flat dark button. Size, border and background default to those of the plant-view
-        /// dialogs; useVisualStyleBackColor is set only when given.
+        /// dialogs.
         /// </summary>
-        internal static Button FlatButton(string text, Point location, DialogResult result, Size? size = null, Color? border = null, Color? back = null, bool? useVisualStyleBackColor = null)
+        internal static Button FlatButton(string text, Point location, DialogResult result, Size? size = null, Color? border = null, Color? back = null)
         {
             var b = new Button { Text = text, Location = location, Size = size ?? new Size(85, 28), DialogResult = result, FlatStyle = FlatStyle.Flat, BackColor = back ?? Color.FromArgb(32, 43, 56), ForeColor = Color.White };
-            if (useVisualStyleBackColor.HasValue)
-                b.UseVisualStyleBackColor = useVisualStyleBackColor.Value;
             b.FlatAppearance.BorderColor = border ?? Color.FromArgb(138, 146, 153);
             return b;
         }
@@ -52,7 +50,11 @@ namespace RenroZa
         /// <summary>
         /// The 90-wide flat button of the 9.75-point dialogs.
         /// </summary>
-        internal static Button WideButton(string text, Point location, DialogResult result, int height = 30) =>
-            FlatButton(text, location, result, new Size(90, height), Color.FromArgb(44, 60, 77), useVisualStyleBackColor: false);
+        internal static Button WideButton(string text, Point location, DialogResult result, int height = 30)
+        {
+            var b = FlatButton(text, location, result, new Size(90, height), Color.FromArgb(44, 60, 77));
+            b.UseVisualStyleBackColor = false;
+            return b;
+        }
     }
 }
