@@ -56,5 +56,16 @@ namespace RenroZa
             b.UseVisualStyleBackColor = false;
             return b;
         }
+
+        /// <summary>
+        /// Adds the closing pair, OK (or Save) and Cancel, as the dialog's accept and cancel buttons.
+        /// </summary>
+        internal static Button AddOkCancel(Form f, Button ok, Button cancel)
+        {
+            f.Controls.AddRange(new Control[] { ok, cancel });
+            f.AcceptButton = ok;
+            f.CancelButton = cancel;
+            return ok;
+        }
     }
 }

@@ -22,15 +22,12 @@ namespace RenroZa
             pnlColor = new Panel { Location = new Point(130, 15), Size = new Size(60, 26), BorderStyle = BorderStyle.FixedSingle, Cursor = Cursors.Hand };
             var btnPick = DarkDialog.FlatButton("Change...", new Point(200, 14), DialogResult.None);
             chkAll = new CheckBox { Text = "Apply to all arrows", Location = new Point(15, 55), AutoSize = true };
-            var btnOk = DarkDialog.FlatButton("OK", new Point(110, 95), DialogResult.OK);
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(200, 95), DialogResult.Cancel);
 
             pnlColor.Click += PickColor;
             btnPick.Click += PickColor;
-            btnOk.Click += (s, e) => bApplyAll = chkAll.Checked;
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
-            Controls.AddRange(new Control[] { lbl, pnlColor, btnPick, chkAll, btnOk, btnCancel });
+            Controls.AddRange(new Control[] { lbl, pnlColor, btnPick, chkAll });
+            DarkDialog.AddOkCancel(this, DarkDialog.FlatButton("OK", new Point(110, 95), DialogResult.OK), DarkDialog.FlatButton("Cancel", new Point(200, 95), DialogResult.Cancel))
+                .Click += (s, e) => bApplyAll = chkAll.Checked;
             SetColor(selectedColor);
         }
 

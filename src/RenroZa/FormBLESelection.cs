@@ -26,12 +26,8 @@ namespace RenroZa
             Controls.Add(clbSensors);
 
             // OK closes from its handler, once the choice is saved.
-            var btnOk = DarkDialog.WideButton("OK", new Point(182, 288), DialogResult.None);
-            var btnCancel = DarkDialog.WideButton("Cancel", new Point(278, 288), DialogResult.Cancel);
-            btnOk.Click += btnOk_Click;
-            Controls.AddRange(new Control[] { btnOk, btnCancel });
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            DarkDialog.AddOkCancel(this, DarkDialog.WideButton("OK", new Point(182, 288), DialogResult.None), DarkDialog.WideButton("Cancel", new Point(278, 288), DialogResult.Cancel))
+                .Click += btnOk_Click;
         }
 
         private void btnOk_Click(object sender, EventArgs e)

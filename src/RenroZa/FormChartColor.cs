@@ -34,13 +34,9 @@ namespace RenroZa
             pnlSensors = new FlowLayoutPanel { Location = new Point(12, 114), Size = new Size(316, 252), AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.FromArgb(32, 43, 56) };
             Controls.Add(pnlSensors);
 
-            var btnOk = DarkDialog.WideButton("OK", new Point(142, 378), DialogResult.OK);
-            var btnCancel = DarkDialog.WideButton("Cancel", new Point(238, 378), DialogResult.Cancel);
+            var btnOk = DarkDialog.AddOkCancel(this, DarkDialog.WideButton("OK", new Point(142, 378), DialogResult.OK), DarkDialog.WideButton("Cancel", new Point(238, 378), DialogResult.Cancel));
             btnOk.Click += btnOk_Click;
-            Controls.AddRange(new Control[] { btnOk, btnCancel });
-            AcceptButton = btnOk;
             ActiveControl = btnOk;
-            CancelButton = btnCancel;
         }
 
         public void SetSensorLogic(CSensorLogic sensorLogic)

@@ -27,12 +27,9 @@ namespace RenroZa
             btnBrowse.Click += btnBrowse_Click;
 
             // OK closes from its handler, once the choice is saved.
-            var btnOk = DarkDialog.WideButton("OK", new Point(302, 82), DialogResult.None, 28);
-            var btnCancel = DarkDialog.WideButton("Cancel", new Point(398, 82), DialogResult.Cancel, 28);
-            btnOk.Click += btnOk_Click;
-            Controls.AddRange(new Control[] { btnBrowse, btnOk, btnCancel });
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            Controls.Add(btnBrowse);
+            DarkDialog.AddOkCancel(this, DarkDialog.WideButton("OK", new Point(302, 82), DialogResult.None, 28), DarkDialog.WideButton("Cancel", new Point(398, 82), DialogResult.Cancel, 28))
+                .Click += btnOk_Click;
         }
 
         private static DefaultTemplateConfig LoadConfig()

@@ -37,12 +37,8 @@ namespace RenroZa
             Controls.Add(btnColor);
 
             // OK closes from its handler, only once the range is valid.
-            var btnOk = DarkDialog.WideButton("OK", new Point(62, 168), DialogResult.None);
-            var btnCancel = DarkDialog.WideButton("Cancel", new Point(158, 168), DialogResult.Cancel);
-            btnOk.Click += btnOk_Click;
-            Controls.AddRange(new Control[] { btnOk, btnCancel });
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            DarkDialog.AddOkCancel(this, DarkDialog.WideButton("OK", new Point(62, 168), DialogResult.None), DarkDialog.WideButton("Cancel", new Point(158, 168), DialogResult.Cancel))
+                .Click += btnOk_Click;
         }
 
         /// <summary>Current range and sensor colour; no usable range starts as automatic.</summary>

@@ -21,11 +21,7 @@ namespace RenroZa
             Controls.AddRange(rbFormats);
             rbFormats[COptions.XAxis >= 0 && COptions.XAxis < rbFormats.Length ? COptions.XAxis : rbFormats.Length - 1].Checked = true;
 
-            var btnOk = DarkDialog.WideButton("OK", new Point(62, 148), DialogResult.OK);
-            var btnCancel = DarkDialog.WideButton("Cancel", new Point(158, 148), DialogResult.Cancel);
-            Controls.AddRange(new Control[] { btnOk, btnCancel });
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            DarkDialog.AddOkCancel(this, DarkDialog.WideButton("OK", new Point(62, 148), DialogResult.OK), DarkDialog.WideButton("Cancel", new Point(158, 148), DialogResult.Cancel));
         }
 
         public int GetScale()

@@ -25,12 +25,9 @@ namespace RenroZa
             lvSensors.Columns.Add("Serial", 130);
             lvSensors.SelectedIndexChanged += (s, e) => SelectedSensor = lvSensors.SelectedItems.Count > 0 ? (CSensor)lvSensors.SelectedItems[0].Tag : null;
             lvSensors.DoubleClick += (s, e) => { if (SelectedSensor != null) DialogResult = DialogResult.OK; };
-            var btnOk = DarkDialog.FlatButton("OK", new Point(170, 278), DialogResult.OK);
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(260, 278), DialogResult.Cancel);
 
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
-            Controls.AddRange(new Control[] { lvSensors, btnOk, btnCancel });
+            Controls.Add(lvSensors);
+            DarkDialog.AddOkCancel(this, DarkDialog.FlatButton("OK", new Point(170, 278), DialogResult.OK), DarkDialog.FlatButton("Cancel", new Point(260, 278), DialogResult.Cancel));
         }
 
         public void SetSensors(Dictionary<string, CSensor> sensors)

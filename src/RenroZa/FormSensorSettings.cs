@@ -32,12 +32,8 @@ namespace RenroZa
             txtHigh = AddField("High alarm (" + units + ")", 136, Str(set ? s.HighPressureAlarm : COptions.HighPressureAlarm));
             txtLow = AddField("Low alarm (" + units + ")", 168, Str(set ? s.LowPressureAlarm : COptions.LowPressureAlarm));
 
-            var btnOk = DarkDialog.WideButton("OK", new Point(124, 208), DialogResult.None);
-            var btnCancel = DarkDialog.WideButton("Cancel", new Point(226, 208), DialogResult.Cancel);
-            btnOk.Click += btnOk_Click;
-            Controls.AddRange(new Control[] { btnOk, btnCancel });
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            DarkDialog.AddOkCancel(this, DarkDialog.WideButton("OK", new Point(124, 208), DialogResult.None), DarkDialog.WideButton("Cancel", new Point(226, 208), DialogResult.Cancel))
+                .Click += btnOk_Click;
         }
 
         /// <summary>

@@ -24,11 +24,7 @@ namespace RenroZa
             Controls.Add(txtName);
             Controls.Add(txtComments);
 
-            var btnSave = DarkDialog.WideButton("Save", new Point(222, 288), DialogResult.OK);
-            var btnCancel = DarkDialog.WideButton("Cancel", new Point(318, 288), DialogResult.Cancel);
-            Controls.AddRange(new Control[] { btnSave, btnCancel });
-            AcceptButton = btnSave;
-            CancelButton = btnCancel;
+            DarkDialog.AddOkCancel(this, DarkDialog.WideButton("Save", new Point(222, 288), DialogResult.OK), DarkDialog.WideButton("Cancel", new Point(318, 288), DialogResult.Cancel));
         }
 
         public void SetComments(List<string> comments)

@@ -20,13 +20,10 @@ namespace RenroZa
             var lbl = new Label { Text = "Layout name", Location = new Point(15, 15), AutoSize = true };
             txtName = new TextBox { Location = new Point(15, 40), Width = 310, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White, BorderStyle = BorderStyle.FixedSingle };
             chkAll = new CheckBox { Text = "Also use as the start-up layout", Location = new Point(15, 75), AutoSize = true };
-            var btnOk = DarkDialog.FlatButton("OK", new Point(150, 110), DialogResult.OK);
-            var btnCancel = DarkDialog.FlatButton("Cancel", new Point(240, 110), DialogResult.Cancel);
 
-            btnOk.Click += (s, e) => bAll = chkAll.Checked;
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
-            Controls.AddRange(new Control[] { lbl, txtName, chkAll, btnOk, btnCancel });
+            Controls.AddRange(new Control[] { lbl, txtName, chkAll });
+            DarkDialog.AddOkCancel(this, DarkDialog.FlatButton("OK", new Point(150, 110), DialogResult.OK), DarkDialog.FlatButton("Cancel", new Point(240, 110), DialogResult.Cancel))
+                .Click += (s, e) => bAll = chkAll.Checked;
         }
 
         public void SetName(string name) => txtName.Text = name;

@@ -30,11 +30,8 @@ namespace RenroZa
                 DarkDialog.Setup(dlg, "Sensor Style", new Size(330, 130), start: FormStartPosition.CenterScreen);
                 var chkAll = new CheckBox { Text = "Apply this style to all sensors", Location = new Point(15, 15), AutoSize = true, Checked = true };
                 var chkDefault = new CheckBox { Text = "Save as default for new sensors", Location = new Point(15, 45), AutoSize = true };
-                var btnOk = DarkDialog.FlatButton("OK", new Point(140, 88), DialogResult.OK, border: Color.Empty);
-                var btnCancel = DarkDialog.FlatButton("Cancel", new Point(230, 88), DialogResult.Cancel, border: Color.Empty);
-                dlg.Controls.AddRange(new Control[] { chkAll, chkDefault, btnOk, btnCancel });
-                dlg.AcceptButton = btnOk;
-                dlg.CancelButton = btnCancel;
+                dlg.Controls.AddRange(new Control[] { chkAll, chkDefault });
+                DarkDialog.AddOkCancel(dlg, DarkDialog.FlatButton("OK", new Point(140, 88), DialogResult.OK, border: Color.Empty), DarkDialog.FlatButton("Cancel", new Point(230, 88), DialogResult.Cancel, border: Color.Empty));
 
                 if (edSvc.ShowDialog(dlg) != DialogResult.OK) return value;
 
