@@ -270,41 +270,17 @@ namespace RenroZa
             SetSelected();
         }
 
-        private void btnGraphs_Click(object sender, EventArgs e)
-        {
-            SetNSelected(Utils.nSelectedDashBoard);
-            SetSelected();
-        }
+        private void btnGraphs_Click(object sender, EventArgs e) => btnNewHome_Click(sender, e);
 
-        private void btnReadings_Click(object sender, EventArgs e)
-        {
-            SetNSelected(Utils.nSelectedReadings);
-            SetSelected();
-        }
+        private void btnReadings_Click(object sender, EventArgs e) => btnNumericalDisplay_Click(sender, e);
 
-        private void btnTesting_Click(object sender, EventArgs e)
-        {
-            SetNSelected(Utils.nSelectedTesting);
-            SetSelected();
-        }
+        private void btnTesting_Click(object sender, EventArgs e) => btnSettings_Click(sender, e);
 
-        private void btnConnectedSensors_Click(object sender, EventArgs e)
-        {
-            SetNSelected(Utils.nSelectedConnectedSensors);
-            SetSelected();
-        }
+        private void btnConnectedSensors_Click(object sender, EventArgs e) => btnConnectedSens_Click(sender, e);
 
-        private void btnPreviousTests_Click(object sender, EventArgs e)
-        {
-            SetNSelected(Utils.nSelectedTests);
-            SetSelected();
-        }
+        private void btnPreviousTests_Click(object sender, EventArgs e) => btnNewSavedFiles_Click(sender, e);
 
-        private void btnDashBoard_Click(object sender, EventArgs e)
-        {
-            SetNSelected(Utils.nSelectedDashBoard);
-            SetSelected();
-        }
+        private void btnDashBoard_Click(object sender, EventArgs e) => btnNewHome_Click(sender, e);
 
         private static string Format(CSensor s, double v)
         {
