@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Threading.Tasks;
 
 namespace InTheHand.Bluetooth
@@ -17,13 +16,13 @@ namespace InTheHand.Bluetooth
     public static class Bluetooth
     {
         /// <summary>Returns the devices listed in the RENROZA_BLE_SIM file (none without it).</summary>
-        public static Task<IReadOnlyCollection<BluetoothDevice>> ScanForDevicesAsync(RequestDeviceOptions options = null)
+        public static Task<IReadOnlyCollection<BluetoothDevice>> ScanForDevicesAsync(RequestDeviceOptions options)
         {
             return Task.Run<IReadOnlyCollection<BluetoothDevice>>(() =>
             {
                 var found = new List<BluetoothDevice>();
                 string path = Environment.GetEnvironmentVariable("RENROZA_BLE_SIM");
-                if (options == null || !options.AcceptAllDevices || string.IsNullOrEmpty(path) || !File.Exists(path))
+                if (!options.AcceptAllDevices || string.IsNullOrEmpty(path) || !File.Exists(path))
                     return found;
                 foreach (string line in File.ReadAllLines(path))
                 {

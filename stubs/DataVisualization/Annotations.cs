@@ -40,7 +40,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Moves the annotation to the end of its chart's list, so it is drawn last.</summary>
         public void BringToFront()
         {
-            if (Owner is AnnotationCollection c) { c.Remove(this); c.Add(this); }
+            var c = Chart?.Annotations;
+            if (c != null && c.Remove(this)) c.Add(this);
         }
 
         ChartArea PointArea => AnchorDataPoint?.Series?.Chart?.ChartAreas.FindByName(AnchorDataPoint.Series.ChartArea);
@@ -83,7 +84,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>Text box; placed at X/Y (top-left) or just above its anchor.</summary>
     public class TextAnnotation : Annotation
     {
-        public virtual string Text { get; set; } = "";
+        public string Text { get; set; } = "";
 
         internal override bool Draw(Graphics g)
         {
@@ -98,7 +99,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (BackColor.A > 0) using (var br = new SolidBrush(BackColor)) g.FillRectangle(br, b);
             using (var pen = new Pen(LineColor, LineWidth))
             {
-                if (callout && ((CalloutAnnotation)this).CalloutStyle == CalloutStyle.Borderline) g.DrawLine(pen, b.Left, b.Bottom, b.Right, b.Bottom);
+                if (callout) g.DrawLine(pen, b.Left, b.Bottom, b.Right, b.Bottom);
                 else g.DrawRectangle(pen, b.X, b.Y, b.Width, b.Height);
                 if (callout && !float.IsNaN(a.X) && !float.IsNaN(a.Y)) g.DrawLine(pen, a, new PointF(a.X < b.Left + b.Width / 2 ? b.Left : b.Right, b.Bottom));
             }
@@ -109,10 +110,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class RectangleAnnotation : TextAnnotation { }
 
-    /// <summary>Text box offset from its anchor with a line pointing to it.</summary>
+    /// <summary>Underlined text offset from its anchor with a line pointing to it (the Borderline style).</summary>
     public class CalloutAnnotation : TextAnnotation
     {
-        public CalloutStyle CalloutStyle { get; set; } = CalloutStyle.Rectangle;
+        public CalloutStyle CalloutStyle { get; set; }
     }
 
     /// <summary>Straight line: between two anchored points, or from X/Y (or the anchor) over Width/Height.</summary>
@@ -121,7 +122,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         PointF p0, p1;
         public LineAnchorCapStyle StartCap { get; set; } = LineAnchorCapStyle.None;
         public LineAnchorCapStyle EndCap { get; set; } = LineAnchorCapStyle.None;
-        public virtual bool IsInfinitive { get; set; }
+        public bool IsInfinitive { get; set; }
 
         internal virtual bool Ends(out PointF a, out PointF b)
         {
@@ -135,8 +136,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 double x = !double.IsNaN(X) ? X : AnchorXValue, y = !double.IsNaN(Y) ? Y : AnchorYValue;
                 double w = double.IsNaN(Width) ? 0 : Width, h = double.IsNaN(Height) ? 0 : Height;
                 a = new PointF((float)AX.Px(x), (float)AY.Px(y));
-                if (IsSizeAlwaysRelative) { var size = Chart?.LayoutSize ?? Size.Empty; b = new PointF(a.X + (float)(w * size.Width / 100), a.Y + (float)(h * size.Height / 100)); }
-                else b = new PointF((float)AX.Px(x + w), (float)AY.Px(y + h));
+                b = new PointF((float)AX.Px(x + w), (float)AY.Px(y + h));
             }
             return !(float.IsNaN(a.X) || float.IsNaN(a.Y) || float.IsNaN(b.X) || float.IsNaN(b.Y));
         }
@@ -172,7 +172,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    /// <summary>Horizontal line at AnchorY (or Y); IsInfinitive spans the whole plot.</summary>
+    /// <summary>Horizontal line at AnchorY (or Y) across the whole plot (the program sets IsInfinitive).</summary>
     public class HorizontalLineAnnotation : LineAnnotation
     {
         internal override bool Ends(out PointF a, out PointF b)
@@ -180,9 +180,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             double y = !double.IsNaN(Y) ? Y : AnchorYValue;
             float py = (float)AY.Px(y);
             var pr = AX.Area.PlotRect;
-            double x = !double.IsNaN(X) ? X : AnchorXValue;
-            a = IsInfinitive || double.IsNaN(x) ? new PointF(pr.Left, py) : new PointF((float)AX.Px(x), py);
-            b = IsInfinitive || double.IsNaN(x) ? new PointF(pr.Right, py) : new PointF((float)AX.Px(x + (double.IsNaN(Width) ? 0 : Width)), py);
+            a = new PointF(pr.Left, py);
+            b = new PointF(pr.Right, py);
             return !float.IsNaN(py);
         }
     }

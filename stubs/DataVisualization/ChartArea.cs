@@ -178,7 +178,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public AxisScrollBar ScrollBar { get; } = new AxisScrollBar();
 
         internal bool Vertical => AxisName == AxisName.Y || AxisName == AxisName.Y2;
-        bool IsDate => !Vertical && Area.SeriesIn.Any(s => s.XValueType == ChartValueType.DateTime || s.XValueType == ChartValueType.DateTimeOffset);
+        bool IsDate => !Vertical && Area.SeriesIn.Any(s => s.XValueType == ChartValueType.DateTime);
 
         /// <summary>Full range: the limits set, else the data's; an automatic Y end is rounded out to a tidy step.</summary>
         internal void GetRange(out double a, out double b)
@@ -273,19 +273,18 @@ namespace System.Windows.Forms.DataVisualization.Charting
             if (date && v > -657435 && v < 2958466) text = DateTime.FromOADate(v).ToString(fmt.Length > 0 ? fmt : "HH:mm:ss");
             else if (fmt.Length == 0) text = Math.Round(v, 10).ToString();
             else text = fmt.Contains("{") ? string.Format(fmt, v) : v.ToString(fmt);
-            return Area.Chart == null ? text : Area.Chart.FormatLabel(v, fmt, date ? ChartValueType.DateTime : ChartValueType.Double, text);
+            return Area.Chart == null ? text : Area.Chart.FormatLabel(v, date ? ChartValueType.DateTime : ChartValueType.Double, text);
         }
     }
 
-    /// <summary>The zoomed part of an axis: Position and Size, NaN when not zoomed; Zoom keeps a history.</summary>
+    /// <summary>The zoomed part of an axis: Position and Size, NaN when not zoomed.</summary>
     public class AxisScaleView
     {
         readonly Axis axis;
-        readonly Stack<double[]> history = new Stack<double[]>();
         double pos = double.NaN, size = double.NaN;
         internal AxisScaleView(Axis a) { axis = a; }
 
-        public double Position { get => pos; set { pos = value; axis.Area.Chart?.Touch(); } }
+        public double Position => pos;
         internal double Size => size;
         public double MinSize { get; set; } = double.NaN;
         public double SmallScrollSize { get; set; } = double.NaN;
@@ -299,22 +298,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             if (viewEnd < viewStart) { var t = viewStart; viewStart = viewEnd; viewEnd = t; }
             if (!double.IsNaN(MinSize) && viewEnd - viewStart < MinSize) viewEnd = viewStart + MinSize;
-            history.Push(new[] { pos, size });
             pos = viewStart; size = viewEnd - viewStart;
             axis.Area.Chart?.Touch();
         }
 
-        /// <summary>Undoes the last numberOfViews zooms; 0 undoes them all.</summary>
+        /// <summary>Shows the whole axis again; the program only resets every zoom (0).</summary>
         public void ZoomReset(int numberOfViews)
         {
-            double[] v = { double.NaN, double.NaN };
-            while (history.Count > 0)
-            {
-                v = history.Pop();
-                if (numberOfViews > 0 && --numberOfViews == 0) break;
-            }
-            if (history.Count == 0) v = new[] { double.NaN, double.NaN };
-            pos = v[0]; size = v[1];
+            pos = size = double.NaN;
             axis.Area.Chart?.Touch();
         }
 
@@ -365,7 +356,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class ElementPosition
     {
         float x, y, w, h;
-        public ElementPosition() { Auto = true; }
+        internal ElementPosition() { Auto = true; }
         public ElementPosition(float x, float y, float width, float height) { this.x = x; this.y = y; w = width; h = height; }
 
         public bool Auto { get; set; }

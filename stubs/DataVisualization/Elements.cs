@@ -8,21 +8,20 @@ namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum AxisName { Y, X, X2, Y2 }
     public enum SeriesChartType { FastLine }
-    public enum ChartValueType { Auto, Double, DateTime, DateTimeOffset }
+    public enum ChartValueType { Double, DateTime, DateTimeOffset }
     public enum Docking { Top }
     public enum ChartImageFormat { Png }
     public enum LineAnchorCapStyle { None, Arrow }
-    public enum CalloutStyle { Rectangle, Borderline }
+    public enum CalloutStyle { Borderline }
     public enum DateTimeIntervalType { Auto }
     public enum ChartElementType { Nothing, AxisLabels, AxisTitle }
 
     /// <summary>Base of everything a chart holds by name.</summary>
     public abstract class ChartNamedElement
     {
-        public virtual string Name { get; set; }
+        public string Name { get; set; }
         public object Tag { get; set; }
         internal Chart Chart;
-        internal object Owner;
     }
 
     /// <summary>Element list that can also be indexed by name; unnamed items get "Type1", "Type2"...</summary>
@@ -37,7 +36,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public void SuspendUpdates() { Suspended++; }
         public void ResumeUpdates() { if (Suspended > 0) Suspended--; Chart.Touch(); }
 
-        protected virtual void Attach(T item) { }
+        internal virtual void Attach(T item) { }
         protected override void InsertItem(int index, T item)
         {
             if (string.IsNullOrEmpty(item.Name))
@@ -48,14 +47,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 item.Name = prefix + n;
             }
             item.Chart = Chart;
-            item.Owner = this;
             Attach(item);
             base.InsertItem(index, item);
             Chart.Touch();
         }
-        protected override void SetItem(int index, T item) { RemoveItem(index); InsertItem(index, item); }
-        protected override void RemoveItem(int index) { this[index].Owner = null; base.RemoveItem(index); Chart.Touch(); }
-        protected override void ClearItems() { foreach (var x in this) x.Owner = null; base.ClearItems(); Chart.Touch(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Chart.Touch(); }
+        protected override void ClearItems() { base.ClearItems(); Chart.Touch(); }
     }
 
     public class ChartAreaCollection : ChartNamedElementCollection<ChartArea> { internal ChartAreaCollection(Chart c) : base(c) { } }
@@ -66,7 +63,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         internal SeriesCollection(Chart c) : base(c) { }
         // A series without an area goes to the first one, as in the original.
-        protected override void Attach(Series s)
+        internal override void Attach(Series s)
         {
             if (string.IsNullOrEmpty(s.ChartArea) && Chart.ChartAreas.Count > 0) s.ChartArea = Chart.ChartAreas[0].Name;
         }
@@ -87,7 +84,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class LegendCell
     {
-        public LegendCell(string text) { Text = text; }
+        internal LegendCell(string text) { Text = text; }
         public string Text { get; set; }
     }
 
@@ -106,7 +103,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class CustomizeLegendEventArgs : EventArgs
     {
-        public CustomizeLegendEventArgs(LegendItemsCollection items) { LegendItems = items; }
+        internal CustomizeLegendEventArgs(LegendItemsCollection items) { LegendItems = items; }
         public LegendItemsCollection LegendItems { get; }
     }
 
@@ -124,7 +121,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class ViewEventArgs : EventArgs
     {
-        public ViewEventArgs(Axis axis) { Axis = axis; }
+        internal ViewEventArgs(Axis axis) { Axis = axis; }
         public Axis Axis { get; }
         public ChartArea ChartArea => Axis.Area;
     }

@@ -21,7 +21,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool IsVisibleInLegend { get => inLegend; set { inLegend = value; Chart?.Touch(); } }
         public string ChartArea { get => area; set { area = value; Chart?.Touch(); } }
         public SeriesChartType ChartType { get; set; }
-        public ChartValueType XValueType { get; set; } = ChartValueType.Auto;
+        public ChartValueType XValueType { get; set; }
         public SmartLabelStyle SmartLabelStyle { get; } = new SmartLabelStyle();
     }
 
@@ -37,8 +37,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal Series Series;
         internal DataPoint() { }
         public DataPoint(double xValue, double yValue) { XValue = xValue; YValues = new[] { yValue }; }
-        public double XValue { get; set; }
-        public double[] YValues { get; set; } = { 0.0 };
+        public double XValue { get; internal set; }
+        public double[] YValues { get; internal set; } = { 0.0 };
     }
 
     /// <summary>The points of a series; DateTime X values are stored as OLE-automation dates.</summary>
@@ -48,19 +48,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal int Suspended;
         internal DataPointCollection(Series s) { series = s; }
 
-        static double ToDouble(object v, Series s)
-        {
-            if (v is DateTime dt)
-            {
-                if (s != null && s.XValueType == ChartValueType.Auto) s.XValueType = ChartValueType.DateTime;
-                return dt.ToOADate();
-            }
-            return Convert.ToDouble(v);
-        }
+        static double ToDouble(object v) => v is DateTime dt ? dt.ToOADate() : Convert.ToDouble(v);
 
         public int AddXY(object xValue, params object[] yValue)
         {
-            var p = new DataPoint { XValue = ToDouble(xValue, series), YValues = Array.ConvertAll(yValue, y => ToDouble(y, null)) };
+            var p = new DataPoint { XValue = ToDouble(xValue), YValues = Array.ConvertAll(yValue, ToDouble) };
             Add(p);
             return Count - 1;
         }
@@ -74,8 +66,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             foreach (object x in xValue)
             {
                 var y = new double[ys.Length];
-                for (int i = 0; i < ys.Length; i++) y[i] = ys[i].MoveNext() ? ToDouble(ys[i].Current, null) : double.NaN;
-                Add(new DataPoint { XValue = ToDouble(x, series), YValues = y });
+                for (int i = 0; i < ys.Length; i++) y[i] = ys[i].MoveNext() ? ToDouble(ys[i].Current) : double.NaN;
+                Add(new DataPoint { XValue = ToDouble(x), YValues = y });
             }
         }
 
