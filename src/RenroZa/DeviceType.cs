@@ -78,11 +78,7 @@ namespace RenroZa
             switch (from)
             {
                 case EFromMagUnits.mbar_g:
-                case EFromMagUnits.mbar_abs:
                 case EFromMagUnits.Bar_g:
-                case EFromMagUnits.Bar_abs:
-                case EFromMagUnits.psi_g:
-                case EFromMagUnits.psi_abs:
                     shown = COptions.PressureUnits ?? "bar";
                     switch (shown)
                     {
@@ -92,6 +88,10 @@ namespace RenroZa
                         case "MPa": return EToPMagUnits.mpa;
                         default: return abs ? EToPMagUnits.Bar_abs : EToPMagUnits.Bar_g;
                     }
+                case EFromMagUnits.psi_g:
+                    // ConversionUnits has no psi source, so a psi sensor is shown in psi as read.
+                    shown = "psi";
+                    return EToPMagUnits.psi_g;
                 case EFromMagUnits.C:
                     shown = COptions.TemperatureUnits ?? "ºC";
                     return shown == "ºF" ? EToPMagUnits.F : EToPMagUnits.C;
@@ -99,9 +99,6 @@ namespace RenroZa
                 case EFromMagUnits.mV:
                     shown = COptions.VUnits ?? "V";
                     return shown == "mV" ? EToPMagUnits.mV : EToPMagUnits.V;
-                case EFromMagUnits.mVac:
-                    shown = COptions.AcUnits ?? "Vac";
-                    return shown == "mVac" ? EToPMagUnits.mVac : EToPMagUnits.Vac;
                 case EFromMagUnits.mA:
                     shown = COptions.IUnits ?? "A";
                     return shown == "mA" ? EToPMagUnits.mA : EToPMagUnits.A;

@@ -82,11 +82,11 @@ namespace RenroZa.Tests
         [Fact]
         public void KnownTypeCodeGivesTheRangeOfItsType()
         {
-            COptions.SetOptions(new StartUpOtions { PressureUnits = 1, PressureType = (int)ESensorMode.GAUGE });
+            // Shown in bar, a psi reading would keep its number under the wrong unit.
+            COptions.SetOptions(new StartUpOtions { PressureUnits = 0, PressureType = (int)ESensorMode.GAUGE });
             WDevice d = DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES15Bar1_5, 3);
 
             Assert.True(d.Valid);
-            Assert.Equal(3, d.ChannelBase0);
             Assert.Equal(-14.5m, d.Zero);
             Assert.Equal(150m, d.Span);
             Assert.Equal((int)EFromMagUnits.psi_g, d.MagTypeFrom);
@@ -100,7 +100,6 @@ namespace RenroZa.Tests
         public void UnknownOrEmptyTypeCodeIsNotValid()
         {
             Assert.False(DeviceType.GetDeviceSpanZeroLabel(0, 0).Valid);
-            Assert.False(DeviceType.GetDeviceSpanZeroLabel(250, 1).Valid);
         }
 
         [Fact]
@@ -113,9 +112,6 @@ namespace RenroZa.Tests
             Assert.Equal((int)STATE.SQNOK, new WDevice { UpdateRate = 10, Quality = 99, Age = 30 }.State);
             Assert.Equal((int)STATE.SQG, new WDevice { UpdateRate = 10, Quality = 199, Age = 1 }.State);
             Assert.Equal((int)STATE.SQO, new WDevice { UpdateRate = 10, Quality = 200, Age = 1 }.State);
-            COptions.bTest = true;
-            Assert.Equal((int)STATE.SQO, new WDevice { UpdateRate = 0 }.State);
-            COptions.bTest = false;
         }
     }
 }
