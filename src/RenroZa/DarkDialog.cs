@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -66,6 +67,25 @@ namespace RenroZa
             f.AcceptButton = ok;
             f.CancelButton = cancel;
             return ok;
+        }
+
+        /// <summary>
+        /// A colour swatch that opens a ColorDialog over owner; onPick receives the chosen colour.
+        /// </summary>
+        internal static Button ColorChip(Form owner, Color c, Action<Color> onPick)
+        {
+            var b = new Button { Size = new Size(60, 24), FlatStyle = FlatStyle.Flat, BackColor = c, UseVisualStyleBackColor = false };
+            b.FlatAppearance.BorderColor = Color.Gray;
+            b.Click += (s, e) =>
+            {
+                using (var dlg = new ColorDialog { Color = b.BackColor, FullOpen = true })
+                {
+                    if (dlg.ShowDialog(owner) != DialogResult.OK) return;
+                    b.BackColor = dlg.Color;
+                    onPick?.Invoke(dlg.Color);
+                }
+            };
+            return b;
         }
     }
 }

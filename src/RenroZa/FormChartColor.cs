@@ -22,10 +22,10 @@ namespace RenroZa
             DarkDialog.Setup(this, "Chart colours", new Size(340, 420), 9.75F, FormStartPosition.CenterScreen);
 
             Controls.Add(new Label { Text = "Chart background", Location = new Point(12, 16), AutoSize = true });
-            btnBack = Chip(Color.White, null);
+            btnBack = DarkDialog.ColorChip(this, Color.White, null);
             btnBack.Location = new Point(250, 12);
             Controls.Add(new Label { Text = "Axis labels", Location = new Point(12, 52), AutoSize = true });
-            btnLabels = Chip(Color.Black, null);
+            btnLabels = DarkDialog.ColorChip(this, Color.Black, null);
             btnLabels.Location = new Point(250, 48);
             Controls.Add(btnBack);
             Controls.Add(btnLabels);
@@ -53,7 +53,7 @@ namespace RenroZa
                 s.mTempColor = s.mColor;
                 var row = new Panel { Size = new Size(290, 32), Margin = new Padding(0) };
                 row.Controls.Add(new Label { Text = s.DisplayName, Location = new Point(4, 6), Size = new Size(220, 20), AutoEllipsis = true });
-                var chip = Chip(s.mColor, c => s.mTempColor = c);
+                var chip = DarkDialog.ColorChip(this, s.mColor, c => s.mTempColor = c);
                 chip.Location = new Point(234, 3);
                 row.Controls.Add(chip);
                 pnlSensors.Controls.Add(row);
@@ -84,23 +84,6 @@ namespace RenroZa
                 CDefaultChartColor.Save(btnBack.BackColor, btnLabels.BackColor);
             }
             catch { }
-        }
-
-        // A colour swatch that opens a ColorDialog; onPick receives the chosen colour.
-        private Button Chip(Color c, Action<Color> onPick)
-        {
-            var b = new Button { Size = new Size(60, 24), FlatStyle = FlatStyle.Flat, BackColor = c, UseVisualStyleBackColor = false };
-            b.FlatAppearance.BorderColor = Color.Gray;
-            b.Click += (s, e) =>
-            {
-                using (var dlg = new ColorDialog { Color = b.BackColor, FullOpen = true })
-                {
-                    if (dlg.ShowDialog(this) != DialogResult.OK) return;
-                    b.BackColor = dlg.Color;
-                    onPick?.Invoke(dlg.Color);
-                }
-            };
-            return b;
         }
     }
 }

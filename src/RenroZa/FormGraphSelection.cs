@@ -81,7 +81,7 @@ namespace RenroZa
             foreach (var kv in sensors)
             {
                 var uc = new UCSensorCheck(kv.Value) { bChanged = false, Width = RowWidth };
-                uc.Toggled += u => ApplyIfIdle();
+                uc.Toggled += ApplyIfIdle;
                 dUCSensors[kv.Key] = uc;
                 flp.Controls.Add(uc);
             }

@@ -30,9 +30,9 @@ namespace RenroZa
             txtMax = AddField("Maximum", 46);
             txtMin = AddField("Minimum", 80);
             lblColor = new Label { Text = "Sensor colour", Location = new Point(16, 118), AutoSize = true, Visible = false };
-            btnColor = new Button { Location = new Point(110, 114), Size = new Size(60, 24), FlatStyle = FlatStyle.Flat, UseVisualStyleBackColor = false, Visible = false };
-            btnColor.FlatAppearance.BorderColor = Color.Gray;
-            btnColor.Click += btnColor_Click;
+            btnColor = DarkDialog.ColorChip(this, Color.Empty, c => newColor = c);
+            btnColor.Location = new Point(110, 114);
+            btnColor.Visible = false;
             Controls.Add(lblColor);
             Controls.Add(btnColor);
 
@@ -61,35 +61,18 @@ namespace RenroZa
             return newColor;
         }
 
-        private static bool TryParse(string s, out double d)
-        {
-            return (double.TryParse(s, NumberStyles.Float, CultureInfo.CurrentCulture, out d)
-                || double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
-                && !double.IsNaN(d) && !double.IsInfinity(d);
-        }
-
         private void btnOk_Click(object sender, EventArgs e)
         {
             string error = null;
             if (!chkAuto.Checked)
             {
-                if (!TryParse(txtMax.Text, out yMax) || !TryParse(txtMin.Text, out yMin))
+                if (!UCOptions.Dbl(txtMax, out yMax) || !UCOptions.Dbl(txtMin, out yMin))
                     error = "Maximum and minimum must be numbers.";
                 else if (yMax <= yMin || double.IsInfinity(yMax - yMin))
                     error = "The maximum must be greater than the minimum.";
             }
             if (error == null) DialogResult = DialogResult.OK;
             else new MessageInfo(error).ShowDialog(this);
-        }
-
-        private void btnColor_Click(object sender, EventArgs e)
-        {
-            using (var dlg = new ColorDialog { Color = btnColor.BackColor, FullOpen = true })
-            {
-                if (dlg.ShowDialog(this) != DialogResult.OK) return;
-                btnColor.BackColor = dlg.Color;
-                newColor = dlg.Color;
-            }
         }
 
         private TextBox AddField(string caption, int y)

@@ -16,8 +16,7 @@ namespace RenroZa
         {
             DarkDialog.Setup(this, "X axis", new Size(260, 190), 9.75F, FormStartPosition.CenterScreen);
 
-            string[] names = { "Seconds", "Minutes", "HH:mm:ss", "ddMMyy/HH:mm:ss" };
-            rbFormats = names.Select((n, i) => new RadioButton { Text = n, Location = new Point(16, 12 + i * 30), AutoSize = true }).ToArray();
+            rbFormats = UCOptions.XAxisNames.Select((n, i) => new RadioButton { Text = n, Location = new Point(16, 12 + i * 30), AutoSize = true }).ToArray();
             Controls.AddRange(rbFormats);
             rbFormats[COptions.XAxis >= 0 && COptions.XAxis < rbFormats.Length ? COptions.XAxis : rbFormats.Length - 1].Checked = true;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace RenroZa
@@ -29,8 +28,8 @@ namespace RenroZa
             txtName = AddField("Name", 44, s.DisplayName);
             chkOn = AddCheck("Sensor on", 78, s.Enabled);
             chkAlarm = AddCheck("Alarm", 106, s.bAlarm);
-            txtHigh = AddField("High alarm (" + units + ")", 136, Str(set ? s.HighPressureAlarm : COptions.HighPressureAlarm));
-            txtLow = AddField("Low alarm (" + units + ")", 168, Str(set ? s.LowPressureAlarm : COptions.LowPressureAlarm));
+            txtHigh = AddField("High alarm (" + units + ")", 136, UCOptions.Str(set ? s.HighPressureAlarm : COptions.HighPressureAlarm));
+            txtLow = AddField("Low alarm (" + units + ")", 168, UCOptions.Str(set ? s.LowPressureAlarm : COptions.LowPressureAlarm));
 
             DarkDialog.AddOkCancel(this, DarkDialog.WideButton("OK", new Point(124, 208), DialogResult.None), DarkDialog.WideButton("Cancel", new Point(226, 208), DialogResult.Cancel))
                 .Click += btnOk_Click;
@@ -74,8 +73,8 @@ namespace RenroZa
         {
             double high = 0, low = 0;
             string bad = txtName.Text.Trim() == "" ? "Please enter a name for the sensor."
-                : !Dbl(txtHigh, out high) ? "\"High alarm\" must be a number."
-                : !Dbl(txtLow, out low) ? "\"Low alarm\" must be a number." : null;
+                : !UCOptions.Dbl(txtHigh, out high) ? "\"High alarm\" must be a number."
+                : !UCOptions.Dbl(txtLow, out low) ? "\"Low alarm\" must be a number." : null;
             if (bad != null)
             {
                 new MessageInfo(bad).ShowDialog(this);
@@ -84,13 +83,6 @@ namespace RenroZa
             Apply(mSensor, txtName.Text.Trim(), chkOn.Checked, chkAlarm.Checked, high, low);
             DialogResult = DialogResult.OK;
         }
-
-        private static string Str(double v) => v.ToString(CultureInfo.InvariantCulture);
-
-        private static bool Dbl(TextBox t, out double v) =>
-            (double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out v)
-             || double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out v))
-            && !double.IsNaN(v) && !double.IsInfinity(v);
 
         private void AddLabel(string text, int y) =>
             Controls.Add(new Label { Text = text, Location = new Point(12, y), AutoSize = true });

@@ -5,7 +5,6 @@ using iTextSharp.text.pdf;
 using MbComm;
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -46,8 +45,6 @@ namespace RenroZa
             if (File.Exists(Path.Combine(Application.StartupPath, "DefaultChartColor.xml")))
                 ucGraph1.SetColor(System.Drawing.Color.FromArgb(chartColors.BackColor.A, chartColors.BackColor.R, chartColors.BackColor.G, chartColors.BackColor.B),
                     System.Drawing.Color.FromArgb(chartColors.LabelColor.A, chartColors.LabelColor.R, chartColors.LabelColor.G, chartColors.LabelColor.B));
-            ChartColor = ucGraph1.GetChart().BackColor;
-            ChartLabelsColor = ucGraph1.GetChart().ChartAreas[0].AxisX.LabelStyle.ForeColor;
 
             dateTimePicker1.Value = DateTime.Today.AddMonths(-1);
             dateTimePicker2.Value = DateTime.Today;
@@ -130,7 +127,6 @@ namespace RenroZa
             nRun = 0;
             nPause = 0;
             bRecording = false;
-            bSaved = false;
             timerAlarm.Stop();
             timerPeriodAlarm.Stop();
             ucGraph1.SetName("");
@@ -168,9 +164,7 @@ namespace RenroZa
                 mSensorLogic.TestName = null;
                 mSensorLogic.mTest = null;
                 bRecording = true;
-                bSaved = false;
                 InAlarm = false;
-                Acked = false;
                 bFirstAlarm = false;
                 dtFirstAlarm = null;
                 mSensorLogic.dtFirstAlarm = null;
@@ -216,8 +210,8 @@ namespace RenroZa
                 if (sensorsInAlarm.Add(s.SensorName))
                 {
                     DateTime now = DateTime.Now;
-                    ucTableAlarms.AddAlarm(s.DisplayName, now, double.IsNaN(s.SensorPresValue) ? "--.--"
-                        : s.ConvertUnits(s.SensorPresValue).ToString(COptions.GetPressureFormat()) + " " + s.Wrapper.Units);
+                    string value = Format(s, s.SensorPresValue);
+                    ucTableAlarms.AddAlarm(s.DisplayName, now, value == "--.--" ? value : value + " " + s.Wrapper.Units);
                     if (!bFirstAlarm)
                     {
                         bFirstAlarm = true;
@@ -233,14 +227,13 @@ namespace RenroZa
             else if (InAlarm && --nCountNoAlarm <= 0)
             {
                 InAlarm = false;
-                Acked = false;
                 nCountNoAlarm = 8;
             }
         }
 
         private void timerPeriodAlarm_Tick(object sender, EventArgs e)
         {
-            if (!InAlarm || Acked || !COptions.EnableSound)
+            if (!InAlarm || !COptions.EnableSound)
             {
                 nSecondsInAlarm = 0;
                 return;
@@ -292,13 +285,12 @@ namespace RenroZa
         /// </summary>
         private void ExportCSV(string fileName, CSensorLogic logic)
         {
-            var rows = new List<CExportData>();
+            List<CExportData> rows;
             lock (CSensor._lockerSensor)
             {
-                foreach (var s in logic.dSensors.Values)
-                    foreach (var p in s.dPairVal.Values)
-                        rows.Add(new CExportData(s.DisplayName, s.SensorSerialCode, Format(s, p.Val), Format(s, s.SensorMaxPresValue),
-                            Format(s, s.SensorMinPresValue), s.Wrapper.Units, p.dt.ToString("dd/MM/yyyy HH:mm:ss.fff")));
+                rows = logic.dSensors.Values.SelectMany(s => s.dPairVal.Values.Select(p => new { s, p })).OrderBy(x => x.p.dt)
+                    .Select(x => new CExportData(x.s.DisplayName, x.s.SensorSerialCode, Format(x.s, x.p.Val), Format(x.s, x.s.SensorMaxPresValue),
+                        Format(x.s, x.s.SensorMinPresValue), x.s.Wrapper.Units, x.p.dt.ToString("dd/MM/yyyy HH:mm:ss.fff"))).ToList();
             }
             var config = new CsvConfiguration(CultureInfo.InvariantCulture)
             {
@@ -307,7 +299,7 @@ namespace RenroZa
             using (var writer = new StreamWriter(fileName))
             using (var csv = new CsvWriter(writer, config))
             {
-                csv.WriteRecords(rows.OrderBy(r => DateTime.ParseExact(r.TimeStamp, "dd/MM/yyyy HH:mm:ss.fff", CultureInfo.InvariantCulture)));
+                csv.WriteRecords(rows);
             }
         }
 

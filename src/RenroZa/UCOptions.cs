@@ -19,6 +19,7 @@ namespace RenroZa
         private static readonly string[] PressureNames = { "bar", "psi", "mbar", "kPa", "MPa" };
         private static readonly string[] TempNames = { "ºC", "ºF" };
         private static readonly string[] Formats = { "0.0", "0.00", "0.000", "0.0000" };
+        internal static readonly string[] XAxisNames = { "Seconds", "Minutes", "HH:mm:ss", "ddMMyy/HH:mm:ss" };
         private static readonly Color BackDark = Color.FromArgb(26, 36, 46), BackField = Color.FromArgb(32, 43, 56);
 
         private CSensorLogic mSensorLogic;
@@ -48,7 +49,7 @@ namespace RenroZa
 
             t = Group("Display");
             cbPressureFormat = Combo(t, "Pressure format", Formats);
-            cbXAxis = Combo(t, "X axis", "Seconds", "Minutes", "HH:mm:ss", "ddMMyy/HH:mm:ss");
+            cbXAxis = Combo(t, "X axis", XAxisNames);
             cbCsv = Combo(t, "CSV delimiter", "Comma (,)", "Semicolon (;)", "Tab");
 
             t = Group("Acquisition");
@@ -57,9 +58,9 @@ namespace RenroZa
             chkBle = Check(t, "Use Bluetooth LE sensors");
 
             t = Group("Alarms");
-            txtHigh = Num(t, "High alarm");
-            txtLow = Num(t, "Low alarm");
-            txtAlarmTime = Num(t, "Sound every (s)");
+            txtHigh = Row(t, "High alarm", Field());
+            txtLow = Row(t, "Low alarm", Field());
+            txtAlarmTime = Row(t, "Sound every (s)", Field());
             chkSound = Check(t, "Alarm sound");
 
             t = Group("Save test");
@@ -68,8 +69,8 @@ namespace RenroZa
             txtComments.Multiline = true;
             txtComments.ScrollBars = ScrollBars.Vertical;
             txtComments.Height = 80;
-            var btnSave = new Button { Text = "Save", Size = new Size(90, 30), FlatStyle = FlatStyle.Flat, BackColor = BackField, Anchor = AnchorStyles.Right };
-            btnSave.FlatAppearance.BorderColor = Color.Gray;
+            var btnSave = DarkDialog.FlatButton("Save", Point.Empty, DialogResult.None, new Size(90, 30), Color.Gray, BackField);
+            btnSave.Anchor = AnchorStyles.Right;
             btnSave.Click += btnSaveTest_Click;
             t.Controls.Add(btnSave);
             t.SetColumnSpan(btnSave, 2);
@@ -302,9 +303,10 @@ namespace RenroZa
             return sw.ToString();
         }
 
-        private static string Str(double v) => v.ToString(CultureInfo.InvariantCulture);
+        /// <summary>A number as the option boxes show it, and a box's number read back.</summary>
+        internal static string Str(double v) => v.ToString(CultureInfo.InvariantCulture);
 
-        private static bool Dbl(TextBox t, out double v) =>
+        internal static bool Dbl(TextBox t, out double v) =>
             (double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out v)
              || double.TryParse(t.Text.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out v))
             && !double.IsNaN(v) && !double.IsInfinity(v);
@@ -329,8 +331,6 @@ namespace RenroZa
 
         private static TextBox Field() =>
             new TextBox { Width = 160, BackColor = BackField, ForeColor = Color.White, BorderStyle = BorderStyle.FixedSingle };
-
-        private static TextBox Num(TableLayoutPanel t, string label) => Row(t, label, Field());
 
         private static ComboBox Combo(TableLayoutPanel t, string label, params string[] items)
         {

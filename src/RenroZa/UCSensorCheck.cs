@@ -13,7 +13,7 @@ namespace RenroZa
         public CSensor mSensor;
         public bool bChanged { get; set; }
         public bool bSelected;
-        public event Action<UCSensorCheck> Toggled;
+        public event Action Toggled;
 
         private readonly CheckBox chk = new CheckBox { Dock = DockStyle.Left, Width = 22 };
         private readonly Panel pnlDot = new Panel { Dock = DockStyle.Left, Width = 16 };
@@ -40,7 +40,7 @@ namespace RenroZa
             {
                 bSelected = chk.Checked;
                 bChanged = true;
-                if (!bSetting) Toggled?.Invoke(this);
+                if (!bSetting) Toggled?.Invoke();
             };
             lblName.Click += (o, e) => chk.Checked = !chk.Checked;
             Controls.AddRange(new Control[] { lblName, lblVal, pnlDot, chk });

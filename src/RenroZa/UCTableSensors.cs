@@ -11,7 +11,7 @@ namespace RenroZa
     public class UCTableSensors : UserControl
     {
         public Dictionary<string, UCTileSensor> dUCSensors = new Dictionary<string, UCTileSensor>();
-        protected readonly FlowLayoutPanel flp = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
+        private readonly FlowLayoutPanel flp = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
 
         protected virtual bool OpensSettings => true;
 

@@ -34,8 +34,10 @@ namespace RenroZa
 
         private Button ActionButton(string text, Func<LoadTestEventArgs> args)
         {
-            var b = new Button { Text = text, AutoSize = true, MinimumSize = new Size(110, 30), FlatStyle = FlatStyle.Flat, BackColor = Color.FromArgb(32, 43, 56), ForeColor = Color.White, Font = new Font("Segoe UI", 9F) };
-            b.FlatAppearance.BorderColor = Color.FromArgb(138, 146, 153);
+            var b = DarkDialog.FlatButton(text, Point.Empty, DialogResult.None, new Size(110, 30));
+            b.AutoSize = true;
+            b.MinimumSize = b.Size;
+            b.Font = new Font("Segoe UI", 9F);
             b.Click += (s, e) => Raise(args());
             return b;
         }

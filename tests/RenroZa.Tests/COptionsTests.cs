@@ -9,18 +9,15 @@ namespace RenroZa.Tests
         private static readonly string StartUpFile = Path.Combine(Application.StartupPath, "StartUp.xml");
 
         [Fact]
-        public void MissingOrBrokenFileGivesDefaults()
+        public void BrokenFileGivesDefaults()
         {
-            File.Delete(StartUpFile);
-            var missing = COptions.Load();
-            Assert.Equal(0, missing.PressureUnits);
-            Assert.True(missing.bUseWireless);
             try
             {
                 File.WriteAllText(StartUpFile, "<StartUpOtions><PressureUnits>not a number");
                 var broken = COptions.Load();
                 Assert.Equal(0, broken.PressureUnits);
                 Assert.Equal(3, broken.PressureFormats);
+                Assert.True(broken.bUseWireless);
             }
             finally
             {

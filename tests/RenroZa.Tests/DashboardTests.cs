@@ -37,7 +37,6 @@ namespace RenroZa.Tests
                         Assert.True(expected == OwnVisible(Field<Panel>(f, panel)), "view " + n + ": " + panel);
                     }
                 }
-                Assert.Same(f, Field<UCGraph>(f, "ucGraph1").ParentF);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace RenroZa.Tests
     {
         public const string Link = "/dev/ttyUSB9";
         private readonly Process process;
-        public readonly string ConfFile = Path.GetTempFileName();
+        private readonly string ConfFile = Path.GetTempFileName();
 
         public GatewayStandIn(params string[] channels)
         {

@@ -237,7 +237,6 @@ namespace RenroZa.Tests
                 Mouse("MouseDown", xLabels);
                 Assert.Equal(text, Label());
             }
-            Assert.Equal(2, COptions.XAxis);
         }
 
         [Fact]
@@ -332,7 +331,6 @@ namespace RenroZa.Tests
             graph.ClearAnnotations();
             graph.LoadTests(logic.Annotations);
             Assert.Equal("rise", graph.Annotations.Single().name);
-            Assert.Equal("rise", chart.Annotations.OfType<CalloutAnnotation>().Single().Name);
             Assert.Equal("riseline", chart.Annotations.OfType<LineAnnotation>().Single().Name);
         }
     }

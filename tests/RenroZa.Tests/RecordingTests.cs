@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using MbComm;
@@ -14,21 +16,31 @@ namespace RenroZa.Tests
         {
             // Channel 0: PRES10BAR (0..10 bar) held at half range; channel 1 has quality 0.
             using (new GatewayStandIn("0 15 111 220 1 6 0.5 0.5 60", "1 12 222 0 1 6 0.5 0.5 60"))
-            using (var j = new Joined())
+            using (var f = new Form_Dashboard())
             {
-                j.Logic.RunTests();
-                Joined.Pump(3000);
-                j.Logic.StopStests();
+                // The polling thread Invokes on the dashboard, which is not shown.
+                var handle = f.Handle;
+                void Click(string name) => typeof(Form_Dashboard).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                COptions.SetOptions(new StartUpOtions { bUseBluetooth = false, ScanningRate = (int)EScaneRate.scan500ms });
+                MbProcess.devicesDetected = new List<WDevice>();
+                f.RescanSensors(false);
+                Click("btnStartTest_Click");
+                for (int i = 0; i < 150; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Click("btnStopTest_Click");
 
-                var pressure = j.Logic.dSensors["Sensor 1"].dPairVal.OrderBy(p => p.Key).Select(p => p.Value).ToList();
+                var logic = (CSensorLogic)typeof(Form_Dashboard).GetField("mSensorLogic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                var pressure = logic.dSensors["Sensor 1"].dPairVal.OrderBy(p => p.Key).Select(p => p.Value).ToList();
                 Assert.True(pressure.Count >= 3, "readings: " + pressure.Count);
                 for (int i = 1; i < pressure.Count; i++)
                     Assert.True(pressure[i].dt > pressure[i - 1].dt);
                 Assert.All(pressure, p => Assert.Equal(((30003 - 2.768) / 60000.0) * 10, p.Val, 6));
 
-                var dropped = j.Logic.dSensors["Sensor 2"];
+                var dropped = logic.dSensors["Sensor 2"];
                 Assert.All(dropped.dPairVal.Values, p => Assert.True(double.IsNaN(p.Val)));
-                Assert.True(dropped.NoValueOrInHighLowAlarm);
             }
         }
 

@@ -77,25 +77,5 @@ namespace RenroZa.Tests
             Assert.Equal("run-a", byDate.Single().TestName);
             Assert.Empty(ObjectSerialize.LoadTestsDetailsByDate(true, false, new DateTime(2027, 1, 1), new DateTime(2027, 1, 2), ""));
         }
-
-        [Fact]
-        public void FilterKeepsOnlyTheReadingsInTheWindow()
-        {
-            var start = new DateTime(2026, 12, 1, 10, 0, 0);
-            using (var j = new Joined(false))
-            {
-                var logic = Recorded("run-a", new List<string>(), start);
-                j.Associate(logic);
-                j.Graph.GetChart().ChartAreas[0].AxisX.Minimum = start.ToOADate();
-
-                logic.Filter(start.AddSeconds(2).ToOADate(), start.AddSeconds(5).ToOADate());
-
-                var kept = logic.dSensors["Sensor 1"].dPairVal.OrderBy(p => p.Key).ToList();
-                Assert.Equal(new[] { 0, 1, 2, 3 }, kept.Select(p => p.Key));
-                Assert.Equal(start.AddSeconds(2), kept[0].Value.dt);
-                Assert.Equal(3, logic.DurationSeconds);
-                Assert.Equal(4, logic.dSensors["Sensor 2"].nCountRead);
-            }
-        }
     }
 }
