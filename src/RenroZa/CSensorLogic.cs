@@ -149,7 +149,7 @@ namespace RenroZa
             {
                 dSensors[v.Key] = v.Value;
             }
-            // Settings kept by serial code (FormSensorSettings) are read once and given to the sensors.
+            // Settings kept by serial code (FormSensorSettings) are read while none are in memory, and given to the sensors.
             if (Form_Dashboard.SensorConfig.mSensorConfig.Count == 0)
                 Form_Dashboard.SensorConfig = ObjectSerialize.DeSerialize(System.IO.Path.Combine(Application.StartupPath, "Preconf", "sensorconfig.dat")) as CSensorConfig ?? Form_Dashboard.SensorConfig;
             foreach (var s in dSensors.Values)

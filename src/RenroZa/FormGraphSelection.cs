@@ -103,24 +103,14 @@ namespace RenroZa
                     uc.CheckImageName();
         }
 
-        // Re-applies every sensor's (restored) enabled state to its tick box and drops any pending all/none request.
+        // Drops any pending all/none request.
         public void RecoverBackupState()
         {
             bChanged = false;
-            foreach (var uc in dUCSensors.Values)
-            {
-                uc.SetCheck(uc.mSensor.Enabled);
-                uc.CheckImageName();
-            }
         }
 
         public void UpdateLabels()
         {
-            if (InvokeRequired)
-            {
-                BeginInvoke(new Action(UpdateLabels));
-                return;
-            }
             foreach (var uc in dUCSensors.Values)
                 uc.UpdateLabel();
         }

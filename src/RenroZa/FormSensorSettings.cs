@@ -41,10 +41,7 @@ namespace RenroZa
         public static void Apply(CSensor s, string name, bool on, bool alarm, double high, double low)
         {
             if (name != s.DisplayName)
-            {
                 s.SensorNewName = name;
-                s.bRenamed = true;
-            }
             s.Enabled = on;
             s.bAlarm = alarm;
             s.HighPressureAlarm = high;
@@ -58,7 +55,6 @@ namespace RenroZa
                     check.SetCheck(on);
                 if (!l.bRun)
                     l.CheckCheckedStateSensorNoInvoke(s);
-                l.DoRename();
                 l.CheckImages(s);
                 l.ucGraph?.GetChart().Invalidate();
             }

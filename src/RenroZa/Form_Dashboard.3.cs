@@ -25,7 +25,6 @@ namespace RenroZa
         private System.Drawing.Color ChartColor;
         private System.Drawing.Color ChartLabelsColor;
         private Dictionary<string, CSensor> dBackUpNoMemorySensors = new Dictionary<string, CSensor>();
-        private readonly HashSet<string> sensorsInAlarm = new HashSet<string>();
         private int nSecondsInAlarm = 0;
 
         public Form_Dashboard()
@@ -48,8 +47,6 @@ namespace RenroZa
 
             dateTimePicker1.Value = DateTime.Today.AddMonths(-1);
             dateTimePicker2.Value = DateTime.Today;
-            dtSelectedDateInit = dateTimePicker1.Value;
-            dtSelectedDateEnd = dateTimePicker2.Value;
         }
 
         private void Form_Dashboard_Load(object sender, EventArgs e)
@@ -162,14 +159,15 @@ namespace RenroZa
                 dtStartTest = DateTime.Now;
                 mSensorLogic.SetStart();
                 mSensorLogic.TestName = null;
-                mSensorLogic.mTest = null;
+                mSensorLogic.TestComments = null;
                 bRecording = true;
                 InAlarm = false;
                 bFirstAlarm = false;
                 dtFirstAlarm = null;
                 mSensorLogic.dtFirstAlarm = null;
                 nCountNoAlarm = 8;
-                sensorsInAlarm.Clear();
+                foreach (var s in mSensorLogic.dSensors.Values)
+                    s.InAlarm = false;
                 ucGraph1.ClearAnnotations();
                 ucGraph1.SetName("");
                 mSensorLogic.RunTests();
@@ -203,12 +201,13 @@ namespace RenroZa
             {
                 if (!s.NoValueOrInHighLowAlarm)
                 {
-                    sensorsInAlarm.Remove(s.SensorName);
+                    s.InAlarm = false;
                     continue;
                 }
                 bAny = true;
-                if (sensorsInAlarm.Add(s.SensorName))
+                if (!s.InAlarm)
                 {
+                    s.InAlarm = true;
                     DateTime now = DateTime.Now;
                     string value = Format(s, s.SensorPresValue);
                     ucTableAlarms.AddAlarm(s.DisplayName, now, value == "--.--" ? value : value + " " + s.Wrapper.Units);

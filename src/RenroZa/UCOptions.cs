@@ -24,7 +24,7 @@ namespace RenroZa
 
         private CSensorLogic mSensorLogic;
         private readonly FlowLayoutPanel flow;
-        private readonly ComboBox cbPressureUnits, cbPressureType, cbTempUnits, cbVUnits, cbIUnits, cbAcUnits,
+        private readonly ComboBox cbPressureUnits, cbPressureType, cbTempUnits, cbVUnits, cbIUnits,
             cbPressureFormat, cbXAxis, cbScanRate, cbCsv;
         private readonly TextBox txtHigh, txtLow, txtAlarmTime, txtTestName, txtComments;
         private readonly CheckBox chkWireless, chkBle, chkSound;
@@ -45,7 +45,6 @@ namespace RenroZa
             cbTempUnits = Combo(t, "Temperature", TempNames);
             cbVUnits = Combo(t, "Voltage", "V", "mV");
             cbIUnits = Combo(t, "Current", "A", "mA");
-            cbAcUnits = Combo(t, "AC voltage", "Vac", "mVac");
 
             t = Group("Display");
             cbPressureFormat = Combo(t, "Pressure format", Formats);
@@ -254,7 +253,6 @@ namespace RenroZa
             SetIndex(cbTempUnits, o.TemperatureUnits);
             SetIndex(cbVUnits, o.VUnits);
             SetIndex(cbIUnits, o.IUnits);
-            SetIndex(cbAcUnits, o.AcUnits);
             SetIndex(cbPressureFormat, o.PressureFormats);
             SetIndex(cbXAxis, o.XAxis);
             SetIndex(cbScanRate, o.ScanningRate);
@@ -274,11 +272,10 @@ namespace RenroZa
         {
             var o = Current();
             o.PressureUnits = cbPressureUnits.SelectedIndex;
-            o.PressureType = cbPressureType.SelectedIndex == 1 ? (int)ESensorMode.GAUGE : (int)ESensorMode.ABS;
+            o.PressureType = cbPressureType.SelectedIndex;
             o.TemperatureUnits = cbTempUnits.SelectedIndex;
             o.VUnits = cbVUnits.SelectedIndex;
             o.IUnits = cbIUnits.SelectedIndex;
-            o.AcUnits = cbAcUnits.SelectedIndex;
             o.PressureFormats = cbPressureFormat.SelectedIndex;
             o.XAxis = cbXAxis.SelectedIndex;
             o.ScanningRate = cbScanRate.SelectedIndex;

@@ -43,13 +43,11 @@ namespace RenroZa
 
         public void Clear()
         {
-            if (InvokeRequired) { BeginInvoke(new Action(Clear)); return; }
             grid.Rows.Clear();
         }
 
         public void AddAlarm(string sensor, DateTime time, string value)
         {
-            if (InvokeRequired) { BeginInvoke(new Action(() => AddAlarm(sensor, time, value))); return; }
             grid.Rows.Insert(0, sensor, time.ToString("yyyy-MM-dd HH:mm:ss"), value);
         }
     }

@@ -1,8 +1,8 @@
 namespace RenroZa
 {
     /// <summary>
-    /// "Numerical Display" view: the same tile flow as UCTableSensors, which also follows sensor renames;
-    /// its tiles do not open the sensor settings.
+    /// "Numerical Display" view: the same tile flow as UCTableSensors; it also follows sensor renames
+    /// (DoRename), and its tiles do not open the sensor settings.
     /// </summary>
     public class UCTableReadings : UCTableSensors
     {

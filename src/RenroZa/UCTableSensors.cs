@@ -58,14 +58,8 @@ namespace RenroZa
             dUCSensors.Clear();
         }
 
-        // May be called from the polling thread.
         public void UpdateLabels()
         {
-            if (InvokeRequired)
-            {
-                BeginInvoke(new Action(UpdateLabels));
-                return;
-            }
             foreach (var tile in dUCSensors.Values)
                 tile.UpdateLabel();
         }

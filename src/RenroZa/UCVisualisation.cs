@@ -157,7 +157,6 @@ namespace RenroZa
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
             canvas.DeleteSelected();
-            fProperties.propertyGrid.SelectedObject = null;
         }
         void btnText_MouseDown(object sender, MouseEventArgs e)
         {

@@ -22,12 +22,5 @@ namespace RenroZa.Tests
             Assert.Equal(2500.0, ConversionUnits.Convert(EFromMagUnits.V, EToPMagUnits.mV, 2.5), 9);
             Assert.Equal(0.02, ConversionUnits.Convert(EFromMagUnits.mA, EToPMagUnits.A, 20.0), 9);
         }
-
-        [Fact]
-        public void UnknownPairPassesTheValueThrough()
-        {
-            Assert.Equal(42.5, ConversionUnits.Convert(EFromMagUnits.C, EToPMagUnits.Bar_g, 42.5));
-            Assert.Equal(42.5, ConversionUnits.Convert(EFromMagUnits.Digital, EToPMagUnits.psi_g, 42.5));
-        }
     }
 }

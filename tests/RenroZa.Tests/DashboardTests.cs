@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using MbComm;
 using Xunit;
 
 namespace RenroZa.Tests
@@ -9,34 +11,23 @@ namespace RenroZa.Tests
         private static T Field<T>(Form_Dashboard f, string name) =>
             (T)typeof(Form_Dashboard).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
-        // The form is not shown (showing it starts the sensor search), so Visible of its panels
-        // reads false; the panel's own visibility is Mono's is_visible.
-        private static bool OwnVisible(Control c) =>
-            (bool)typeof(Control).GetField("is_visible", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
-
         [Fact]
-        public void SetSelectedShowsTheViewOfEachNumberAndHidesTheOthers()
+        public void StartFindsTheGatewaySensorsAndShowsThemOnTheGraphAndInTheSelection()
         {
+            using (new GatewayStandIn("0 15 100234 220 2 6 0.2 0.8 60"))
             using (var f = new Form_Dashboard())
             {
-                var views = new[]
-                {
-                    (Utils.nSelectedDashBoard, "pnlControlsDashBoard"), (Utils.nSelectedReadings, "pnlTableReadings"),
-                    (Utils.nSelectedTesting, "pnlTestControls"), (Utils.nSelectedTests, "pnlTableTests"),
-                    (Utils.nSelectedConnectedSensors, "pnlSensorsTable"), (Utils.nSelectedPlantView, "pnlPlantView"),
-                    (Utils.nSelectedAlarms, "pnlTableAlarms"),
-                };
-                var setSelected = typeof(Form_Dashboard).GetMethod("SetSelected", BindingFlags.NonPublic | BindingFlags.Instance);
-                foreach (var (n, shown) in views)
-                {
-                    Utils.nSelected = n;
-                    setSelected.Invoke(f, null);
-                    foreach (var (_, panel) in views)
-                    {
-                        bool expected = panel == shown || (n == Utils.nSelectedTesting && panel == "pnlControlsDashBoard");
-                        Assert.True(expected == OwnVisible(Field<Panel>(f, panel)), "view " + n + ": " + panel);
-                    }
-                }
+                // After the form, which loads the saved options.
+                COptions.SetOptions(new StartUpOtions { bUseBluetooth = false });
+                MbProcess.devicesDetected = new List<WDevice>();
+                f.Show();
+
+                var logic = Field<CSensorLogic>(f, "mSensorLogic");
+                Assert.Equal(new[] { "Sensor 1" }, logic.dSensors.Keys);
+                Assert.True(Field<Panel>(f, "pnlControlsDashBoard").Visible);
+                Assert.True(logic.ucGraph.dSeries.ContainsKey("Sensor 1"));
+                Assert.True(logic.ucGraphSelection.Visible);
+                Assert.True(logic.ucGraphSelection.dUCSensors.ContainsKey("Sensor 1"));
             }
         }
     }

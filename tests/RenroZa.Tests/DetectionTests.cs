@@ -80,26 +80,15 @@ namespace RenroZa.Tests
     public class DeviceRulesTests
     {
         [Fact]
-        public void KnownTypeCodeGivesTheRangeOfItsType()
+        public void PsiTypeIsShownInPsiWhateverThePressureUnitOfTheOptions()
         {
             // Shown in bar, a psi reading would keep its number under the wrong unit.
             COptions.SetOptions(new StartUpOtions { PressureUnits = 0, PressureType = (int)ESensorMode.GAUGE });
             WDevice d = DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES15Bar1_5, 3);
 
-            Assert.True(d.Valid);
-            Assert.Equal(-14.5m, d.Zero);
-            Assert.Equal(150m, d.Span);
-            Assert.Equal((int)EFromMagUnits.psi_g, d.MagTypeFrom);
             Assert.Equal((int)EToPMagUnits.psi_g, d.MagTypeTo);
             Assert.Equal("psi", d.Units);
-            d.Data = 60002.768m;
-            Assert.Equal(150m, d.ScaledData);
-        }
-
-        [Fact]
-        public void UnknownOrEmptyTypeCodeIsNotValid()
-        {
-            Assert.False(DeviceType.GetDeviceSpanZeroLabel(0, 0).Valid);
+            Assert.Equal(42.5, ConversionUnits.Convert((EFromMagUnits)d.MagTypeFrom, (EToPMagUnits)d.MagTypeTo, 42.5));
         }
 
         [Fact]

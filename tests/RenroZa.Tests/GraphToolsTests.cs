@@ -56,7 +56,6 @@ namespace RenroZa.Tests
                 Get<UCTableReadings>(dash, "ucTableReadings1"), Get<UCTableAlarms>(dash, "ucTableAlarms"), Get<UCVisualisation>(dash, "ucVisualisation"));
             graph.LoadTests(new List<CAnnotation>());
             chart = graph.GetChart();
-            chart.HitTest(0, 0);
         }
 
         public void Dispose()
@@ -84,11 +83,11 @@ namespace RenroZa.Tests
         private void Mouse(string what, Point p, MouseButtons b = MouseButtons.Left, int clicks = 1) =>
             Call(chart, "On" + what, new MouseEventArgs(b, clicks, p.X, p.Y, 0));
 
-        private void Click(Point p, MouseButtons b = MouseButtons.Left)
+        private void Click(Point p)
         {
-            Mouse("MouseDown", p, b);
-            Mouse("MouseClick", p, b);
-            Mouse("MouseUp", p, b);
+            Mouse("MouseDown", p);
+            Mouse("MouseClick", p);
+            Mouse("MouseUp", p);
         }
 
         private void Drag(Point from, Point to)
@@ -148,7 +147,6 @@ namespace RenroZa.Tests
             Assert.Equal(s2.SensorNewName + "-" + s2.Wrapper.Units, chart.ChartAreas[graph.dSeries["Sensor 2"].ChartArea].AxisY.Title);
             Assert.NotEqual(graph.dSeries["Sensor 1"].ChartArea, graph.dSeries["Sensor 2"].ChartArea);
 
-            graph.GetImage().Dispose();
             var second = chart.ChartAreas[graph.dSeries["Sensor 2"].ChartArea];
             Mouse("MouseDoubleClick", At(30, 1, second), MouseButtons.Left, 2);
             Assert.Equal(new[] { second }, chart.ChartAreas.Where(a => a.Visible));
@@ -272,7 +270,6 @@ namespace RenroZa.Tests
         [Fact]
         public void RightClickAnnotationNotesEverySensorsValueAndClickingTheNoteEditsOrDeletesIt()
         {
-            Assert.NotNull(chart.ContextMenuStrip);
             List<string> offered = null;
             Answer<SaveAnnotation>(f =>
             {

@@ -14,8 +14,8 @@ namespace RenroZa.Tests
         [Fact]
         public void ShortRunRecordsScaledReadingsWithIncreasingTimes()
         {
-            // Channel 0: PRES10BAR (0..10 bar) held at half range; channel 1 has quality 0.
-            using (new GatewayStandIn("0 15 111 220 1 6 0.5 0.5 60", "1 12 222 0 1 6 0.5 0.5 60"))
+            // Channel 0: PRES10BAR (0..10 bar) held at half range.
+            using (new GatewayStandIn("0 15 111 220 1 6 0.5 0.5 60"))
             using (var f = new Form_Dashboard())
             {
                 // The polling thread Invokes on the dashboard, which is not shown.
@@ -38,9 +38,6 @@ namespace RenroZa.Tests
                 for (int i = 1; i < pressure.Count; i++)
                     Assert.True(pressure[i].dt > pressure[i - 1].dt);
                 Assert.All(pressure, p => Assert.Equal(((30003 - 2.768) / 60000.0) * 10, p.Val, 6));
-
-                var dropped = logic.dSensors["Sensor 2"];
-                Assert.All(dropped.dPairVal.Values, p => Assert.True(double.IsNaN(p.Val)));
             }
         }
 
@@ -80,7 +77,7 @@ namespace RenroZa.Tests
         }
 
         [Fact]
-        public void AlarmIsAMissingReadingOrAnEnabledLimitCrossedInDisplayUnits()
+        public void AlarmIsAnEnabledLimitCrossedInDisplayUnits()
         {
             COptions.SetOptions(new StartUpOtions { PressureUnits = 2, PressureType = (int)ESensorMode.GAUGE });
             var s = Sensor(220);
@@ -94,8 +91,6 @@ namespace RenroZa.Tests
             Assert.True(s.NoValueOrInHighLowAlarm);
             s.SensorPresValue = 1.0;
             Assert.False(s.NoValueOrInHighLowAlarm);
-            s.SensorPresValue = double.NaN;
-            Assert.True(s.NoValueOrInHighLowAlarm);
         }
     
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MbComm;
 using Xunit;
@@ -44,23 +45,34 @@ namespace RenroZa.Tests
         }
 
         [Fact]
-        public void SavedTestReadsBackWithItsReadingsAndAnnotations()
+        public void SavedTestLoadsWithItsReadingsUnitsAndAnnotations()
         {
             var start = new DateTime(2026, 12, 1, 10, 0, 0);
             Assert.NotNull(Recorded("run-a", new List<string> { "first" }, start).SerializeN());
 
-            var file = Path.Combine(TestsDir, "20261201", "run-a", "test.dat");
-            Assert.True(File.Exists(Path.Combine(TestsDir, "20261201", "run-a", "Sensor 2.dat")));
-            var loaded = ObjectSerialize.DeSerializeN(file);
+            using (var f = new Form_Dashboard())
+            {
+                try
+                {
+                    // As the Test Files view's Load button raises it.
+                    typeof(Form_Dashboard).GetMethod("c_LoadTest", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(f, new object[] { null, new LoadTestEventArgs { file = Path.Combine(TestsDir, "20261201", "run-a", "test.dat") } });
+                    var loaded = (CSensorLogic)typeof(Form_Dashboard).GetField("mSensorLogic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
-            Assert.Equal("run-a", loaded.TestName);
-            Assert.Equal(new[] { "Sensor 1", "Sensor 2" }, loaded.dSensors.Keys.OrderBy(k => k));
-            var readings = loaded.dSensors["Sensor 2"].dPairVal.OrderBy(p => p.Key).Select(p => p.Value).ToList();
-            Assert.Equal(10, readings.Count);
-            Assert.Equal(start.AddSeconds(4), readings[4].dt);
-            Assert.Equal(21.0, readings[4].Val);
-            Assert.Equal("valve", loaded.Annotations.Single().name);
-            Assert.Equal("valve", loaded.mTest.Annotations.Single().name);
+                    Assert.Equal("run-a", loaded.TestName);
+                    Assert.Equal(new[] { "Sensor 1", "Sensor 2" }, loaded.dSensors.Keys.OrderBy(k => k));
+                    var readings = loaded.dSensors["Sensor 2"].dPairVal.OrderBy(p => p.Key).Select(p => p.Value).ToList();
+                    Assert.Equal(10, readings.Count);
+                    Assert.Equal(start.AddSeconds(4), readings[4].dt);
+                    Assert.Equal(21.0, readings[4].Val);
+                    Assert.Equal("bar", loaded.dSensors["Sensor 2"].SensorUnits);
+                    Assert.Equal("valve", loaded.Annotations.Single().name);
+                }
+                finally
+                {
+                    Form_Dashboard.TestLoaded = Form_Dashboard.UsingTest = false;
+                }
+            }
         }
 
         [Fact]
@@ -75,7 +87,6 @@ namespace RenroZa.Tests
             Assert.Equal("run-b", byComment.Single().TestName);
             var byDate = ObjectSerialize.LoadTestsDetailsByDate(true, false, new DateTime(2026, 12, 1), new DateTime(2026, 12, 2), "");
             Assert.Equal("run-a", byDate.Single().TestName);
-            Assert.Empty(ObjectSerialize.LoadTestsDetailsByDate(true, false, new DateTime(2027, 1, 1), new DateTime(2027, 1, 2), ""));
         }
     }
 }

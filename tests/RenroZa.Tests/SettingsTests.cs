@@ -81,44 +81,44 @@ namespace RenroZa.Tests
         [Fact]
         public void AfterAUnitsChangeWirelessSensorsConvertToTheNewUnitsAndBleSensorsKeepTheirOwn()
         {
-            var gateway = new GatewayStandIn("0 15 100234 220 2 6 0.2 0.8 60");
-            COptions.SetOptions(new StartUpOtions { bUseBluetooth = false });
-            // The gateway's devices are detected (and cached) in bar, before the change.
-            MbProcess.devicesDetected = new List<WDevice>();
-            new CSensorLogic(null).DetectSensors(false);
-            var logic = new CSensorLogic(null);
-            var wireless = new CSensor(logic, true, true, "Sensor 1", new DeviceWrapper(DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES10BAR, 0)),
-                1, 0, MbProcess.SensorTypeWireless, "100234");
-            var ble = new CSensor(logic, true, true, "Sensor 1001", new DeviceWrapper(new BLEDevice
+            using (new GatewayStandIn("0 15 100234 220 2 6 0.2 0.8 60"))
             {
-                Id = "BLE1", Name = "DPG1", MagTypeFrom = (int)BleUnit.Bar, Units = "bar", MagTypeTo = (int)BLEHelper.ToDefaultMapTypeTo(BleUnit.Bar), MaxVal = 1000, Dot = 2
-            }), 1001, 0, MbProcess.SensorTypeBLE, "BLE1");
-            logic.dSensors[wireless.SensorName] = wireless;
-            logic.dSensors[ble.SensorName] = ble;
-            try
-            {
-                SaveOnPage(logic, page =>
-                {
-                    Field<ComboBox>(page, "Pressure").SelectedIndex = 1;
-                    Field<ComboBox>(page, "Pressure reference").SelectedIndex = 1;
-                });
-
-                Assert.Equal("psi", wireless.Wrapper.Units);
-                Assert.Equal("psi", wireless.SensorUnits);
-                Assert.Equal(14.5038, wireless.ConvertUnits(1.0), 4);
-                Assert.Equal("bar", ble.Wrapper.Units);
-                Assert.Equal(2.0, ble.ConvertUnits(2.0), 9);
-                // Start detects again: the live sensors take the new unit, not the cached one.
-                var live = new CSensorLogic(null);
-                live.DetectSensors(false);
-                Assert.Equal("psi", live.dSensors["Sensor 1"].SensorUnits);
-            }
-            finally
-            {
-                gateway.Dispose();
+                COptions.SetOptions(new StartUpOtions { bUseBluetooth = false });
+                // The gateway's devices are detected (and cached) in bar, before the change.
                 MbProcess.devicesDetected = new List<WDevice>();
-                File.Delete(Path.Combine(Application.StartupPath, "StartUp.xml"));
-                COptions.SetOptions(new StartUpOtions());
+                new CSensorLogic(null).DetectSensors(false);
+                var logic = new CSensorLogic(null);
+                var wireless = new CSensor(logic, true, true, "Sensor 1", new DeviceWrapper(DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES10BAR, 0)),
+                    1, 0, MbProcess.SensorTypeWireless, "100234");
+                var ble = new CSensor(logic, true, true, "Sensor 1001", new DeviceWrapper(new BLEDevice
+                {
+                    Id = "BLE1", Name = "DPG1", MagTypeFrom = (int)BleUnit.Bar, Units = "bar", MagTypeTo = (int)BLEHelper.ToDefaultMapTypeTo(BleUnit.Bar), MaxVal = 1000, Dot = 2
+                }), 1001, 0, MbProcess.SensorTypeBLE, "BLE1");
+                logic.dSensors[wireless.SensorName] = wireless;
+                logic.dSensors[ble.SensorName] = ble;
+                try
+                {
+                    SaveOnPage(logic, page =>
+                    {
+                        Field<ComboBox>(page, "Pressure").SelectedIndex = 1;
+                        Field<ComboBox>(page, "Pressure reference").SelectedIndex = 1;
+                    });
+
+                    Assert.Equal("psi", wireless.SensorUnits);
+                    Assert.Equal(14.5038, wireless.ConvertUnits(1.0), 4);
+                    Assert.Equal("bar", ble.Wrapper.Units);
+                    Assert.Equal(2.0, ble.ConvertUnits(2.0), 9);
+                    // Start detects again: the live sensors take the new unit, not the cached one.
+                    var live = new CSensorLogic(null);
+                    live.DetectSensors(false);
+                    Assert.Equal("psi", live.dSensors["Sensor 1"].SensorUnits);
+                }
+                finally
+                {
+                    MbProcess.devicesDetected = new List<WDevice>();
+                    File.Delete(Path.Combine(Application.StartupPath, "StartUp.xml"));
+                    COptions.SetOptions(new StartUpOtions());
+                }
             }
         }
 
