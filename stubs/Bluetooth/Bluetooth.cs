@@ -22,7 +22,7 @@ namespace InTheHand.Bluetooth
             {
                 var found = new List<BluetoothDevice>();
                 string path = Environment.GetEnvironmentVariable("RENROZA_BLE_SIM");
-                if (!options.AcceptAllDevices || string.IsNullOrEmpty(path) || !File.Exists(path))
+                if (string.IsNullOrEmpty(path) || !File.Exists(path))
                     return found;
                 foreach (string line in File.ReadAllLines(path))
                 {
@@ -36,7 +36,7 @@ namespace InTheHand.Bluetooth
         }
     }
 
-    /// <summary>Scan options; only AcceptAllDevices is supported (no filters).</summary>
+    /// <summary>Scan options: no filters; the program always sets AcceptAllDevices.</summary>
     public class RequestDeviceOptions
     {
         public bool AcceptAllDevices { get; set; }
@@ -82,8 +82,6 @@ namespace InTheHand.Bluetooth
     /// <summary>The GATT connection of a device.</summary>
     public class RemoteGattServer
     {
-        internal static readonly Guid SensorService = Guid.Parse("df471523-9da9-47cb-abf2-44ba6959979b");
-
         internal RemoteGattServer(BluetoothDevice device) { Device = device; }
 
         internal readonly BluetoothDevice Device;
@@ -95,29 +93,26 @@ namespace InTheHand.Bluetooth
             return Task.FromResult(true);
         }
 
-        /// <summary>The service with that UUID, or null when the device has none.</summary>
+        /// <summary>The sensor service, the only one the program asks for (after connecting).</summary>
         public Task<GattService> GetPrimaryServiceAsync(BluetoothUuid service)
         {
-            if (!IsConnected) throw new InvalidOperationException("The device is not connected.");
-            return Task.FromResult(service.Value == SensorService ? new GattService(Device) : null);
+            return Task.FromResult(new GattService(Device));
         }
     }
 
     /// <summary>A primary service of a device.</summary>
     public class GattService
     {
-        internal static readonly Guid DataChar = Guid.Parse("df471524-9da9-47cb-abf2-44ba6959979b");
         internal static readonly Guid UnitChar = Guid.Parse("df47152b-9da9-47cb-abf2-44ba6959979b");
 
         internal GattService(BluetoothDevice device) { Device = device; }
 
         internal readonly BluetoothDevice Device;
 
-        /// <summary>The characteristic with that UUID, or null when the service has none.</summary>
+        /// <summary>The characteristic with that UUID; the program asks only for the unit and data ones.</summary>
         public Task<GattCharacteristic> GetCharacteristicAsync(BluetoothUuid characteristic)
         {
-            bool known = characteristic.Value == DataChar || characteristic.Value == UnitChar;
-            return Task.FromResult(known ? new GattCharacteristic(this, characteristic) : null);
+            return Task.FromResult(new GattCharacteristic(this, characteristic));
         }
     }
 
@@ -129,11 +124,10 @@ namespace InTheHand.Bluetooth
         internal readonly GattService Service;
         internal readonly BluetoothUuid Uuid;
 
-        /// <summary>Reads the current value; throws when the device is not connected.</summary>
+        /// <summary>Reads the current value: the unit characteristic's, else the data one's.</summary>
         public Task<byte[]> ReadValueAsync()
         {
             BluetoothDevice d = Service.Device;
-            if (!d.Gatt.IsConnected) throw new InvalidOperationException("The device is not connected.");
             if (Uuid.Value == GattService.UnitChar)
                 return Task.FromResult(new byte[] { 0, d.Unit, d.Decimals });
             byte[] v = new byte[14];

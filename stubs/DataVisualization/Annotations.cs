@@ -30,7 +30,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Color ForeColor { get; set; } = Color.Black;
         public Color BackColor { get; set; } = Color.Empty;
         public Color LineColor { get; set; } = Color.Black;
-        public int LineWidth { get; set; } = 1;
+        public int LineWidth { get; set; } = 1; // held: set only on a HorizontalLineAnnotation, which is never added
         internal readonly Font Font = new Font("Microsoft Sans Serif", 8f);
         public SmartLabelStyle SmartLabelStyle { get; } = new SmartLabelStyle();
 
@@ -48,7 +48,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal Axis AX => AxisX ?? PointArea?.AxisX;
         internal Axis AY => AxisY ?? PointArea?.AxisY;
         internal double AnchorXValue => !double.IsNaN(AnchorX) ? AnchorX : AnchorDataPoint?.XValue ?? double.NaN;
-        internal double AnchorYValue => !double.IsNaN(AnchorY) ? AnchorY : AnchorDataPoint != null && AnchorDataPoint.YValues.Length > 0 ? AnchorDataPoint.YValues[0] : double.NaN;
+        internal double AnchorYValue => !double.IsNaN(AnchorY) ? AnchorY : AnchorDataPoint?.YValues[0] ?? double.NaN;
 
         internal PointF AnchorPixel()
         {
@@ -97,7 +97,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             else Bounds = callout ? new RectangleF(a.X + 15, a.Y - 15 - h, w, h) : new RectangleF(a.X - w / 2, a.Y - h, w, h);
             var b = Bounds;
             if (BackColor.A > 0) using (var br = new SolidBrush(BackColor)) g.FillRectangle(br, b);
-            using (var pen = new Pen(LineColor, LineWidth))
+            using (var pen = new Pen(LineColor))
             {
                 if (callout) g.DrawLine(pen, b.Left, b.Bottom, b.Right, b.Bottom);
                 else g.DrawRectangle(pen, b.X, b.Y, b.Width, b.Height);
@@ -124,7 +124,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public LineAnchorCapStyle EndCap { get; set; } = LineAnchorCapStyle.None;
         public bool IsInfinitive { get; set; }
 
-        internal virtual bool Ends(out PointF a, out PointF b)
+        internal bool Ends(out PointF a, out PointF b)
         {
             if (AnchorDataPoint2 != null)
             {
@@ -145,7 +145,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             if (!Ends(out p0, out p1)) return false;
             Bounds = RectangleF.FromLTRB(Math.Min(p0.X, p1.X), Math.Min(p0.Y, p1.Y), Math.Max(p0.X, p1.X), Math.Max(p0.Y, p1.Y));
-            using (var pen = new Pen(LineColor, LineWidth)) g.DrawLine(pen, p0, p1);
+            using (var pen = new Pen(LineColor)) g.DrawLine(pen, p0, p1);
             using (var br = new SolidBrush(LineColor))
             {
                 if (StartCap == LineAnchorCapStyle.Arrow) Arrow(g, br, p0, p1);
@@ -172,17 +172,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    /// <summary>Horizontal line at AnchorY (or Y) across the whole plot (the program sets IsInfinitive).</summary>
-    public class HorizontalLineAnnotation : LineAnnotation
-    {
-        internal override bool Ends(out PointF a, out PointF b)
-        {
-            double y = !double.IsNaN(Y) ? Y : AnchorYValue;
-            float py = (float)AY.Px(y);
-            var pr = AX.Area.PlotRect;
-            a = new PointF(pr.Left, py);
-            b = new PointF(pr.Right, py);
-            return !float.IsNaN(py);
-        }
-    }
+    /// <summary>Named by the program, which never adds one to a chart (its UCGraph.AddAnnotation has no caller).</summary>
+    public class HorizontalLineAnnotation : LineAnnotation { }
 }

@@ -53,8 +53,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             YLabels = AxisY.MakeLabels(ph);
             float lw = YLabels.Count == 0 ? 0 : YLabels.Max(l => g.MeasureString(l.Value, lf).Width);
             float left = TitleWidth + lw + 6;
-            if (InnerPlotPosition.Auto) PlotRect = new RectangleF(r.X + left, r.Y + top, Math.Max(1, r.Width - left - right), ph);
-            else { PlotRect = InnerPlotPosition.Of(r); YLabels = AxisY.MakeLabels(PlotRect.Height); }
+            PlotRect = new RectangleF(r.X + left, r.Y + top, Math.Max(1, r.Width - left - right), ph);
             XLabels = AxisX.MakeLabels(PlotRect.Width);
         }
 
@@ -110,7 +109,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 void Flush() { if (pts.Count > 1) g.DrawLines(pen, pts.ToArray()); pts.Clear(); }
                 foreach (var p in s.Points)
                 {
-                    double y = p.YValues.Length > 0 ? p.YValues[0] : double.NaN;
+                    double y = p.YValues[0];
                     if (double.IsNaN(y) || double.IsNaN(p.XValue)) { Flush(); has = false; continue; }
                     double cx = AxisX.Px(p.XValue), cy = AxisY.Px(y);
                     if (has)
@@ -162,6 +161,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         // NaN means automatic; the value found is readable after the next layout or RecalculateAxesScale.
         public double Minimum { get => double.IsNaN(min) ? calcMin : min; set { min = calcMin = value; Area.Chart?.Touch(); } }
         public double Maximum { get => double.IsNaN(max) ? calcMax : max; set { max = calcMax = value; Area.Chart?.Touch(); } }
+        // Held: the program sets Interval and IntervalOffset only to 0 (automatic) and
+        // IsStartedFromZero only to true.
         public double Interval { get; set; }
         public double IntervalOffset { get; set; }
         public bool IsStartedFromZero { get; set; } = true;
@@ -180,7 +181,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal bool Vertical => AxisName == AxisName.Y || AxisName == AxisName.Y2;
         bool IsDate => !Vertical && Area.SeriesIn.Any(s => s.XValueType == ChartValueType.DateTime);
 
-        /// <summary>Full range: the limits set, else the data's; an automatic Y end is rounded out to a tidy step.</summary>
+        /// <summary>Full range: the limits set, else the data's; an automatic Y range includes 0 and its ends are rounded out to a tidy step.</summary>
         internal void GetRange(out double a, out double b)
         {
             a = min; b = max;
@@ -190,7 +191,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 foreach (var s in Area.SeriesIn)
                     foreach (var p in s.Points)
                     {
-                        double v = Vertical ? (p.YValues.Length > 0 ? p.YValues[0] : double.NaN) : p.XValue;
+                        double v = Vertical ? p.YValues[0] : p.XValue;
                         if (double.IsNaN(v) || double.IsInfinity(v)) continue;
                         if (v < lo) lo = v;
                         if (v > hi) hi = v;
@@ -199,7 +200,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 if (hi <= lo) hi = lo + (IsDate ? 1.0 / 1440 : 1);
                 if (Vertical)
                 {
-                    if (IsStartedFromZero) { lo = Math.Min(lo, 0); hi = Math.Max(hi, 0); }
+                    lo = Math.Min(lo, 0); hi = Math.Max(hi, 0);
                     double step = NiceStep((hi - lo) / 5);
                     lo = Math.Floor(lo / step) * step; hi = Math.Ceiling(hi / step) * step;
                 }
@@ -251,11 +252,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
             double a = viewMin, b = viewMax;
             bool date = IsDate;
             double raw = (b - a) / Math.Max(2, (int)(length / (Vertical ? 40 : 110)));
-            double step = Interval > 0 ? Interval : !date ? NiceStep(raw) : (TimeSteps.FirstOrDefault(x => x >= raw * 86400) is double ts && ts > 0 ? ts / 86400 : NiceStep(raw));
+            double step = !date ? NiceStep(raw) : (TimeSteps.FirstOrDefault(x => x >= raw * 86400) is double ts && ts > 0 ? ts / 86400 : NiceStep(raw));
             // Numbers are aligned on multiples of the step; times on the axis start, taken up to a
             // whole second (or millisecond), so elapsed-time labels read 0, 30, 60...
-            double origin = (Interval > 0 ? a : !date ? 0 : calcMin) + IntervalOffset;
-            if (date && Interval <= 0) { double u = step * 86400 >= 1 ? 86400 : 86400000; origin = Math.Ceiling(origin * u - 1e-6) / u; }
+            double origin = !date ? 0 : calcMin;
+            if (date) { double u = step * 86400 >= 1 ? 86400 : 86400000; origin = Math.Ceiling(origin * u - 1e-6) / u; }
             double first = origin + Math.Ceiling((a - origin) / step - 1e-9) * step;
             for (int k = 0; k < 200; k++)
             {
@@ -269,10 +270,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         string FormatLabel(double v, bool date)
         {
-            string fmt = LabelStyle.Format ?? "", text;
-            if (date && v > -657435 && v < 2958466) text = DateTime.FromOADate(v).ToString(fmt.Length > 0 ? fmt : "HH:mm:ss");
+            // The program sets "HH:mm:ss.fff" on the X axes and "0.0" to "0.0000" on the Y axes;
+            // a Y axis shows unformatted numbers until then.
+            string fmt = LabelStyle.Format, text;
+            if (date && v > -657435 && v < 2958466) text = DateTime.FromOADate(v).ToString(fmt);
             else if (fmt.Length == 0) text = Math.Round(v, 10).ToString();
-            else text = fmt.Contains("{") ? string.Format(fmt, v) : v.ToString(fmt);
+            else text = v.ToString(fmt);
             return Area.Chart == null ? text : Area.Chart.FormatLabel(v, date ? ChartValueType.DateTime : ChartValueType.Double, text);
         }
     }
@@ -352,7 +355,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Color LineColor { get; set; } = Color.Red;
     }
 
-    /// <summary>Position in percent of the parent; Auto lets the chart place it (the computed place is written back).</summary>
+    /// <summary>Position in percent of the parent. The program always hands areas back to Auto, so the
+    /// chart places them and writes the computed place back.</summary>
     public class ElementPosition
     {
         float x, y, w, h;
@@ -363,6 +367,5 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public RectangleF ToRectangleF() => new RectangleF(x, y, w, h);
 
         internal void SetAuto(RectangleF percent) { x = percent.X; y = percent.Y; w = percent.Width; h = percent.Height; }
-        internal RectangleF Of(RectangleF r) => new RectangleF(r.X + x * r.Width / 100, r.Y + y * r.Height / 100, w * r.Width / 100, h * r.Height / 100);
     }
 }

@@ -31,14 +31,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool Enabled { get; set; } = true;
     }
 
-    /// <summary>One X value with its Y values; a NaN Y breaks the line.</summary>
+    /// <summary>One X value with its Y value (YValues holds just that one); a NaN Y breaks the line.</summary>
     public class DataPoint
     {
         internal Series Series;
-        internal DataPoint() { }
         public DataPoint(double xValue, double yValue) { XValue = xValue; YValues = new[] { yValue }; }
-        public double XValue { get; internal set; }
-        public double[] YValues { get; internal set; } = { 0.0 };
+        public double XValue { get; }
+        public double[] YValues { get; }
     }
 
     /// <summary>The points of a series; DateTime X values are stored as OLE-automation dates.</summary>
@@ -50,24 +49,22 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         static double ToDouble(object v) => v is DateTime dt ? dt.ToOADate() : Convert.ToDouble(v);
 
-        public int AddXY(object xValue, params object[] yValue)
+        public int AddXY(object xValue, object yValue)
         {
-            var p = new DataPoint { XValue = ToDouble(xValue), YValues = Array.ConvertAll(yValue, ToDouble) };
+            var p = new DataPoint(ToDouble(xValue), ToDouble(yValue));
             Add(p);
             return Count - 1;
         }
 
-        /// <summary>Replaces the points with pairs taken from the two lists.</summary>
-        public void DataBindXY(IEnumerable xValue, params IEnumerable[] yValues)
+        /// <summary>Replaces the points with pairs taken from the two lists (the program's are of equal length).</summary>
+        public void DataBindXY(IEnumerable xValue, IEnumerable yValue)
         {
             Clear();
-            var ys = new IEnumerator[yValues.Length];
-            for (int i = 0; i < ys.Length; i++) ys[i] = yValues[i].GetEnumerator();
+            var ys = yValue.GetEnumerator();
             foreach (object x in xValue)
             {
-                var y = new double[ys.Length];
-                for (int i = 0; i < ys.Length; i++) y[i] = ys[i].MoveNext() ? ToDouble(ys[i].Current) : double.NaN;
-                Add(new DataPoint { XValue = ToDouble(x), YValues = y });
+                ys.MoveNext();
+                Add(new DataPoint(ToDouble(x), ToDouble(ys.Current)));
             }
         }
 

@@ -8,11 +8,9 @@ using System.IO.Ports;
 namespace Modbus.Device
 {
     /// <summary>A Modbus master: reads holding registers from a slave.</summary>
-    public abstract class ModbusMaster : IDisposable
+    public abstract class ModbusMaster
     {
         public abstract ushort[] ReadHoldingRegisters(byte slaveAddress, ushort startAddress, ushort numberOfPoints);
-
-        public virtual void Dispose() { }
     }
 
     /// <summary>Modbus RTU master on a serial port. Disposing it disposes the port.</summary>
@@ -22,16 +20,10 @@ namespace Modbus.Device
 
         private ModbusSerialMaster(SerialPort port) { _port = port; }
 
-        public static ModbusSerialMaster CreateRtu(SerialPort port)
-        {
-            if (port == null) throw new ArgumentNullException(nameof(port));
-            return new ModbusSerialMaster(port);
-        }
+        public static ModbusSerialMaster CreateRtu(SerialPort port) => new ModbusSerialMaster(port);
 
         public override ushort[] ReadHoldingRegisters(byte slaveAddress, ushort startAddress, ushort numberOfPoints)
         {
-            if (numberOfPoints < 1 || numberOfPoints > 125)
-                throw new ArgumentException("numberOfPoints must be 1 to 125", nameof(numberOfPoints));
             byte[] req = Frame(slaveAddress, 3, (byte)(startAddress >> 8), (byte)startAddress, (byte)(numberOfPoints >> 8), (byte)numberOfPoints);
             _port.DiscardInBuffer();
             _port.Write(req, 0, req.Length);
@@ -39,11 +31,6 @@ namespace Modbus.Device
             byte[] head = ReadExactly(3);
             if (head[0] != slaveAddress)
                 throw new IOException($"Response slave address {head[0]} does not match request {slaveAddress}.");
-            if (head[1] == (0x80 | 3))
-            {
-                CheckCrc(head, ReadExactly(2));
-                throw new IOException($"Modbus exception response from slave {slaveAddress}: function 3, exception code {head[2]}.");
-            }
             if (head[1] != 3)
                 throw new IOException($"Response function code {head[1]} does not match request 3.");
             if (head[2] != numberOfPoints * 2)
@@ -61,7 +48,7 @@ namespace Modbus.Device
             return regs;
         }
 
-        public override void Dispose() { _port.Dispose(); }
+        public void Dispose() { _port.Dispose(); }
 
         // Reads n bytes; SerialPort.Read throws TimeoutException after port.ReadTimeout.
         private byte[] ReadExactly(int n)

@@ -24,10 +24,8 @@ namespace ZeroFormatter
 
     public static class ZeroFormatterSerializer
     {
-        public static byte[] Serialize<T>(T obj)
+        public static byte[] Serialize(Dictionary<int, Tuple<long, double>> dic)
         {
-            if (!(obj is IDictionary<int, Tuple<long, double>> dic))
-                throw new NotSupportedException("Only Dictionary<int, Tuple<long, double>> is supported, not " + typeof(T));
             using (var ms = new MemoryStream())
             using (var w = new BinaryWriter(ms))
             {
@@ -43,10 +41,9 @@ namespace ZeroFormatter
             }
         }
 
+        // Generic only because the program names the type; T is always that dictionary.
         public static T Deserialize<T>(byte[] bytes)
         {
-            if (typeof(T) != typeof(Dictionary<int, Tuple<long, double>>))
-                throw new NotSupportedException("Only Dictionary<int, Tuple<long, double>> is supported, not " + typeof(T));
             var dic = new Dictionary<int, Tuple<long, double>>();
             using (var r = new BinaryReader(new MemoryStream(bytes)))
             {

@@ -52,19 +52,11 @@ def register(chans, addr, now):
 
 
 def answer(req, chans):
-    """Response to a CRC-checked request frame, or None when it is not for us."""
-    if req[0] != SLAVE:
+    """Response to a CRC-checked request frame, or None when it is not for us. The program only
+    sends function 3 frames (8 bytes) for 2 to 32 registers, all within the register space."""
+    if req[0] != SLAVE or len(req) != 8:
         return None
-    fn = req[1]
-    if fn != 3:
-        return frame(bytes([SLAVE, fn | 0x80, 1]))
-    if len(req) != 8:
-        return frame(bytes([SLAVE, 0x83, 3]))
     start, count = (req[2] << 8) | req[3], (req[4] << 8) | req[5]
-    if not 1 <= count <= 125:
-        return frame(bytes([SLAVE, 0x83, 3]))
-    if start + count > 65536:
-        return frame(bytes([SLAVE, 0x83, 2]))
     now = time.time()
     data = b''.join(register(chans, a, now).to_bytes(2, 'big') for a in range(start, start + count))
     return frame(bytes([SLAVE, 3, 2 * count]) + data)

@@ -1,6 +1,6 @@
 /* Stand-in for a serial adapter's modem-control lines on a pseudo-terminal (LD_PRELOAD library).
-   Mono's SerialPort.Open sets DTR/RTS with TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC, which a pty refuses
-   with ENOTTY. When the real ioctl fails that way, these four requests succeed on a per-process
+   Mono's SerialPort.Open sets DTR/RTS with TIOCMGET then TIOCMSET, which a pty refuses
+   with ENOTTY. When the real ioctl fails that way, these two requests succeed on a per-process
    line state instead (CTS, DSR and CD held up, DTR/RTS as last set). Build:
    gcc -shared -fPIC -O2 -o ptyshim.so ptyshim.c -ldl */
 #define _GNU_SOURCE
@@ -27,8 +27,6 @@ int ioctl(int fd, unsigned long request, ...)
     switch (request) {
     case TIOCMGET: *bits = lines; break;
     case TIOCMSET: lines = (*bits & (TIOCM_DTR | TIOCM_RTS)) | TIOCM_CTS | TIOCM_DSR | TIOCM_CAR; break;
-    case TIOCMBIS: lines |= *bits & (TIOCM_DTR | TIOCM_RTS); break;
-    case TIOCMBIC: lines &= ~(*bits & (TIOCM_DTR | TIOCM_RTS)); break;
     default: return r;
     }
     errno = saved;
