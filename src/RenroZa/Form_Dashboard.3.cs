@@ -104,6 +104,8 @@ namespace RenroZa
             mSensorLogic.DetectSensors(bShowNumber);
             mSensorLogic.AssociateSensorsUC(fGraphSelection, ucTableSensors1, ucGraph1, ucTableReadings1, ucTableAlarms, ucVisualisation);
             mSensorLogic.RecoverBackupState();
+            // The backup holds the live sensors, so a test loaded later keeps what the user changes on them.
+            mSensorLogic.KeepBackSensors();
             ucVisualisation.SetSensorLogic(mSensorLogic);
             ucOptions1.SetSensorLogic(mSensorLogic);
             ucGraph1.SetName("");

@@ -50,14 +50,24 @@ namespace RenroZa.Tests
             var start = new DateTime(2026, 12, 1, 10, 0, 0);
             Assert.NotNull(Recorded("run-a", new List<string> { "first" }, start).SerializeN());
 
+            using (new GatewayStandIn("0 15 100234 220 2 6 0.2 0.8 60", "1 12 100567 150 3 7 0.3 0.6 120"))
             using (var f = new Form_Dashboard())
             {
+                var handle = f.Handle;
+                void Call(string name, EventArgs e) => typeof(Form_Dashboard).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, e });
+                CSensorLogic Logic() => (CSensorLogic)typeof(Form_Dashboard).GetField("mSensorLogic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                 try
                 {
+                    COptions.SetOptions(new StartUpOtions { bUseBluetooth = false });
+                    MbProcess.devicesDetected = new List<WDevice>();
+                    f.RescanSensors(false);
+                    // The user recolours the live sensor and unticks it before loading a test.
+                    Logic().dSensors["Sensor 1"].mColor = System.Drawing.Color.Red;
+                    Logic().dSensors["Sensor 1"].Enabled = false;
+
                     // As the Test Files view's Load button raises it.
-                    typeof(Form_Dashboard).GetMethod("c_LoadTest", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(f, new object[] { null, new LoadTestEventArgs { file = Path.Combine(TestsDir, "20261201", "run-a", "test.dat") } });
-                    var loaded = (CSensorLogic)typeof(Form_Dashboard).GetField("mSensorLogic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    Call("c_LoadTest", new LoadTestEventArgs { file = Path.Combine(TestsDir, "20261201", "run-a", "test.dat") });
+                    var loaded = Logic();
 
                     Assert.Equal("run-a", loaded.TestName);
                     Assert.Equal(new[] { "Sensor 1", "Sensor 2" }, loaded.dSensors.Keys.OrderBy(k => k));
@@ -67,6 +77,12 @@ namespace RenroZa.Tests
                     Assert.Equal(21.0, readings[4].Val);
                     Assert.Equal("bar", loaded.dSensors["Sensor 2"].SensorUnits);
                     Assert.Equal("valve", loaded.Annotations.Single().name);
+
+                    // Start goes back to the live sensor as it was when the test was loaded.
+                    Call("btnStartTest_Click", EventArgs.Empty);
+                    Call("btnStopTest_Click", EventArgs.Empty);
+                    Assert.Equal(System.Drawing.Color.Red.ToArgb(), Logic().dSensors["Sensor 1"].mColor.ToArgb());
+                    Assert.False(Logic().dSensors["Sensor 1"].Enabled);
                 }
                 finally
                 {
