@@ -53,6 +53,7 @@ namespace RenroZa.Tests
             using (new GatewayStandIn("0 15 100234 220 2 6 0.2 0.8 60", "1 12 100567 150 3 7 0.3 0.6 120"))
             using (var f = new Form_Dashboard())
             {
+                // The polling thread Invokes on the dashboard, which is not shown.
                 var handle = f.Handle;
                 void Call(string name, EventArgs e) => typeof(Form_Dashboard).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, e });
                 CSensorLogic Logic() => (CSensorLogic)typeof(Form_Dashboard).GetField("mSensorLogic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
