@@ -66,8 +66,9 @@ namespace RenroZa.Tests
                     Logic().dSensors["Sensor 1"].mColor = System.Drawing.Color.Red;
                     Logic().dSensors["Sensor 1"].Enabled = false;
 
-                    // As the Test Files view's Load button raises it.
-                    Call("c_LoadTest", new LoadTestEventArgs { file = Path.Combine(TestsDir, "20261201", "run-a", "test.dat") });
+                    // As the Test Files view's Load button raises it; the second load must keep the live backup.
+                    for (int i = 0; i < 2; i++)
+                        Call("c_LoadTest", new LoadTestEventArgs { file = Path.Combine(TestsDir, "20261201", "run-a", "test.dat") });
                     var loaded = Logic();
 
                     Assert.Equal("run-a", loaded.TestName);
