@@ -223,9 +223,19 @@ namespace RenroZa
             var bles = new CDefaultBles();
             bles.Bles = _newDevices.Select(x => new CDefaultBle { Name = x.Name, Id = x.Id, Enabled = true }).ToList();
 
-            var f = new FormBLESelection(bles);
-            f.ShowDialog();
-            f.TopMost = true;
+            // The scan resumes on pool threads while the caller waits for its result, so the dialog
+            // gets a UI thread of its own, in front of the main window.
+            var dialogThread = new System.Threading.Thread(() =>
+            {
+                using (var f = new FormBLESelection(bles))
+                {
+                    f.TopMost = true;
+                    f.ShowDialog();
+                }
+            });
+            dialogThread.SetApartmentState(System.Threading.ApartmentState.STA);
+            dialogThread.Start();
+            dialogThread.Join();
 
             // The selection is reloaded after the dialog closes. A failed load falls back to a
             // fresh CDefaultBles.

@@ -136,11 +136,7 @@ namespace RenroZa
         public double LowPressureAlarm { get; set; }
         [Index(23)]
         public bool UseCustomUnitsLabel { get; set; }
-        /// <summary>
-        /// This shares index 23 with UseCustomUnitsLabel; changing either index changes the stored
-        /// format.
-        /// </summary>
-        [Index(23)]
+        [Index(25)]
         public int SensorType { get; set; }
 
         // Not [Serializable]

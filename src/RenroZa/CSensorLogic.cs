@@ -246,23 +246,22 @@ namespace RenroZa
 
             foreach (var s in dBackUpSensors.Values)
             {
-                // Backed-up sensors are matched to the current ones by serial code. They are then
-                // indexed by their backed-up SensorName, so this relies on the key being the same
-                // after the rescan.
+                // Backed-up sensors are matched to the current ones by serial code, and the match
+                // is indexed by its own SensorName, which changes when the channel does.
                 var f = dSensors.Values.FirstOrDefault(x => x.SensorSerialCode == s.SensorSerialCode);
                 if (f != null)
                 {
                     if (dSensors.ContainsKey(f.SensorName))
                     {
-                        dSensors[s.SensorName].SensorNewName = s.SensorNewName;
-                        dSensors[s.SensorName].Enabled = s.Enabled;
-                        dSensors[s.SensorName].mColor = s.mColor;
-                        dSensors[s.SensorName].CreateCircle();
+                        dSensors[f.SensorName].SensorNewName = s.SensorNewName;
+                        dSensors[f.SensorName].Enabled = s.Enabled;
+                        dSensors[f.SensorName].mColor = s.mColor;
+                        dSensors[f.SensorName].CreateCircle();
 
-                        ucGraphSelection.dUCSensors[s.SensorName].SetCheck(s.Enabled);
-                        ucTableSensors.dUCSensors[s.SensorName].CheckImageName();
-                        ucGraphSelection.dUCSensors[s.SensorName].CheckImageName();
-                        ucTableReadings.dUCSensors[s.SensorName].CheckImageName();
+                        ucGraphSelection.dUCSensors[f.SensorName].SetCheck(s.Enabled);
+                        ucTableSensors.dUCSensors[f.SensorName].CheckImageName();
+                        ucGraphSelection.dUCSensors[f.SensorName].CheckImageName();
+                        ucTableReadings.dUCSensors[f.SensorName].CheckImageName();
                     }
                 }
             }
@@ -503,6 +502,12 @@ namespace RenroZa
             catch (Exception ex)
             {
                 CloseComms(serialPort, master);
+                // The polling has ended, so bRun is cleared. A failure is shown; a stop request
+                // (bRun already false, or the Abort in StopStests) is not.
+                bool failed = bRun && !(ex is ThreadAbortException);
+                bRun = false;
+                if (failed)
+                    ucGraph?.BeginInvoke(new Action(() => MessageBox.Show("Reading the sensors stopped: " + ex.Message, "Error")));
             }
             finally
             {
@@ -958,9 +963,8 @@ namespace RenroZa
                     }
 
                     s.nCountRead = s.dPairVal.Count();
-                    // Max throws when no reading is left for this sensor, so a sensor with an
-                    // empty window stops Filter here.
-                    s.lastRead = s.dPairVal.Max(x => x.Value.dt);
+                    // A sensor with no reading left in the window keeps its last read time.
+                    s.lastRead = s.dPairVal.Values.Select(x => x.dt).DefaultIfEmpty(s.lastRead).Max();
 
                     // nLastCountRead is set equal to nCountRead, so the next chart update adds no
                     // old points from before the trim.

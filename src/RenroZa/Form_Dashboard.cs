@@ -17,6 +17,7 @@ namespace RenroZa
             // Set before anything else and never cleared in this handler. The graph toggle buttons
             // read it to skip restoring the live Y range.
             UsingTest = true;
+            MessageI ms = null;
             try
             {
                 // Zoom is reset even for a plain reload of the test list.
@@ -38,7 +39,7 @@ namespace RenroZa
                     // message before the UI thread blocks for 2 seconds.
                     Application.DoEvents();
 
-                    var ms = new MessageI();
+                    ms = new MessageI();
                     ms.SetTitle(true, "Info");
                     ms.SetLabel("Loading. Please wait.");
                     ms.Show();
@@ -174,7 +175,7 @@ namespace RenroZa
                         s.SensorUnits = s.Wrapper.Units;
                     }
 
-                    var ms = new MessageI();
+                    ms = new MessageI();
                     ms.SetTitle(true, "Info");
                     ms.SetLabel(e.bViewInVisualizer ? "Exporting test to Visualizer. Please wait." : "Exporting test. Please wait.");
                     ms.Show();
@@ -224,8 +225,9 @@ namespace RenroZa
             }
             catch (Exception exc)
             {
-                // Every other error in loading or exporting is discarded.
-                string s = exc.ToString();
+                // Any other error in loading or exporting closes the wait message and is shown.
+                ms?.Close();
+                MessageBox.Show("The test could not be loaded: " + exc.Message, "Error");
             }
         }
 

@@ -1159,13 +1159,9 @@ namespace RenroZa
                         if (!string.IsNullOrEmpty(b64))
                         {
                             var bytes = Convert.FromBase64String(b64);
-                            using (var ms = new MemoryStream(bytes))
-                            {
-                                // The stream is disposed right after Image.FromStream returns.
-                                // GDI+ may read the image data lazily, so the image may need to
-                                // stay usable apart from this stream.
-                                img = Image.FromStream(ms);
-                            }
+                            // GDI+ may read the image data lazily, so the stream is left open for
+                            // the image's lifetime.
+                            img = Image.FromStream(new MemoryStream(bytes));
                         }
                         bool drawBorder = reader.ReadLine() == "1";
                         Color borderColor = Color.FromArgb(int.Parse(reader.ReadLine()));

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -116,7 +117,8 @@ namespace RenroZa
                 var dataUnompress = Decompress(alltest);
                 ms.Write(dataUnompress, 0, dataUnompress.Length);
                 ms.Seek(0, SeekOrigin.Begin);
-                obj = (CSensorLogic)formatter.UnsafeDeserialize(ms, null);
+                formatter.Binder = new TestFileBinder();
+                obj = (CSensorLogic)formatter.Deserialize(ms);
 
                 foreach (var item in obj.dSensors.Keys)
                 {
@@ -198,7 +200,8 @@ namespace RenroZa
                     var dataUnompress = Decompress(alltest);
                     ms.Write(dataUnompress, 0, dataUnompress.Length);
                     ms.Seek(0, SeekOrigin.Begin);
-                    return formatter.UnsafeDeserialize(ms, null);
+                    formatter.Binder = new TestFileBinder();
+                    return formatter.Deserialize(ms);
 
                 }
 
@@ -405,6 +408,40 @@ namespace RenroZa
             }
             return null;
 
+        }
+
+        /// <summary>
+        /// Lets the formatter build only the program's own types and the framework types they are
+        /// made of (primitives, strings, lists, dictionaries and their comparers, colours and
+        /// bitmaps); a file naming any other type is refused.
+        /// </summary>
+        private sealed class TestFileBinder : SerializationBinder
+        {
+            private static readonly HashSet<string> FrameworkTypes = new HashSet<string>
+            {
+                "System.String", "System.Collections.Generic.List`1", "System.Collections.Generic.Dictionary`2",
+                "System.Collections.Generic.KeyValuePair`2", "System.Collections.Generic.GenericEqualityComparer`1",
+                "System.Drawing.Color", "System.Drawing.Bitmap",
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !Allowed(type))
+                    throw new SerializationException("The file holds a type that is not allowed: " + typeName);
+                return type;
+            }
+
+            private static bool Allowed(Type type)
+            {
+                if (type.IsArray)
+                    return Allowed(type.GetElementType());
+                if (type.IsGenericType && !type.GetGenericArguments().All(Allowed))
+                    return false;
+                Type t = type.IsGenericType ? type.GetGenericTypeDefinition() : type;
+                return t.Assembly == typeof(ObjectSerialize).Assembly || t.IsPrimitive
+                    || (FrameworkTypes.Contains(t.FullName) && (t.Assembly == typeof(string).Assembly || t.Assembly == typeof(System.Drawing.Color).Assembly));
+            }
         }
 
         public static byte[] Compress(byte[] input)

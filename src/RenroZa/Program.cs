@@ -41,7 +41,7 @@ namespace RenroZa
 
         private static void ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            MessageBox.Show(e.ToString(), "Unhandled Exception");
+            MessageBox.Show(e.Exception.ToString(), "Unhandled Exception");
         }
 
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)

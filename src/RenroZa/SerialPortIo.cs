@@ -67,22 +67,22 @@ namespace RenroZa
 
         public void DataReceivedAdd(SerialDataReceivedEventHandler _EventHandler)
         {
-            _port.DataReceived += new SerialDataReceivedEventHandler(_EventHandler.Invoke);
+            _port.DataReceived += _EventHandler;
         }
 
         public void DataReceivedRemove(SerialDataReceivedEventHandler _EventHandler)
         {
-            _port.DataReceived -= new SerialDataReceivedEventHandler(_EventHandler.Invoke);
+            _port.DataReceived -= _EventHandler;
         }
 
         public void DataErrorAdd(SerialErrorReceivedEventHandler _EventHandler)
         {
-            _port.ErrorReceived += new SerialErrorReceivedEventHandler(_EventHandler.Invoke);
+            _port.ErrorReceived += _EventHandler;
         }
 
         public void DataErrorRemove(SerialErrorReceivedEventHandler _EventHandler)
         {
-            _port.ErrorReceived -= new SerialErrorReceivedEventHandler(_EventHandler.Invoke);
+            _port.ErrorReceived -= _EventHandler;
         }
 
         public int BytesToRead

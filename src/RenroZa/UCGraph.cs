@@ -122,13 +122,12 @@ namespace RenroZa
         public Bitmap GetImage()
         {
             Bitmap img;
-            using (System.IO.MemoryStream imgStream = new System.IO.MemoryStream())
-            {
-                // Save chart to stream (image format can be png, jpeg, or bmp):
-                chart1.SaveImage(imgStream, ChartImageFormat.Png);
-                // Create new Bitmap image from saved stream:
-                img = new System.Drawing.Bitmap(imgStream);
-            }
+            // The bitmap reads from its stream for its whole lifetime, so the stream stays open.
+            System.IO.MemoryStream imgStream = new System.IO.MemoryStream();
+            // Save chart to stream (image format can be png, jpeg, or bmp):
+            chart1.SaveImage(imgStream, ChartImageFormat.Png);
+            // Create new Bitmap image from saved stream:
+            img = new System.Drawing.Bitmap(imgStream);
 
             return img;
         }
@@ -240,9 +239,9 @@ namespace RenroZa
             }
 
             // The range spans the converted pressure ranges of the enabled sensors; with no
-            // sensors at all both limits are 0.
-            mMax =  dSensors.Any() ? dSensors.Where(x=>x.Value.Enabled).Max(y => y.Value.ConvertUnits(y.Value.PRange.Max)) : 0;
-            mMin = dSensors.Any() ? dSensors.Where(x => x.Value.Enabled).Min(y => y.Value.ConvertUnits(y.Value.PRange.Min)) : 0;
+            // enabled sensor both limits are 0.
+            mMax =  dSensors.Any(x => x.Value.Enabled) ? dSensors.Where(x=>x.Value.Enabled).Max(y => y.Value.ConvertUnits(y.Value.PRange.Max)) : 0;
+            mMin = dSensors.Any(x => x.Value.Enabled) ? dSensors.Where(x => x.Value.Enabled).Min(y => y.Value.ConvertUnits(y.Value.PRange.Min)) : 0;
 
             // Outside a loaded test, this restores the Y scale last chosen in the single-area
             // scale dialog; see chart1_MouseDown.
@@ -294,8 +293,8 @@ namespace RenroZa
             }
             catch {}
 
-            mMax = dSensors.Where(x => x.Value.Enabled).Max(y => y.Value.ConvertUnits(y.Value.PRange.Max));
-            mMin = dSensors.Where(x => x.Value.Enabled).Min(y => y.Value.ConvertUnits(y.Value.PRange.Min));
+            mMax = dSensors.Where(x => x.Value.Enabled).Select(y => y.Value.ConvertUnits(y.Value.PRange.Max)).DefaultIfEmpty(mMax).Max();
+            mMin = dSensors.Where(x => x.Value.Enabled).Select(y => y.Value.ConvertUnits(y.Value.PRange.Min)).DefaultIfEmpty(mMin).Min();
 
             // NaN limits and zero intervals hand the axes back to automatic scaling, so the
             // recorded data sets its own range.
@@ -313,8 +312,8 @@ namespace RenroZa
                 AddReadingRangeTests(dSensors[sName], 0, dSensors[sName].dPairVal.Count);
             }
 
-            mMax = dSensors.Where(x => x.Value.Enabled).Max(y => y.Value.ConvertUnits(y.Value.PRange.Max));
-            mMin = dSensors.Where(x => x.Value.Enabled).Min(y => y.Value.ConvertUnits(y.Value.PRange.Min));
+            mMax = dSensors.Where(x => x.Value.Enabled).Select(y => y.Value.ConvertUnits(y.Value.PRange.Max)).DefaultIfEmpty(mMax).Max();
+            mMin = dSensors.Where(x => x.Value.Enabled).Select(y => y.Value.ConvertUnits(y.Value.PRange.Min)).DefaultIfEmpty(mMin).Min();
 
             if (l_Annotations != null)
             {
@@ -374,10 +373,11 @@ namespace RenroZa
                     }
                     else
                     {
-                        // The box's Y comes from the current axis maximum rather than the saved Y;
-                        // the anchor keeps the saved pY.
-                        a.Y = chart1.ChartAreas[0].AxisY.Maximum / 2;
-                        CreateAnnotationFromCoordinates(a.X, a.Y, a.pX, a.pY, a.name, a.comments,ann);
+                        // The box's Y comes from the current axis maximum; while the axis is
+                        // automatic (NaN, as set above) the saved Y is kept. The anchor keeps the
+                        // saved pY.
+                        double boxY = double.IsNaN(chart1.ChartAreas[0].AxisY.Maximum) ? a.Y : chart1.ChartAreas[0].AxisY.Maximum / 2;
+                        CreateAnnotationFromCoordinates(a.X, boxY, a.pX, a.pY, a.name, a.comments,ann);
                     }
                 }
             }
@@ -465,10 +465,10 @@ namespace RenroZa
                         // We need we scroll when the Graph is reached some Y barrier!
                         if (Form_Dashboard.AxisAuto)
                         {
-                            // Each reading above the maximum raises it by 5 once. A jump from a
-                            // maximum of 5 to readings of 20 takes three such readings before the
-                            // axis covers them.
-                            if (sensor.dPairVal[i].Val > chart1.ChartAreas[0].AxisY.Maximum)
+                            // Each reading above the maximum, in display units, raises it by 5
+                            // once. A jump from a maximum of 5 to readings of 20 takes three such
+                            // readings before the axis covers them.
+                            if (sensor.ConvertUnits(sensor.dPairVal[i].Val) > chart1.ChartAreas[0].AxisY.Maximum)
                             {
                                 chart1.ChartAreas[0].AxisY.Maximum += 5;
                             }
@@ -1173,8 +1173,8 @@ namespace RenroZa
             annTag.X = annotation.X;
             annTag.Y = annotation.Y;
             // The note text is rebuilt from the values nearest the new anchor, which replaces
-            // comments the user typed.
-            annTag.comments = CreateAnnotation(sender, null, false, annotation.AnchorX, annotation.AnchorY);
+            // comments the user typed; when no values are found the comments stay.
+            annTag.comments = CreateAnnotation(sender, null, false, annotation.AnchorX, annotation.AnchorY) ?? annTag.comments;
 
             string strComments = "";
             foreach (string str in annTag.comments)
@@ -1973,7 +1973,8 @@ namespace RenroZa
             newArea.AxisY2.LabelStyle.Format = chart1.ChartAreas[0].AxisY2.LabelStyle.Format;
             #endregion
             DateTime dt = Form_Dashboard.dtStartTest;
-            DateTime dtd = dSensors.Values.FirstOrDefault().dPairVal.LastOrDefault().Value.dt;
+            // Before the first reading the axis ends as the live one does, from now.
+            DateTime dtd = dSensors.Values.FirstOrDefault()?.dPairVal.LastOrDefault().Value?.dt ?? DateTime.Now;
 
             // Uses the same start rule as LoadTests.
             if (dt > dtd)

@@ -112,30 +112,34 @@ namespace RenroZa
         {
             if (this.InvokeRequired)
             {
-                // A NaN reading shows as "--.--" and is never converted.
-                this.lblVal.Text =  double.IsNaN(mSensor.SensorPresValue) ? "--.--" : mSensor.ConvertUnits(mSensor.SensorPresValue).ToString(COptions.GetPressureFormat());
-                this.lblVal.Refresh();
-                this.tblMiddle.BackColor = mSensor.NoValueOrInHighLowAlarm
-                    ? System.Drawing.Color.Red : System.Drawing.Color.FromArgb(26, 36, 46);
-                this.lblMax.Text = mSensor.ConvertUnits(mSensor.SensorMaxPresValue).ToString(COptions.GetPressureFormat());
-                this.lblMin.Text = mSensor.ConvertUnits(mSensor.SensorMinPresValue).ToString(COptions.GetPressureFormat());
-                // Refresh only when the value changed, to avoid repainting on every update.
-                if (this.lblUnits.Text != (mSensor.Wrapper?.Units ?? mSensor.SensorUnits))
+                // Off the UI thread the labels are set through Invoke.
+                this.Invoke((MethodInvoker)delegate ()
                 {
-                    this.lblUnits.Text = mSensor.Wrapper?.Units ?? mSensor.SensorUnits;
-                    this.lblUnits.Refresh();
-                }
-                // State is used as an index into imgListWifi (0 to 4). A missing Wrapper gives 0,
-                // the empty icon.
-                if (this.lblWifi.ImageIndex != (mSensor.Wrapper?.State ?? 0))
-                {
-                    this.lblWifi.ImageIndex = mSensor.Wrapper?.State ?? 0;
-                    this.lblWifi.Refresh();
-                }
+                    // A NaN reading shows as "--.--" and is never converted.
+                    this.lblVal.Text =  double.IsNaN(mSensor.SensorPresValue) ? "--.--" : mSensor.ConvertUnits(mSensor.SensorPresValue).ToString(COptions.GetPressureFormat());
+                    this.lblVal.Refresh();
+                    this.tblMiddle.BackColor = mSensor.NoValueOrInHighLowAlarm
+                        ? System.Drawing.Color.Red : System.Drawing.Color.FromArgb(26, 36, 46);
+                    this.lblMax.Text = mSensor.ConvertUnits(mSensor.SensorMaxPresValue).ToString(COptions.GetPressureFormat());
+                    this.lblMin.Text = mSensor.ConvertUnits(mSensor.SensorMinPresValue).ToString(COptions.GetPressureFormat());
+                    // Refresh only when the value changed, to avoid repainting on every update.
+                    if (this.lblUnits.Text != (mSensor.Wrapper?.Units ?? mSensor.SensorUnits))
+                    {
+                        this.lblUnits.Text = mSensor.Wrapper?.Units ?? mSensor.SensorUnits;
+                        this.lblUnits.Refresh();
+                    }
+                    // State is used as an index into imgListWifi (0 to 4). A missing Wrapper gives 0,
+                    // the empty icon.
+                    if (this.lblWifi.ImageIndex != (mSensor.Wrapper?.State ?? 0))
+                    {
+                        this.lblWifi.ImageIndex = mSensor.Wrapper?.State ?? 0;
+                        this.lblWifi.Refresh();
+                    }
 
 
-                this.lblMax.Refresh();
-                this.lblMin.Refresh();
+                    this.lblMax.Refresh();
+                    this.lblMin.Refresh();
+                });
             }
             else
             {

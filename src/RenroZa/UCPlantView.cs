@@ -145,7 +145,8 @@ namespace RenroZa
                     var _result = serializer.Deserialize(stream) as CPlantView;
 
                     backgroundImagePath = _result.BackgroundImage;
-                    backgroundImage = Image.FromFile(backgroundImagePath);                    
+                    // A layout saved without a picture, or whose picture file is gone, loads without one.
+                    backgroundImage = File.Exists(backgroundImagePath) ? Image.FromFile(backgroundImagePath) : null;
 
                     // Color.FromArgb reverses the ToArgb used when saving, alpha included.
                     lines = _result.Lines.Select(x => new Line(new Point(x.StartX, x.StartY), new Point(x.EndX, x.EndY), Color.FromArgb(x.Color))).ToList();
@@ -179,7 +180,7 @@ namespace RenroZa
                             var _result = serializer.Deserialize(stream) as CPlantView;
 
                             backgroundImagePath = _result.BackgroundImage;
-                            backgroundImage = Image.FromFile(backgroundImagePath);
+                            backgroundImage = File.Exists(backgroundImagePath) ? Image.FromFile(backgroundImagePath) : null;
 
                             lines = _result.Lines.Select(x => new Line(new Point(x.StartX, x.StartY), new Point(x.EndX, x.EndY), Color.FromArgb(x.Color))).ToList();
                             sensorsXML = _result.Sensors.Select(x => new SensorXML { SerialCode = x.SerialCode, Name = x.Name, NewName = x.NewName, X = x.X, Y = x.Y, Height = x.Height, Width = x.Width }).ToList();
@@ -251,10 +252,11 @@ namespace RenroZa
                     }
                     Invalidate();
 
-                    // A right-click also starts a drag on the arrow. Its point is kept for the
-                    // Delete and Settings menu items.
+                    // A right-click selects the arrow without dragging it, because the menu takes
+                    // the mouse-up. Its point is kept for the Delete and Settings menu items.
                     if(e.Button == MouseButtons.Right)
                     {
+                        isDragging = false;
                         deleteArrowLocation = e.Location;
                         // Show takes screen coordinates, which Cursor.Position already gives.
                         contextMenuEditArrow.Show(Cursor.Position);

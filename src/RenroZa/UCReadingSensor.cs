@@ -162,10 +162,14 @@ namespace RenroZa
                 components.Dispose();
             }
 
-            // Any exception from clearing child controls is swallowed, so base.Dispose always
-            // runs.
+            // The child controls are disposed before they are cleared. Any exception here is
+            // swallowed, so base.Dispose always runs.
             try
             {
+                while (this.Controls.Count > 0)
+                {
+                    this.Controls[0].Dispose();
+                }
                 this.Controls.Clear();
             }
             catch

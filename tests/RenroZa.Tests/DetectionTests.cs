@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MbComm;
 using Xunit;
@@ -36,6 +37,37 @@ namespace RenroZa.Tests
         }
     }
 
+    public class RescanTests
+    {
+        [Fact]
+        public void RescanKeepsEachSensorsTickWhenTheSensorsSwapChannels()
+        {
+            using (var f = new Form_Dashboard())
+            {
+                var handle = f.Handle;
+                var logic = (CSensorLogic)typeof(Form_Dashboard).GetField("mSensorLogic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                COptions.SetOptions(new StartUpOtions { bUseBluetooth = false });
+                void Rescan(params string[] channels)
+                {
+                    using (new GatewayStandIn(channels))
+                    {
+                        MbProcess.devicesDetected = new List<WDevice>();
+                        f.RescanSensors(false);
+                    }
+                }
+                Rescan("0 15 300001 220 2 6 0.2 0.8 60", "1 15 300002 220 2 6 0.2 0.8 60");
+                logic.dSensors["Sensor 1"].Enabled = false;
+
+                // The unticked sensor 300001 is now on channel 3, and 300002 on channel 0.
+                Rescan("3 15 300001 220 2 6 0.2 0.8 60", "0 15 300002 220 2 6 0.2 0.8 60");
+
+                Assert.Equal("300002", logic.dSensors["Sensor 1"].SensorSerialCode);
+                Assert.True(logic.dSensors["Sensor 1"].Enabled);
+                Assert.False(logic.dSensors["Sensor 4"].Enabled);
+            }
+        }
+    }
+
     public class BluetoothDetectionTests
     {
         [Fact]
@@ -46,13 +78,18 @@ namespace RenroZa.Tests
             Environment.SetEnvironmentVariable("RENROZA_BLE_SIM", sim);
             COptions.SetOptions(new StartUpOtions { bUseWireless = false });
             bool answered = false;
-            // The selection dialog, shown on the detection's thread, is answered with OK.
+            var dialogApartment = System.Threading.ApartmentState.Unknown;
+            // The selection dialog, shown on a thread of its own, is answered with OK.
             using (new System.Threading.Timer(_ =>
             {
                 var f = Application.OpenForms.OfType<FormBLESelection>().FirstOrDefault(x => x.Visible);
                 if (f == null || answered) return;
                 answered = true;
-                f.BeginInvoke(new Action(() => ((Button)f.AcceptButton).PerformClick()));
+                f.BeginInvoke(new Action(() =>
+                {
+                    dialogApartment = System.Threading.Thread.CurrentThread.GetApartmentState();
+                    ((Button)f.AcceptButton).PerformClick();
+                }));
             }, null, 100, 100))
             {
                 try
@@ -63,6 +100,7 @@ namespace RenroZa.Tests
                     var s = logic.dSensors.Values.Single();
                     Assert.Equal(new object[] { "Sensor 1001", "AA:01", "DPG-20001001", "psi", -15.0, 150.0 },
                         new object[] { s.SensorName, s.SensorSerialCode, s.SensorNewName, s.Wrapper.Units, s.PRange.Min, s.PRange.Max });
+                    Assert.Equal(System.Threading.ApartmentState.STA, dialogApartment);
                 }
                 finally
                 {

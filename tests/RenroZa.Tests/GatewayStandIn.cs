@@ -28,10 +28,14 @@ namespace RenroZa.Tests
                 Thread.Sleep(50);
         }
 
+        /// <summary>Stops the stand-in's process, so requests go unanswered and time out.</summary>
+        public void Pause() => Process.Start("kill", "-STOP " + process.Id).WaitForExit();
+
         public void Dispose()
         {
-            // SIGTERM lets the stand-in remove its link.
+            // SIGTERM lets the stand-in remove its link; SIGCONT lets a paused one take it.
             Process.Start("kill", process.Id.ToString()).WaitForExit();
+            Process.Start("kill", "-CONT " + process.Id).WaitForExit();
             process.WaitForExit(2000);
             File.Delete(ConfFile);
         }

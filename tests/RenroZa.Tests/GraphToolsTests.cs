@@ -161,6 +161,32 @@ namespace RenroZa.Tests
         }
 
         [Fact]
+        public void SplitBeforeTheFirstReadingGivesEachSensorItsArea()
+        {
+            Form_Dashboard.TestLoaded = false;
+            foreach (var s in logic.dSensors.Values)
+                s.dPairVal.Clear();
+
+            Call(dash, "btnNewSplitGraph_Click", this, EventArgs.Empty);
+
+            Assert.Equal(2, chart.ChartAreas.Count);
+            Assert.Equal(Form_Dashboard.dtStartTest.ToOADate(), chart.ChartAreas[1].AxisX.Minimum);
+        }
+
+        [Fact]
+        public void WithEverySensorUntickedTheGraphTakesTheSensorsAndDrawsTheLoadedTest()
+        {
+            foreach (var s in logic.dSensors.Values)
+                s.Enabled = false;
+
+            graph.SetSensors(logic.dSensors);
+            graph.LoadTests(new List<CAnnotation>());
+
+            Assert.Equal(60, graph.dSeries["Sensor 1"].Points.Count);
+            Assert.False(graph.dSeries["Sensor 1"].Enabled);
+        }
+
+        [Fact]
         public void BoxZoomThenDragPansWhileZoomedAndResetShowsEverything()
         {
             graph.Pan = TypeZoomPanNone.Zoom;
@@ -302,6 +328,17 @@ namespace RenroZa.Tests
             Click(onNote);
             Assert.Empty(graph.Annotations);
             Assert.Empty(chart.Annotations);
+        }
+
+        [Fact]
+        public void ALoadedNoteIsDrawnOnTheChartAndTheTestKeepsItsSavedPlace()
+        {
+            var saved = new CAnnotation(Start.AddSeconds(20).ToOADate(), 4, Start.AddSeconds(20).ToOADate(), 4, "valve", new List<string> { "opened" }, 0);
+
+            graph.LoadTests(new List<CAnnotation> { saved });
+
+            Assert.False(double.IsNaN(chart.Annotations.OfType<RectangleAnnotation>().Single().Y));
+            Assert.Equal(4, saved.Y);
         }
 
         [Fact]

@@ -41,6 +41,41 @@ namespace RenroZa.Tests
             }
         }
 
+        [Fact]
+        public void AGatewayThatStopsAnsweringEndsThePollingWithAMessage()
+        {
+            using (var gateway = new GatewayStandIn("0 15 111 220 1 6 0.5 0.5 60"))
+            using (var f = new Form_Dashboard())
+            {
+                var handle = f.Handle;
+                void Click(string name) => typeof(Form_Dashboard).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                var logic = (CSensorLogic)typeof(Form_Dashboard).GetField("mSensorLogic", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                COptions.SetOptions(new StartUpOtions { bUseBluetooth = false, ScanningRate = (int)EScaneRate.scan500ms });
+                MbProcess.devicesDetected = new List<WDevice>();
+                f.RescanSensors(false);
+                using (var error = new ErrorBoxWatch())
+                {
+                    Click("btnStartTest_Click");
+                    try
+                    {
+                        for (int i = 0; i < 300 && !error.Shown; i++)
+                        {
+                            if (i == 50)
+                                gateway.Pause();
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        Assert.False(logic.bRun);
+                        Assert.True(error.Shown);
+                    }
+                    finally
+                    {
+                        Click("btnStopTest_Click");
+                    }
+                }
+            }
+        }
+
         private static CSensor Sensor(int quality)
         {
             var device = DeviceType.GetDeviceSpanZeroLabel((byte)EWC.PRES10BAR, 0);

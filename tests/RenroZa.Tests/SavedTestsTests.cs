@@ -80,6 +80,16 @@ namespace RenroZa.Tests
                     Assert.Equal("bar", loaded.dSensors["Sensor 2"].SensorUnits);
                     Assert.Equal("valve", loaded.Annotations.Single().name);
 
+                    // A damaged file: the wait message closes and the error is shown.
+                    string bad = Path.Combine(TestsDir, "20261201", "run-a", "damaged.dat");
+                    File.WriteAllText(bad, "not a test");
+                    using (var error = new ErrorBoxWatch())
+                    {
+                        Call("c_LoadTest", new LoadTestEventArgs { file = bad });
+                        Assert.True(error.Shown);
+                    }
+                    Assert.DoesNotContain(Application.OpenForms.OfType<MessageI>(), m => m.Visible);
+
                     // Start goes back to the live sensor as it was when the test was loaded.
                     Call("btnStartTest_Click", EventArgs.Empty);
                     Call("btnStopTest_Click", EventArgs.Empty);
