@@ -107,12 +107,12 @@ namespace MbComm
 
                                 tAB = (int)uiDataBaseRegisterAddr;
                                 ntDV = 10;
-                                ret = idcoz.Where(x=>x.Value.Valid).Select(p=>p.Value).ToList();
+                                List<WDevice> portDevices = idcoz.Where(x=>x.Value.Valid).Select(p=>p.Value).ToList();
                                 
                                 // glue in serial number
                                 tAB = (int)uiDataBaseRegisterAddr;
                                 int mejzs = 11; // test serial numbers
-                                foreach(WDevice wd in ret)
+                                foreach(WDevice wd in portDevices)
                                 {
                                     // Each channel owns 10 data registers, and the serial number
                                     // is at offset 1 and 2, e.g. channel 3 reads registers 31 and
@@ -131,7 +131,9 @@ namespace MbComm
                                     if(COptions.bTest)
                                       wd.SerialNumber = mejzs++;
                                 }
-                               
+                                // A port's devices are kept, beside those of earlier ports, only
+                                // once all their serial numbers are read.
+                                ret.AddRange(portDevices);
 							}
  
 

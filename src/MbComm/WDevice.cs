@@ -20,16 +20,16 @@ namespace MbComm
     public class WDevice
     {
         [Index(0)]
-        public string sPort { get; set; }
+        public virtual string sPort { get; set; }
         [Index(1)]
-        public bool Valid { get; set; }
+        public virtual bool Valid { get; set; }
         [Index(2)]
-        public int ChannelBase0 { get; set; }
+        public virtual int ChannelBase0 { get; set; }
         [Index(3)]
-        public int Type { get; set; }
+        public virtual int Type { get; set; }
 
         [Index(4)]
-        public int MagTypeFrom { get; set; }
+        public virtual int MagTypeFrom { get; set; }
 
         /// <summary>
         /// Measuring range is derived from Type on every get as a new instance, and it is not
@@ -211,20 +211,20 @@ namespace MbComm
             }
         }
         [Index(5)]
-        public long SerialNumber { get; set; }
+        public virtual long SerialNumber { get; set; }
 
         [Index(6)]
-        public decimal Span { get; set; }
+        public virtual decimal Span { get; set; }
         [Index(7)]
-        public decimal Zero { get; set; }
+        public virtual decimal Zero { get; set; }
         [Index(8)]
-        public String Label { get; set; }
+        public virtual String Label { get; set; }
         [Index(9)]
-        public decimal Data { get; set; }
+        public virtual decimal Data { get; set; }
         [Index(10)]
-        public int MagTypeTo { get; set; }
+        public virtual int MagTypeTo { get; set; }
         [Index(11)]
-        public string Units { get; set; }
+        public virtual string Units { get; set; }
         /// <summary>
         /// Age, Quality and UpdateRate are runtime-only and not serialized, and State is computed
         /// from them.

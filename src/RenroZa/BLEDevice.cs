@@ -13,23 +13,23 @@ namespace RenroZa
     public class BLEDevice
     {
         [Index(0)]
-        public string Id { get; set; }
+        public virtual string Id { get; set; }
         [Index(1)]
-        public string Name { get; set; }
+        public virtual string Name { get; set; }
         [Index(2)]
-        public int MagTypeFrom { get; set; }
+        public virtual int MagTypeFrom { get; set; }
         [Index(3)]
-        public int Dot { get; set; }
+        public virtual int Dot { get; set; }
         [Index(4)]
-        public decimal MinVal { get; set; }
+        public virtual decimal MinVal { get; set; }
         [Index(5)]
-        public decimal MaxVal { get; set; }
+        public virtual decimal MaxVal { get; set; }
         [Index(6)]
-        public decimal Data { get; set; }
+        public virtual decimal Data { get; set; }
         [Index(7)]
-        public int MagTypeTo { get; set; }
+        public virtual int MagTypeTo { get; set; }
         [Index(8)]
-        public string Units { get; set; }
+        public virtual string Units { get; set; }
         /// <summary>
         /// GATT handles belong to the live connection and are excluded from both serializers. A
         /// deserialized device has null handles until the Set methods are called.

@@ -12,9 +12,10 @@ namespace RenroZa.Tests
     public class DetectionTests
     {
         [Fact]
-        public void DetectSensorsFindsTheGatewayChannelsWithSerialsAndTypes()
+        public void DetectSensorsFindsTheChannelsOfEveryGatewayWithSerialsAndTypes()
         {
             using (new GatewayStandIn("0 15 100234 220 2 6 0.2 0.8 60", "5 12 70000 150 3 7 0.3 0.6 120"))
+            using (new GatewayStandIn(GatewayStandIn.SecondLink, new[] { "3 15 100777 220 2 6 0.2 0.8 60" }))
             {
                 COptions.SetOptions(new StartUpOtions { bUseBluetooth = false });
                 MbProcess.devicesDetected = new List<WDevice>();
@@ -22,7 +23,8 @@ namespace RenroZa.Tests
 
                 logic.DetectSensors(false);
 
-                Assert.Equal(new[] { "Sensor 1", "Sensor 6" }, logic.dSensors.Keys.OrderBy(k => k));
+                Assert.Equal(new[] { "Sensor 1", "Sensor 4", "Sensor 6" }, logic.dSensors.Keys.OrderBy(k => k));
+                Assert.Equal(new object[] { "100777", GatewayStandIn.SecondLink }, new object[] { logic.dSensors["Sensor 4"].SensorSerialCode, logic.dSensors["Sensor 4"].mDevice.sPort });
                 var pressure = logic.dSensors["Sensor 1"];
                 Assert.Equal("100234", pressure.SensorSerialCode);
                 Assert.Equal((int)EWC.PRES10BAR, pressure.mDevice.Type);

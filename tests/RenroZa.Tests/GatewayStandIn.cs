@@ -10,21 +10,23 @@ using Xunit;
 namespace RenroZa.Tests
 {
     /// <summary>
-    /// Runs the gateway stand-in (stubs/gateway/gateway.py) on a pseudo-terminal linked at Link,
-    /// with the channels given as gateway.conf lines.
+    /// Runs the gateway stand-in (stubs/gateway/gateway.py) on a pseudo-terminal linked at Link
+    /// (or at the link given), with the channels given as gateway.conf lines.
     /// </summary>
     public sealed class GatewayStandIn : IDisposable
     {
-        public const string Link = "/dev/ttyUSB9";
+        public const string Link = "/dev/ttyUSB9", SecondLink = "/dev/ttyUSB8";
         private readonly Process process;
         private readonly string ConfFile = Path.GetTempFileName();
 
-        public GatewayStandIn(params string[] channels)
+        public GatewayStandIn(params string[] channels) : this(Link, channels) { }
+
+        public GatewayStandIn(string link, string[] channels)
         {
             File.WriteAllLines(ConfFile, channels);
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
-            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs/gateway/gateway.py") + "\" \"" + ConfFile + "\" " + Link) { UseShellExecute = false });
-            for (int i = 0; i < 100 && !File.Exists(Link); i++)
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs/gateway/gateway.py") + "\" \"" + ConfFile + "\" " + link) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !File.Exists(link); i++)
                 Thread.Sleep(50);
         }
 
