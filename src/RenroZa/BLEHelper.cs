@@ -217,6 +217,9 @@ namespace RenroZa
             }
             catch (Exception ex)
             {
+                // A failed scan is shown; the dialog is not, and the cache stays as it was.
+                MessageBox.Show("The Bluetooth scan failed: " + ex.Message, "Error");
+                return _cachedBleDevices;
             }
 
             // The dialog is offered every sensor read in this run, all enabled.
@@ -251,6 +254,10 @@ namespace RenroZa
                 .Where(x =>
                     DefaultBles.Bles.FirstOrDefault(y => y.Enabled && y.Id == x.Id) != null)
                     .ToList();
+
+            // Sensors left out, because their payload failed or they were unticked, are disconnected.
+            foreach (var d in _anyTimeDiscovered.Where(d => d.Gatt.IsConnected && !_cachedBleDevices.Any(x => x.Id == d.Id)))
+                d.Gatt.Disconnect();
 
             return _cachedBleDevices;
         }

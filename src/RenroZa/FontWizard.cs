@@ -57,7 +57,8 @@ namespace RenroZa
                     // Left padding is half the length shortfall, rounded down. Example: refText of
                     // 7 characters and text of 4 give 1 space. Text longer than refText gets no
                     // padding.
-                    e.Graphics.DrawString(text.PadLeft(text.Length + (int)Math.Floor((decimal)(refText.Length - text.Length) / 2), ' '), ff, new SolidBrush(color), p);
+                    using (var brush = new SolidBrush(color))
+                        e.Graphics.DrawString(text.PadLeft(text.Length + (int)Math.Floor((decimal)(refText.Length - text.Length) / 2), ' '), ff, brush, p);
                 }
             }
         }

@@ -1143,6 +1143,7 @@ namespace RenroZa
         public void LoadLayout(string layout)
         {
             layers.Clear();
+            activeLayer = null;
             using (var reader = new StringReader(layout))
             {
                 string line;
@@ -1301,8 +1302,6 @@ namespace RenroZa
                     }
                 }
             }
-            // The stale activeLayer from before Clear is not reset here, so it can still point to
-            // a layer no longer in the list.
             this.Invalidate();
         }
         #endregion

@@ -149,7 +149,7 @@ namespace RenroZa
                 {
                     return null;
                 }
-                var sBaseDir = Application.StartupPath + "\\Tests\\" + DateTime.Now.ToString("yyyyMMdd") + "\\" + obj.TestName;
+                var sBaseDir = Application.StartupPath + "\\Tests\\" + obj.StartTime.ToString("yyyyMMdd") + "\\" + obj.TestName;
                 Directory.CreateDirectory(sBaseDir);
                 string details = sBaseDir + "\\details.xml";
                 var test = new CTest(obj.TestName
@@ -209,7 +209,9 @@ namespace RenroZa
             }
             catch (Exception ex)
             {
-                var r = ex.ToString();
+                // A missing file (none saved yet) gives null quietly; one that cannot be read is shown.
+                if (File.Exists(sFileName))
+                    MessageBox.Show("The file " + Path.GetFileName(sFileName) + " could not be read: " + ex.Message, "Error");
 
             } return null;
         }
@@ -351,6 +353,9 @@ namespace RenroZa
                 var l_tests = new List<CTest>();
 
                 var dirpath = Application.StartupPath + "\\Tests\\";
+                // Before the first save there is no Tests folder, and so no test to list.
+                if (!Directory.Exists(dirpath))
+                    return l_tests;
 
                 var l_date_ordered = Directory.GetDirectories(dirpath).ToList().OrderByDescending(p => p);
                 var date1 = dtSelectedDateInit.ToString("yyyyMMdd");
@@ -381,7 +386,16 @@ namespace RenroZa
                             using (FileStream readStream = File.OpenRead(filepath))
                             {
                                 XmlSerializer sr = new XmlSerializer(typeof(CTest));
-                                CTest tests = sr.Deserialize(readStream) as CTest;
+                                CTest tests;
+                                // A damaged details file leaves only its own test out of the list.
+                                try
+                                {
+                                    tests = sr.Deserialize(readStream) as CTest;
+                                }
+                                catch (InvalidOperationException)
+                                {
+                                    continue;
+                                }
 
                                 tests.SubPath = dirtest;
                                 var sc = "";

@@ -19,15 +19,15 @@ namespace RenroZa
         }
 
         /// <summary>
-        /// Runs for every finished page and draws "Page N" in grey 8 pt Helvetica, 30 points below
-        /// the bottom margin at the left margin.
+        /// Runs for every finished page and draws "Page N of M" in grey 8 pt Helvetica, 30 points
+        /// below the bottom margin at the left margin; M is the shared template, filled at close.
         /// </summary>
         public override void OnEndPage(PdfWriter writer, Document document)
         {
             base.OnEndPage(writer, document);
 
             int pageN = writer.PageNumber;
-            String text = "Page " + pageN;
+            String text = "Page " + pageN + " of ";
             float len = RunDateFont.GetWidthPoint(text, 8);
 
             Rectangle pageSize = document.PageSize;
@@ -37,6 +37,7 @@ namespace RenroZa
             cb.SetTextMatrix(document.LeftMargin, pageSize.GetBottom(document.BottomMargin) - 30);
             cb.ShowText(text);
             cb.EndText();
+            cb.AddTemplate(template, document.LeftMargin + len, pageSize.GetBottom(document.BottomMargin) - 30);
         }
 
         public override void OnCloseDocument(PdfWriter writer, Document document)

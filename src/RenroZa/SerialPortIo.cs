@@ -42,11 +42,12 @@ namespace RenroZa
                     FieldInfo fieldInfo = typeof(SerialPort).GetField("internalSerialStream", BindingFlags.Instance | BindingFlags.NonPublic);
                     if (fieldInfo == null)
                     {
-                        return;
+                        throw;
                     }
                     stream = (Stream)fieldInfo.GetValue(sp);
                 }
                 SafeDisconnect(sp, stream);
+                throw;
             }
         }
 

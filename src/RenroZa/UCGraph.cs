@@ -1405,7 +1405,9 @@ namespace RenroZa
                     try
                     {
                         yMax = Math.Max(GetDoubleOrZeroIfNan(r.ChartArea.AxisY.Maximum), GetDoubleOrZeroIfNan(r.ChartArea.AxisY2.Maximum));
-                        yMin = Math.Max(GetDoubleOrZeroIfNan(r.ChartArea.AxisY.Minimum), GetDoubleOrZeroIfNan(r.ChartArea.AxisY2.Minimum));
+                        // An unset secondary minimum leaves the primary one, which may be negative.
+                        yMin = double.IsNaN(r.ChartArea.AxisY2.Minimum) ? GetDoubleOrZeroIfNan(r.ChartArea.AxisY.Minimum)
+                            : Math.Max(GetDoubleOrZeroIfNan(r.ChartArea.AxisY.Minimum), GetDoubleOrZeroIfNan(r.ChartArea.AxisY2.Minimum));
                     }
                     catch { }
                     Color? defaultColor = (Color?)r.ChartArea.AxisY.LineColor;
@@ -2014,7 +2016,7 @@ namespace RenroZa
         /// </summary>
         public void SetY(double yMax, double yMin)
         {
-            if (yMax == Double.NaN || yMin == Double.NaN || chart1.ChartAreas.Count != 1) return;
+            if (double.IsNaN(yMax) || double.IsNaN(yMin) || chart1.ChartAreas.Count != 1) return;
 
             chart1.ChartAreas[0].AxisY.Maximum = yMax;
             chart1.ChartAreas[0].AxisY.Minimum = yMin;

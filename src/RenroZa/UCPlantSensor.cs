@@ -225,6 +225,7 @@ namespace RenroZa
                 SetSelected(true);
                 var diffX = e.X - lastMousePosition.X;
                 var diffY = e.Y - lastMousePosition.Y;
+                int oldLeft = Left, oldTop = Top;
 
                 // The handle is chosen from the point where the drag started, not from the current
                 // cursor position.
@@ -247,8 +248,9 @@ namespace RenroZa
                 }
 
                 // Moving the left or top edge shifts the local origin, so the reference point must
-                // be renewed on every step. Otherwise the next delta would be counted twice.
-                lastMousePosition = e.Location;
+                // be renewed on every step, in the new origin. Otherwise the next delta would be
+                // counted twice and the point would leave the handle.
+                lastMousePosition = new Point(e.X - (Left - oldLeft), e.Y - (Top - oldTop));
                 UpdateResizeHandles();
                 this.Invalidate();
             }

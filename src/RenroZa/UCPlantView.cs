@@ -65,7 +65,9 @@ namespace RenroZa
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     backgroundImagePath = openFileDialog.FileName;
-                    // GDI+ keeps the file open for as long as the Image object is alive.
+                    // GDI+ keeps the file open for as long as the Image object is alive, so the
+                    // previous one is disposed.
+                    backgroundImage?.Dispose();
                     backgroundImage = Image.FromFile(openFileDialog.FileName);
                     Invalidate();
                 }
@@ -146,6 +148,7 @@ namespace RenroZa
 
                     backgroundImagePath = _result.BackgroundImage;
                     // A layout saved without a picture, or whose picture file is gone, loads without one.
+                    backgroundImage?.Dispose();
                     backgroundImage = File.Exists(backgroundImagePath) ? Image.FromFile(backgroundImagePath) : null;
 
                     // Color.FromArgb reverses the ToArgb used when saving, alpha included.
@@ -180,6 +183,7 @@ namespace RenroZa
                             var _result = serializer.Deserialize(stream) as CPlantView;
 
                             backgroundImagePath = _result.BackgroundImage;
+                            backgroundImage?.Dispose();
                             backgroundImage = File.Exists(backgroundImagePath) ? Image.FromFile(backgroundImagePath) : null;
 
                             lines = _result.Lines.Select(x => new Line(new Point(x.StartX, x.StartY), new Point(x.EndX, x.EndY), Color.FromArgb(x.Color))).ToList();
@@ -234,6 +238,8 @@ namespace RenroZa
                 selectedLine = lines.FirstOrDefault(line => line.IsPointNearLine(e.Location));
                 if (selectedLine != null)
                 {
+                    // A press away from both ends moves the end, whatever the last drag moved.
+                    isDraggingStartPoint = false;
                     if (selectedLine.IsPointNearStart(e.Location))
                     {
                         isDraggingStartPoint = true;
@@ -528,7 +534,7 @@ namespace RenroZa
             Line selectedLine = lines.FirstOrDefault(line => line.IsPointNearLine(deleteArrowLocation));
             if (selectedLine != null)
             {
-                FormArrowColor frm = new FormArrowColor();
+                using FormArrowColor frm = new FormArrowColor();
                 frm.SetColor(selectedLine.Color);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {

@@ -93,6 +93,11 @@ namespace InTheHand.Bluetooth
             return Task.FromResult(true);
         }
 
+        public void Disconnect()
+        {
+            IsConnected = false;
+        }
+
         /// <summary>The sensor service, the only one the program asks for (after connecting).</summary>
         public Task<GattService> GetPrimaryServiceAsync(BluetoothUuid service)
         {

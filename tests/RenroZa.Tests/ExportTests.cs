@@ -64,7 +64,7 @@ namespace RenroZa.Tests
             File.Delete(file);
             Assert.Contains("(run-a)", text);
             Assert.Contains("(boiler)", text);
-            Assert.Contains("(Page 1)", text);
+            Assert.Contains("(Page 1 of )", text);
         }
     }
 }
