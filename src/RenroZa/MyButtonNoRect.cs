@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace RenroZa
+namespace CustomControls
 {
     /// <summary>
     /// A button that never draws the focus rectangle and does not take the focus when clicked.
@@ -14,12 +14,4 @@ namespace RenroZa
 
         protected override bool ShowFocusCues => false;
     }
-}
-
-namespace CustomControls
-{
-    /// <summary>
-    /// The name Form_Dashboard.Designer.cs uses for the same button.
-    /// </summary>
-    public class MyButtonNoRect : RenroZa.MyButtonNoRect { }
 }

@@ -1,3 +1,4 @@
+using CustomControls;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -44,13 +45,13 @@ namespace RenroZa
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.btnArrowSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.btnEditMode = new RenroZa.MyButtonNoRect();
-            this.btnSavePlantView = new RenroZa.MyButtonNoRect();
-            this.btnHideMenu = new RenroZa.MyButtonNoRect();
-            this.btnSelection = new RenroZa.MyButtonNoRect();
-            this.btnOpenPlantView = new RenroZa.MyButtonNoRect();
-            this.btnInsertArrow = new RenroZa.MyButtonNoRect();
-            this.btnLoadBackgroundImg = new RenroZa.MyButtonNoRect();
+            this.btnEditMode = new CustomControls.MyButtonNoRect();
+            this.btnSavePlantView = new CustomControls.MyButtonNoRect();
+            this.btnHideMenu = new CustomControls.MyButtonNoRect();
+            this.btnSelection = new CustomControls.MyButtonNoRect();
+            this.btnOpenPlantView = new CustomControls.MyButtonNoRect();
+            this.btnInsertArrow = new CustomControls.MyButtonNoRect();
+            this.btnLoadBackgroundImg = new CustomControls.MyButtonNoRect();
             this.pnlEditControls.SuspendLayout();
             this.pnlMenuSettings.SuspendLayout();
             this.contextMenuEditArrow.SuspendLayout();
