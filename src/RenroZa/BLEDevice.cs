@@ -36,25 +36,25 @@ namespace RenroZa
         /// </summary>
         [NonSerialized]
         [IgnoreFormat]
-        private GattCharacteristic IntenalUniChar;
+        private GattCharacteristic unitChar;
         [NonSerialized]
         [IgnoreFormat]
-        private GattCharacteristic IntenalValueChar;
+        private GattCharacteristic valueChar;
         [NonSerialized]
         [IgnoreFormat]
-        private BluetoothDevice IntenalInnerDevice;
+        private BluetoothDevice innerDevice;
         [IgnoreFormat]
-        public GattCharacteristic GetUnitChar => this.IntenalUniChar;
+        public GattCharacteristic GetUnitChar => this.unitChar;
         [IgnoreFormat]
-        public GattCharacteristic GetValueChar => this.IntenalValueChar;
+        public GattCharacteristic GetValueChar => this.valueChar;
         [IgnoreFormat]
-        public BluetoothDevice GetInnerDevice => this.IntenalInnerDevice;
+        public BluetoothDevice GetInnerDevice => this.innerDevice;
 
-        public void SetUnitChar(GattCharacteristic unitChar) => this.IntenalUniChar = unitChar;
+        public void SetUnitChar(GattCharacteristic unitChar) => this.unitChar = unitChar;
 
-        public void SetValueChar(GattCharacteristic valueChar) => this.IntenalValueChar = valueChar;
+        public void SetValueChar(GattCharacteristic valueChar) => this.valueChar = valueChar;
 
-        public void SetInnerDevice(BluetoothDevice innerDevice) => this.IntenalInnerDevice = innerDevice;
+        public void SetInnerDevice(BluetoothDevice innerDevice) => this.innerDevice = innerDevice;
 
         /// <summary>
         /// Limits scaled by 10^Dot. Example: MinVal -100, MaxVal 60000, Dot 2 give a range of -1.0
@@ -79,7 +79,7 @@ namespace RenroZa
         [IgnoreFormat]
         private decimal Divisor => (decimal)Math.Pow(10, Dot);
         [IgnoreFormat]
-        public int State => 4;
+        public int State => (int)STATE.SQO;
         /// <summary>
         /// Example: Data 12345 with Dot 3 gives 12.345.
         /// </summary>

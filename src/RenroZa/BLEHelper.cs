@@ -48,9 +48,9 @@ namespace RenroZa
             try
             {
                 // UUIDs
-                var dataC = BluetoothUuid.FromGuid(Guid.Parse("df471524-9da9-47cb-abf2-44ba6959979b"));
-                var unitC = BluetoothUuid.FromGuid(Guid.Parse("df47152b-9da9-47cb-abf2-44ba6959979b"));
-                var serviceC = BluetoothUuid.FromGuid(Guid.Parse("df471523-9da9-47cb-abf2-44ba6959979b"));
+                var dataUuid = BluetoothUuid.FromGuid(Guid.Parse("df471524-9da9-47cb-abf2-44ba6959979b"));
+                var unitUuid = BluetoothUuid.FromGuid(Guid.Parse("df47152b-9da9-47cb-abf2-44ba6959979b"));
+                var serviceUuid = BluetoothUuid.FromGuid(Guid.Parse("df471523-9da9-47cb-abf2-44ba6959979b"));
 
                 var options = new RequestDeviceOptions
                 {
@@ -79,9 +79,6 @@ namespace RenroZa
                     }
                 }
 
-                var _cacheLock = new object();
-                int nCount = 0;
-                var finalDevices = devices;
                 foreach (var device in _anyTimeDiscovered)
                 {
                     try
@@ -97,15 +94,15 @@ namespace RenroZa
                                 await device.Gatt.ConnectAsync().ConfigureAwait(false);
                             }
 
-                            var service = await device.Gatt.GetPrimaryServiceAsync(serviceC).ConfigureAwait(false);
+                            var service = await device.Gatt.GetPrimaryServiceAsync(serviceUuid).ConfigureAwait(false);
 
                             GattCharacteristic unitChar = null;
                             GattCharacteristic dataChar = null;
-                            var unidad = -1;
+                            var unitCode = -1;
                             var dot = 0;
                             byte[] value = null;
 
-                            var characteristicUnit = await service.GetCharacteristicAsync(unitC).ConfigureAwait(false);
+                            var characteristicUnit = await service.GetCharacteristicAsync(unitUuid).ConfigureAwait(false);
                             if (characteristicUnit != null)
                             {
                                 unitChar = characteristicUnit;
@@ -113,23 +110,23 @@ namespace RenroZa
                                 var bytes = val.ToArray();
 
                                 // Unit payload: byte 1 is the unit code and byte 2 the number of
-                                // decimals. With fewer than 3 bytes, unidad stays -1, no sensor is
+                                // decimals. With fewer than 3 bytes, unitCode stays -1, no sensor is
                                 // built, and the next attempt runs.
                                 if (bytes.Length >= 3)
                                 {
-                                    unidad = bytes[1];
+                                    unitCode = bytes[1];
                                     dot = bytes[2];
                                 }
                             }
 
-                            var characteristicData = await service.GetCharacteristicAsync(dataC).ConfigureAwait(false);
+                            var characteristicData = await service.GetCharacteristicAsync(dataUuid).ConfigureAwait(false);
                             if (characteristicData != null)
                             {
                                 dataChar = characteristicData;
                                 value = await dataChar.ReadValueAsync().ConfigureAwait(false);
                             }
 
-                            if (value != null && unidad != -1)
+                            if (value != null && unitCode != -1)
                             {
                                 try
                                 {
@@ -157,7 +154,7 @@ namespace RenroZa
                                                 Name = device.Name,
                                                 MinVal = min,
                                                 MaxVal = max,
-                                                MagTypeFrom = unidad,
+                                                MagTypeFrom = unitCode,
                                                 Dot = dot,
                                                 Units = "bar",
                                                 MagTypeTo = (int)EToPMagUnits.Bar_abs,
@@ -171,8 +168,8 @@ namespace RenroZa
                                             // MagTypeTo is set, so both defaults stay.
                                             try
                                             {
-                                                dev.Units = BleUnitAliases[(BleUnit)unidad];
-                                                dev.MagTypeTo = (int)ToDefaultMapTypeTo((BleUnit)unidad);
+                                                dev.Units = BleUnitAliases[(BleUnit)unitCode];
+                                                dev.MagTypeTo = (int)ToDefaultMapTypeTo((BleUnit)unitCode);
                                             }
                                             catch { }
                                             // WLB-TT sensors reporting 0 decimals are given 2.
@@ -189,7 +186,6 @@ namespace RenroZa
                                                 dev.MagTypeTo = (int)BleUnit.C;
                                             }
 
-                                            nCount++;
                                             _newDevices.Add(dev);
                                         }
                                     }
@@ -369,7 +365,7 @@ namespace RenroZa
         /// </summary>
         public static double ConvertBleData(int _fromUnit, EToPMagUnits toUnit, double value)
         {
-            var tiporesult = value;
+            var barOrCelsius = value;
             try
             {
                 var from = (BleUnit)_fromUnit;
@@ -380,68 +376,68 @@ namespace RenroZa
                     // Factors divide to reach bar, except MPa and Atmosphere, which multiply.
                     // Example: 2 atm is 2.0265 bar.
                     case BleUnit.kPa:
-                        tiporesult = value / 100.0;
+                        barOrCelsius = value / 100.0;
                         break;
                     case BleUnit.PSI:
-                        tiporesult = value / 14.5038;
+                        barOrCelsius = value / 14.5038;
                         break;
                     case BleUnit.KgfPerCm2:
-                        tiporesult = value / 1.0197;
+                        barOrCelsius = value / 1.0197;
                         break;
                     case BleUnit.Bar:
-                        tiporesult = value;
+                        barOrCelsius = value;
                         break;
                     case BleUnit.MPa:
-                        tiporesult = value * 10.0;
+                        barOrCelsius = value * 10.0;
                         break;
                     case BleUnit.MeterH2O:
-                        tiporesult = value / 10.1972;
+                        barOrCelsius = value / 10.1972;
                         break;
                     case BleUnit.MilliBar:
-                        tiporesult = value / 1000.0;
+                        barOrCelsius = value / 1000.0;
                         break;
                     case BleUnit.Pascal:
-                        tiporesult = value / 100000.0;
+                        barOrCelsius = value / 100000.0;
                         break;
                     case BleUnit.CentimeterH2O:
-                        tiporesult = value / 1019.716;
+                        barOrCelsius = value / 1019.716;
                         break;
                     case BleUnit.MillimeterHg:
-                        tiporesult = value / 750.062;
+                        barOrCelsius = value / 750.062;
                         break;
                     // Torr shares the mmHg factor, and InWC the InH2O factor.
                     case BleUnit.Torr:
-                        tiporesult = value / 750.062;
+                        barOrCelsius = value / 750.062;
                         break;
                     case BleUnit.InHg:
-                        tiporesult = value / 29.53;
+                        barOrCelsius = value / 29.53;
                         break;
                     case BleUnit.InH2O:
-                        tiporesult = value / 401.5;
+                        barOrCelsius = value / 401.5;
                         break;
                     case BleUnit.InWC:
-                        tiporesult = value / 401.5;
+                        barOrCelsius = value / 401.5;
                         break;
                     case BleUnit.MilliTorr:
-                        tiporesult = value / 750062;
+                        barOrCelsius = value / 750062;
                         break;
                     case BleUnit.Atmosphere:
-                        tiporesult = value * 1.01325;
+                        barOrCelsius = value * 1.01325;
                         break;
                     case BleUnit.MilliMeterH2O:
-                        tiporesult = value / 10197.162;
+                        barOrCelsius = value / 10197.162;
                         break;
                     case BleUnit.CentimeterHg:
-                        tiporesult = value / 75.0062;
+                        barOrCelsius = value / 75.0062;
                         break;
                     // Temperatures stay in Celsius here. The pressure targets then treat them as
                     // bar, so only C or F targets give meaningful temperatures.
                     case BleUnit.C:
-                        tiporesult = value;
+                        barOrCelsius = value;
                         break;
                     case BleUnit.F:
                         // Example: 212 °F gives 100 °C.
-                        tiporesult = (value - 32) * 5.0 / 9.0;
+                        barOrCelsius = (value - 32) * 5.0 / 9.0;
                         break;
 
                     default:
@@ -453,27 +449,27 @@ namespace RenroZa
                 switch (toUnit)
                 {
                     case EToPMagUnits.Bar_abs:
-                        return tiporesult;
+                        return barOrCelsius;
                     // Gauge values subtract one standard atmosphere, 1.01325 bar. Zero absolute
                     // pressure gives -1.01325 bar_g.
                     case EToPMagUnits.Bar_g:
-                        return tiporesult - 1.01325;
+                        return barOrCelsius - 1.01325;
                     case EToPMagUnits.mbar_abs:
-                        return tiporesult * 1000;
+                        return barOrCelsius * 1000;
                     case EToPMagUnits.mbar_g:
-                        return (tiporesult - 1.01325) * 1000;
+                        return (barOrCelsius - 1.01325) * 1000;
                     case EToPMagUnits.psi_abs:
-                        return tiporesult * 14.5038;
+                        return barOrCelsius * 14.5038;
                     case EToPMagUnits.psi_g:
-                        return ((tiporesult - 1.01325) * 14.5038);
+                        return ((barOrCelsius - 1.01325) * 14.5038);
                     case EToPMagUnits.kpa:
-                        return tiporesult * 100;
+                        return barOrCelsius * 100;
                     case EToPMagUnits.mpa:
-                        return tiporesult * 0.1;
+                        return barOrCelsius * 0.1;
                     case EToPMagUnits.C:
-                        return tiporesult;
+                        return barOrCelsius;
                     case EToPMagUnits.F:
-                        return tiporesult * 9.0 / 5.0 + 32;
+                        return barOrCelsius * 9.0 / 5.0 + 32;
                     default:
                         break;
                 }
@@ -483,7 +479,7 @@ namespace RenroZa
 
             }
 
-            return tiporesult;
+            return barOrCelsius;
         }
     }
 }
