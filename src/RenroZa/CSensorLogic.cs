@@ -69,8 +69,8 @@ namespace RenroZa
 
             if (COptions.bUseWireless == true)
             {
-                var wl = MbComm.MbProcess.Detect();
-                foreach (var dev in wl)
+                var wirelessDevices = MbComm.MbProcess.Detect();
+                foreach (var dev in wirelessDevices)
                 {
                     string PortName = "Sensor " + (dev.ChannelBase0 + 1).ToString();
                     // The cached device keeps the unit of its first detection: the options' unit is set again.
@@ -109,8 +109,8 @@ namespace RenroZa
                 int nSens = 1000; //to avoid conflict
                 // Detection is run on a pool thread and waited on with Result, so this call blocks
                 // the caller until the scan ends.
-                var wl = System.Threading.Tasks.Task.Run(() => BLEHelper.Detect(true)).Result;
-                foreach (var dev in wl)
+                var bleDevices = System.Threading.Tasks.Task.Run(() => BLEHelper.Detect(true)).Result;
+                foreach (var dev in bleDevices)
                 {
                     nSens++;
                     string PortName = "Sensor " + nSens.ToString();
@@ -349,9 +349,6 @@ namespace RenroZa
 
         private void VRunTest()
         {
-            Dictionary<DateTime, double> lastRead = new Dictionary<DateTime, double>();
-            var dtInitReadi = DateTime.Now;
-
             SerialPort serialPort = new SerialPort();
             ModbusSerialMaster master = null;
 
@@ -390,9 +387,9 @@ namespace RenroZa
                     {
                         // BLE devices are found again here and connected up front, so that the
                         // first poll does not pay the connection delay.
-                        var wl = System.Threading.Tasks.Task.Run(() => BLEHelper.Detect(true)).Result;
+                        var bleDevices = System.Threading.Tasks.Task.Run(() => BLEHelper.Detect(true)).Result;
 
-                        foreach (var ble in wl.Select(x => x.GetInnerDevice).ToList())
+                        foreach (var ble in bleDevices.Select(x => x.GetInnerDevice).ToList())
                         {
                             if (ble.Gatt.IsConnected == false)
                                 ble.Gatt.ConnectAsync().ConfigureAwait(false).GetAwaiter().GetResult();
@@ -403,7 +400,7 @@ namespace RenroZa
 
                     while (bRun)
                     {
-                        Dictionary<string, decimal> queryDates = new Dictionary<string, decimal>();
+                        Dictionary<string, decimal> readings = new Dictionary<string, decimal>();
                         long timeTicks = 0;
 
                         if (COptions.bUseWireless) //Query - and WAIT for the response for wireless module / sensors
@@ -413,15 +410,15 @@ namespace RenroZa
                                 // Each channel uses a block of 10 holding registers starting at
                                 // start + channel*10. Word 0 holds the value, word 6 the
                                 // update-rate code, word 8 the quality and word 9 the age.
-                                var ret = master.ReadHoldingRegisters(unit, (ushort)(start + dev.Value.mDevice.ChannelBase0 * 10), 10);
+                                var registers = master.ReadHoldingRegisters(unit, (ushort)(start + dev.Value.mDevice.ChannelBase0 * 10), 10);
 
-                                dev.Value.mDevice.UpdateRate = MbComm.MbProcess.GetUpdateRate((byte)ret[6]); //compatible with wireless module
-                                dev.Value.mDevice.Quality = (byte)ret[8];
-                                dev.Value.mDevice.Age = (byte)ret[9];
+                                dev.Value.mDevice.UpdateRate = MbComm.MbProcess.GetUpdateRate((byte)registers[6]); //compatible with wireless module
+                                dev.Value.mDevice.Quality = (byte)registers[8];
+                                dev.Value.mDevice.Age = (byte)registers[9];
 
                                 // A sensor in the BadNoConnect state reports 0 instead of the
                                 // register value.
-                                queryDates[dev.Key] = dev.Value.Wrapper.State != MbComm.MbProcess.DataState.BadNoConnect ? ret[0] : 0;
+                                readings[dev.Key] = dev.Value.Wrapper.State != MbComm.MbProcess.DataState.BadNoConnect ? registers[0] : 0;
                                 timeTicks = dev.Value.GetTicks();
                                 // bRun is checked after each device so that a stop request does
                                 // not have to wait for the whole bus to be polled.
@@ -450,17 +447,14 @@ namespace RenroZa
                                         // little-endian Int32 at byte offset 2.
                                         if (bytes.Length >= 14)
                                         {
-                                            var b1 = bytes[0];
-                                            var b2 = bytes[1];
-
-                                            queryDates[dev.Key] = BitConverter.ToInt32(bytes, 2);
+                                            readings[dev.Key] = BitConverter.ToInt32(bytes, 2);
                                         }
                                     }
                                     catch (Exception ex)
                                     {
                                         // A failed read records 0 for this pass, so the polling
                                         // loop keeps running.
-                                        queryDates[dev.Key] = 0;
+                                        readings[dev.Key] = 0;
                                     }
                                 }
                                 timeTicks = dev.Value.GetTicks();
@@ -471,16 +465,16 @@ namespace RenroZa
 
                         // timeTicks comes from the last device polled, so every reading in this
                         // pass shares one time stamp.
-                        foreach (var qd in queryDates)
+                        foreach (var reading in readings)
                         {
-                            dSensors[qd.Key].Wrapper.Data = qd.Value;
+                            dSensors[reading.Key].Wrapper.Data = reading.Value;
 
                             //for test purposes
                             if (COptions.bTest)
                             {
-                                dSensors[qd.Key].Wrapper.Data = dSensors[qd.Key].Wrapper.Data + ((decimal)rnd.NextDouble() * 100);
+                                dSensors[reading.Key].Wrapper.Data = dSensors[reading.Key].Wrapper.Data + ((decimal)rnd.NextDouble() * 100);
                             }
-                            dSensors[qd.Key].UpdateValues(timeTicks);
+                            dSensors[reading.Key].UpdateValues(timeTicks);
                         }
 
                         CheckCheckedState(DateTime.Now);
@@ -503,7 +497,7 @@ namespace RenroZa
             {
                 CloseComms(serialPort, master);
                 // The polling has ended, so bRun is cleared. A failure is shown; a stop request
-                // (bRun already false, or the Abort in StopStests) is not.
+                // (bRun already false, or the Abort in StopTests) is not.
                 bool failed = bRun && !(ex is ThreadAbortException);
                 bRun = false;
                 if (failed)
@@ -599,13 +593,13 @@ namespace RenroZa
                                 // UCGraph.Secs2Reload. Example: 47 s into the test with
                                 // Secs2Reload at 30 gives a limit of 60 s, so the axis grows in
                                 // steps and is not reset on every poll.
-                                int nIgnoreB = (int)Math.Ceiling(DateTime.Now.Subtract(Form_Dashboard.dtStartTest).TotalSeconds / UCGraph.Secs2Reload)
+                                int axisEndSeconds = (int)Math.Ceiling(DateTime.Now.Subtract(Form_Dashboard.dtStartTest).TotalSeconds / UCGraph.Secs2Reload)
                                     * UCGraph.Secs2Reload;
 
 
-                                if (vCA.AxisX.Maximum != Form_Dashboard.dtStartTest.AddSeconds(nIgnoreB).ToOADate())
+                                if (vCA.AxisX.Maximum != Form_Dashboard.dtStartTest.AddSeconds(axisEndSeconds).ToOADate())
                                 {
-                                    vCA.AxisX.Maximum = Form_Dashboard.dtStartTest.AddSeconds(nIgnoreB).ToOADate();
+                                    vCA.AxisX.Maximum = Form_Dashboard.dtStartTest.AddSeconds(axisEndSeconds).ToOADate();
                                 }
                             }
                         }
@@ -806,7 +800,7 @@ namespace RenroZa
             }
         }
 
-        public void StopStests()
+        public void StopTests()
         {
             try
             {
@@ -903,7 +897,6 @@ namespace RenroZa
 
             var c = ucGraph.GetChart();
             DateTime dFirstTime = DateTime.FromOADate(c.ChartAreas[0].AxisX.Minimum);
-            double dMillisecondMidnightExtra = 0;
 
             var dateInit = DateTime.FromOADate(min);
             var dateEnd = DateTime.FromOADate(max);
@@ -915,8 +908,6 @@ namespace RenroZa
             // becomes 10:00:30.
             if (dFirstTime.Hour == 0 && dFirstTime.Minute == 0 && dFirstTime.Second == 0)
             {
-                dMillisecondMidnightExtra = StartTime.Subtract(new DateTime(StartTime.Year, StartTime.Month, StartTime.Day, 0, 0, 0))
-                    .TotalMilliseconds;
                 dateEnd = StartTime.AddMilliseconds((dateEnd - dateInit).TotalMilliseconds + dMillisecondsDifference);
                 dateInit = StartTime.AddMilliseconds(dMillisecondsDifference);
             }
@@ -940,11 +931,9 @@ namespace RenroZa
                     }
                 }
             }
-            var dateInit2 = dateInit;
-            var dateEnd2 = dateEnd;
             // DurationSeconds is cut to whole seconds. Example: a window of 12.9 s is stored as
             // 12.
-            DurationSeconds = (long)(dateEnd2 - dateInit2).TotalSeconds;
+            DurationSeconds = (long)(dateEnd - dateInit).TotalSeconds;
 
             lock (CSensor._lockerSensor)
             {

@@ -121,7 +121,7 @@ namespace RenroZa
         {
             if (nRun == 0)
                 return;
-            mSensorLogic.StopStests();
+            mSensorLogic.StopTests();
             mSensorLogic.SetStop();
             nRun = 0;
             nPause = 0;
