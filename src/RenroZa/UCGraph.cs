@@ -221,7 +221,7 @@ namespace RenroZa
 
             foreach (string sValue in dSensors.Keys)
             {
-                Series mychart = new Series
+                Series series = new Series
                 {
                     Name = sValue,
                     Color = dSensors[sValue].mColor,
@@ -230,9 +230,9 @@ namespace RenroZa
                     XValueType = ChartValueType.DateTime,
                 };
 
-                mychart.SmartLabelStyle.Enabled = true;
-                chart1.Series.Add(mychart);
-                dSeries[sValue] = mychart;
+                series.SmartLabelStyle.Enabled = true;
+                chart1.Series.Add(series);
+                dSeries[sValue] = series;
                 dSeries[sValue].Tag = dSensors[sValue];
 
                 SetVisible(sValue, dSensors[sValue].Enabled);
@@ -342,12 +342,12 @@ namespace RenroZa
                     }                   
                     else
                     {
-                        var m1 = DateTime.FromOADate(a.X);
-                        var m2 = DateTime.FromOADate(a.pX);
-                        int m1m = ((m1.Hour * 60 + m1.Minute) * 60 + m1.Second) * 1000 + m1.Millisecond;
-                        int m2m = ((m2.Hour * 60 + m2.Minute) * 60 + m2.Second) * 1000 + m2.Millisecond;
-                        dtX = Form_Dashboard.dtStartTest.AddMilliseconds(m1m);
-                        dtpX = Form_Dashboard.dtStartTest.AddMilliseconds(m2m);
+                        var noteTime = DateTime.FromOADate(a.X);
+                        var anchorTime = DateTime.FromOADate(a.pX);
+                        int noteMs = ((noteTime.Hour * 60 + noteTime.Minute) * 60 + noteTime.Second) * 1000 + noteTime.Millisecond;
+                        int anchorMs = ((anchorTime.Hour * 60 + anchorTime.Minute) * 60 + anchorTime.Second) * 1000 + anchorTime.Millisecond;
+                        dtX = Form_Dashboard.dtStartTest.AddMilliseconds(noteMs);
+                        dtpX = Form_Dashboard.dtStartTest.AddMilliseconds(anchorMs);
                     }
 
                     // Writes the rebased times back into the caller's objects as well as into the
@@ -403,9 +403,8 @@ namespace RenroZa
                 );
                 chart1.ResumeLayout();
             }
-            catch (Exception ex)
+            catch
             {
-                string r = ex.ToString();
             }
         }
 
@@ -478,9 +477,8 @@ namespace RenroZa
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                string r = ex.ToString();
             }
         }
 
@@ -489,9 +487,8 @@ namespace RenroZa
             try
             {
             }
-            catch (Exception ex)
+            catch
             {
-                var r = ex;
             }
 
         }
@@ -531,7 +528,6 @@ namespace RenroZa
                     chart1.Height = (chart1.ChartAreas.Where(x => x.Visible).Count() > 4 ? 1 + (chart1.ChartAreas.Where(x => x.Visible).Count() / 4) : 1) * ChartSize.Height;
                 }
 
-                var v = dSensors.Any(x => x.Value.Enabled);
                 // In split mode each series sits in its own area, found through the series'
                 // ChartArea name.
                 var ca = chart1.ChartAreas.FirstOrDefault(x => x.Name == dSeries[sSensorName].ChartArea);
@@ -575,21 +571,21 @@ namespace RenroZa
         /// line -&gt; CAnnotation, and the line is named name + "line". CheckAnnotationSelected and
         /// its delete step depend on both.
         /// </summary>
-        private void AddP1P2Annotation(DataPoint p1, DataPoint p2, string name, List<string> comments, CAnnotation cann)
+        private void AddP1P2Annotation(DataPoint p1, DataPoint p2, string name, List<string> comments, CAnnotation ann)
         {
-            CalloutAnnotation myRectAnnotation = new CalloutAnnotation();
-            myRectAnnotation.ForeColor = Color.White;
-            myRectAnnotation.AllowSelecting = true;
-            myRectAnnotation.AllowMoving = true;
-            myRectAnnotation.AllowAnchorMoving = true;
-            myRectAnnotation.SmartLabelStyle.Enabled = true;
+            CalloutAnnotation callout = new CalloutAnnotation();
+            callout.ForeColor = Color.White;
+            callout.AllowSelecting = true;
+            callout.AllowMoving = true;
+            callout.AllowAnchorMoving = true;
+            callout.SmartLabelStyle.Enabled = true;
 
-            myRectAnnotation.CalloutStyle = CalloutStyle.Borderline;
+            callout.CalloutStyle = CalloutStyle.Borderline;
 
-            myRectAnnotation.BackColor = Color.FromArgb(44, 60, 77);
-            myRectAnnotation.LineColor = Color.LightGray;
+            callout.BackColor = Color.FromArgb(44, 60, 77);
+            callout.LineColor = Color.LightGray;
 
-            myRectAnnotation.Name = name;
+            callout.Name = name;
 
             string strComments = "";
 
@@ -598,13 +594,13 @@ namespace RenroZa
                 strComments += str + Environment.NewLine;
             }
 
-            myRectAnnotation.Text = name + Environment.NewLine + strComments;
+            callout.Text = name + Environment.NewLine + strComments;
 
-            myRectAnnotation.SetAnchor(p2);
+            callout.SetAnchor(p2);
             
             /*LINE*/
             LineAnnotation pathAnnotation = new LineAnnotation();
-            pathAnnotation.Name = myRectAnnotation.Name + "line";
+            pathAnnotation.Name = callout.Name + "line";
             pathAnnotation.StartCap = LineAnchorCapStyle.Arrow;
             pathAnnotation.EndCap = LineAnchorCapStyle.Arrow;
             pathAnnotation.LineColor = Color.LightGray;
@@ -614,11 +610,11 @@ namespace RenroZa
             pathAnnotation.AllowAnchorMoving = false;
             pathAnnotation.AllowSelecting = false;
             pathAnnotation.SetAnchor(p1, p2);
-            pathAnnotation.Tag = cann;
-            myRectAnnotation.Tag = pathAnnotation;            
+            pathAnnotation.Tag = ann;
+            callout.Tag = pathAnnotation;            
             
             chart1.Annotations.Add(pathAnnotation);
-            chart1.Annotations.Add(myRectAnnotation);            
+            chart1.Annotations.Add(callout);            
         }
 
         private void chart1_MouseClick(object sender, MouseEventArgs e)
@@ -710,8 +706,8 @@ namespace RenroZa
                     // A selected box carries its line in Tag, and the line carries the
                     // CAnnotation, as set by AddP1P2Annotation and
                     // CreateAnnotationFromCoordinates.
-                    LineAnnotation la = (LineAnnotation)a.Tag;
-                    CAnnotation cAnnotation = (CAnnotation)la.Tag;
+                    LineAnnotation line = (LineAnnotation)a.Tag;
+                    CAnnotation cAnnotation = (CAnnotation)line.Tag;
                     sName = cAnnotation.name;
                     // Notes are matched by name, so when names repeat the first one in the list is
                     // edited.
@@ -731,8 +727,8 @@ namespace RenroZa
                     {
                         item.name = formEditAnnotation.GetName();
                         item.comments = formEditAnnotation.GetComments();
-                        la.Tag = item;
-                        la.Name = item.name + "line";
+                        line.Tag = item;
+                        line.Name = item.name + "line";
                         string strComments = "";
 
                         foreach (string str in item.comments)
@@ -804,10 +800,10 @@ namespace RenroZa
                 double valyT = y;
                 // Among those per-series points, the one nearest in Y is chosen; on equal
                 // distances the first in dSensors order wins.
-                var yr = d.Values.Select((p, idx) => new { delta = Math.Abs(p.YValues[0] - valyT), i = idx }).OrderBy(z => z.delta).First().delta;
+                var nearestDelta = d.Values.Select((p, idx) => new { delta = Math.Abs(p.YValues[0] - valyT), i = idx }).OrderBy(z => z.delta).First().delta;
                 foreach (var p in d.Values)
                 {
-                    if (yr == Math.Abs(p.YValues[0] - valyT))
+                    if (nearestDelta == Math.Abs(p.YValues[0] - valyT))
                     {
                         bestPoint = p;
                         break;
@@ -870,16 +866,10 @@ namespace RenroZa
             {
                 if (Form_Dashboard.bFirst) return null;
 
-                ChartArea ca = chart1.ChartAreas[0];
-                Axis ax = ca.AxisX;
-                Axis ay = ca.AxisY;
-
                 double x = valx;
                 double y = valy;
 
                 DataPoint bestPoint = null;
-
-                List<string> comments = new List<string>();
 
                 Dictionary<string, DataPoint> d = new Dictionary<string, DataPoint>();
 
@@ -897,10 +887,10 @@ namespace RenroZa
                 }
 
                 double valyT = y;
-                var yr = d.Values.Select((p, idx) => new { delta = Math.Abs(p.YValues[0] - valyT), i = idx }).OrderBy(z => z.delta).First().delta;
+                var nearestDelta = d.Values.Select((p, idx) => new { delta = Math.Abs(p.YValues[0] - valyT), i = idx }).OrderBy(z => z.delta).First().delta;
                 foreach (var p in d.Values)
                 {
-                    if (yr == Math.Abs(p.YValues[0] - valyT))
+                    if (nearestDelta == Math.Abs(p.YValues[0] - valyT))
                     {
                         bestPoint = p;
                         break;
@@ -1050,7 +1040,6 @@ namespace RenroZa
 
         void ResetZoom()
         {
-            var ch = chart1;
             DateTime dt = Form_Dashboard.dtStartTest;
 
             // Only the live view gets an explicit range; a loaded test keeps its own.
@@ -1125,8 +1114,7 @@ namespace RenroZa
         {
             if (Form_Dashboard.bFirst) return;
 
-            double v = -35;
-            HorizontalLineAnnotation HLA = new HorizontalLineAnnotation
+            HorizontalLineAnnotation line = new HorizontalLineAnnotation
             {
                 AxisX = chart1.ChartAreas[0].AxisX,
                 AxisY = chart1.ChartAreas[0].AxisY,
@@ -1134,13 +1122,13 @@ namespace RenroZa
                 AnchorY = val
             };
 
-            HLA.IsInfinitive = true;
+            line.IsInfinitive = true;
             // IsInfinitive stretches the line across the area, and clipping keeps it inside the
             // first area.
-            HLA.ClipToChartArea = chart1.ChartAreas[0].Name;
-            HLA.LineColor = Color.Red;
-            HLA.LineWidth = 2;
-            chart1.Annotations.Add(HLA);
+            line.ClipToChartArea = chart1.ChartAreas[0].Name;
+            line.LineColor = Color.Red;
+            line.LineWidth = 2;
+            chart1.Annotations.Add(line);
         }
 
         protected virtual void OnLoadVal(LoadValEventArgs e)
@@ -1295,7 +1283,7 @@ namespace RenroZa
             double min = axis.ScaleView.ViewMinimum;
             double max = axis.ScaleView.ViewMaximum;
 
-            int interval_number = (int)axis.AxisName % 2 == 0 ? 10 : 10;
+            int interval_number = 10;
             // The visible span is split into ten parts before rounding to a tidy step.
             relativeInterval = (max - min) / interval_number;
 
@@ -1378,7 +1366,7 @@ namespace RenroZa
                 // The context menu's handlers place notes at the right-clicked pixel.
                 if (e.Button == MouseButtons.Right) firstPoint = e.Location;
                 HitTestResult r = chart1.HitTest(e.X, e.Y);
-                ChartArea mch = null;
+                ChartArea area = null;
                 // A click on axis labels or titles opens a scale dialog instead of starting a
                 // drag.
                 if (r.ChartElementType == ChartElementType.AxisLabels || r.ChartElementType == ChartElementType.AxisTitle)
@@ -1386,10 +1374,10 @@ namespace RenroZa
                     // The X axis dialog opens for either button and changes only the label style.
                     if (r.Axis.AxisName.ToString() == "X")
                     {
-                        FormScaleX frms = new FormScaleX();
-                        if (frms.ShowDialog() == DialogResult.OK)
+                        FormScaleX scaleXDialog = new FormScaleX();
+                        if (scaleXDialog.ShowDialog() == DialogResult.OK)
                         {
-                            COptions.XAxis = frms.GetScale();
+                            COptions.XAxis = scaleXDialog.GetScale();
                             SetAxisXHourFormat();
                         }
                         return;
@@ -1410,7 +1398,7 @@ namespace RenroZa
                             : Math.Max(GetDoubleOrZeroIfNan(r.ChartArea.AxisY.Minimum), GetDoubleOrZeroIfNan(r.ChartArea.AxisY2.Minimum));
                     }
                     catch { }
-                    Color? defaultColor = (Color?)r.ChartArea.AxisY.LineColor;
+                    Color? defaultColor = r.ChartArea.AxisY.LineColor;
                     try
                     {
                         if (r.ChartArea.Name != "ChartArea1")
@@ -1487,7 +1475,7 @@ namespace RenroZa
                 }
                 // Split mode uses the area under the cursor. Otherwise it uses the area of the
                 // first visible series, or ChartArea1.
-                mch = Form_Dashboard.CalculationSplitted ? r.ChartArea :
+                area = Form_Dashboard.CalculationSplitted ? r.ChartArea :
                     (chart1.ChartAreas.Count > 1 ?
                     chart1.ChartAreas[chart1.Series.FirstOrDefault(x => x.Color != Color.Transparent)?.ChartArea ?? "ChartArea1"] :
                     chart1.ChartAreas[0]);
@@ -1508,8 +1496,8 @@ namespace RenroZa
                         ca.AxisY.ScrollBar.IsPositionedInside = false;
                     });
 
-                    XC1 = mch.AxisX.PixelPositionToValue(e.Location.X);
-                    YC1 = mch.AxisY.PixelPositionToValue(e.Location.Y);
+                    XC1 = area.AxisX.PixelPositionToValue(e.Location.X);
+                    YC1 = area.AxisY.PixelPositionToValue(e.Location.Y);
                     this.MouseDowned = true;
 
                 }
@@ -1519,10 +1507,10 @@ namespace RenroZa
 
                     // Values under the cursor on all four axes are kept for MouseMove, which pans
                     // relative to them.
-                    XStart = mch.AxisX.PixelPositionToValue(e.Location.X);
-                    YStart = mch.AxisY.PixelPositionToValue(e.Location.Y);
-                    X2Start = mch.AxisX2.PixelPositionToValue(e.Location.X);
-                    Y2Start = mch.AxisY2.PixelPositionToValue(e.Location.Y);
+                    XStart = area.AxisX.PixelPositionToValue(e.Location.X);
+                    YStart = area.AxisY.PixelPositionToValue(e.Location.Y);
+                    X2Start = area.AxisX2.PixelPositionToValue(e.Location.X);
+                    Y2Start = area.AxisY2.PixelPositionToValue(e.Location.Y);
                 }
             }
             catch(Exception ex)
@@ -1583,8 +1571,8 @@ namespace RenroZa
             {
                 if (e.Axis.AxisName.ToString() == "X")
                 {
-                    var li = dSeries.Where(x => x.Value.ChartArea == e.ChartArea.Name);
-                    DoAxisViewChanges(li, e);
+                    var areaSeries = dSeries.Where(x => x.Value.ChartArea == e.ChartArea.Name);
+                    DoAxisViewChanges(areaSeries, e);
                 }
             }
             catch
@@ -1683,9 +1671,8 @@ namespace RenroZa
                     }
                 }
             }
-            catch (Exception exx)
+            catch
             {
-                Exception ex = exx;
             }
             chart1.MouseMove += chart1_MouseMove;
         }
@@ -1775,12 +1762,12 @@ namespace RenroZa
         /// Area positions are percentages of the chart: on an 800 px wide chart, X 10 and Width 50
         /// give a rectangle starting at 80 px and 400 px wide.
         /// </summary>
-        private RectangleF ChartAreaClientRectangle(Chart chart, ChartArea CA)
+        private RectangleF ChartAreaClientRectangle(Chart chart, ChartArea area)
         {
-            RectangleF CAR = CA.Position.ToRectangleF();
+            RectangleF position = area.Position.ToRectangleF();
             float pw = chart.ClientSize.Width / 100f;
             float ph = chart.ClientSize.Height / 100f;
-            return new RectangleF(pw * CAR.X, ph * CAR.Y, pw * CAR.Width, ph * CAR.Height);
+            return new RectangleF(pw * position.X, ph * position.Y, pw * position.Width, ph * position.Height);
         }
 
         public void RecoverSelectedStateForLegends()
@@ -1892,35 +1879,27 @@ namespace RenroZa
 
             var ca = ch.ChartAreas["ChartArea1"];
 
-            List<Annotation> AnnotationsRectangle = ch.Annotations.Where(x => x is CalloutAnnotation).ToList();
-            List<Annotation> AnnotationsP2P = ch.Annotations.Where(x => x is RectangleAnnotation).ToList();
-
-            int k = 0;
-
-            List<Series> mChartsNotEmpty = ch.Series.Where(x => !x.Name.EndsWith("line")).ToList();
-            var mChartsCount = mChartsNotEmpty.Count();
-
             var firstSensorGroup = dSensors.FirstOrDefault(x => x.Value.Enabled);
-            var firstSerie = dSeries.FirstOrDefault(x => x.Key == firstSensorGroup.Key);
+            var firstSeries = dSeries.FirstOrDefault(x => x.Key == firstSensorGroup.Key);
 
             ch.ChartAreas[0].AxisY.Title = firstSensorGroup.Value?.SensorNewName + "-" + firstSensorGroup.Value?.Wrapper?.Units;
-            ch.ChartAreas[0].AxisY.TitleForeColor = firstSerie.Value?.Color ?? Color.Transparent;
+            ch.ChartAreas[0].AxisY.TitleForeColor = firstSeries.Value?.Color ?? Color.Transparent;
             ch.ChartAreas[0].Visible = firstSensorGroup.Value?.Enabled ?? false;
 
-            var dall = dSensors.Where(x => x.Key != firstSensorGroup.Key).ToDictionary(x => x.Key, x => x.Value);
-            foreach (string sensorName in dall.Keys)
+            var otherSensors = dSensors.Where(x => x.Key != firstSensorGroup.Key).ToDictionary(x => x.Key, x => x.Value);
+            foreach (string sensorName in otherSensors.Keys)
             {
-                var grp = dSeries.Where(x => sensorName == x.Key).Select(y => y.Value).ToList();
+                var sensorSeries = dSeries.Where(x => sensorName == x.Key).Select(y => y.Value).ToList();
 
                 // An area is shown only if its sensor is enabled.
-                bool vs = dSensors.Where(x => sensorName == x.Key).Any(y => y.Value.Enabled == true);
+                bool visible = dSensors.Where(x => sensorName == x.Key).Any(y => y.Value.Enabled == true);
 
-                ChartArea newArea1 = AddChartArea(grp.FirstOrDefault().Name);
+                ChartArea newArea = AddChartArea(sensorSeries.FirstOrDefault().Name);
                 // The title lists only series that are not transparent.
-                newArea1.AxisY.Title = String.Join(", ", grp.Where(x => x.Color != Color.Transparent).Select(x => (x.Tag as CSensor).SensorNewName + "-" + (x.Tag as CSensor).Wrapper?.Units).ToList());
-                newArea1.AxisY.TitleForeColor = grp.FirstOrDefault(x => x.Color != Color.Transparent)?.Color ?? Color.Transparent;
-                grp.ForEach(x => x.ChartArea = newArea1.Name);
-                newArea1.Visible = vs;
+                newArea.AxisY.Title = String.Join(", ", sensorSeries.Where(x => x.Color != Color.Transparent).Select(x => (x.Tag as CSensor).SensorNewName + "-" + (x.Tag as CSensor).Wrapper?.Units).ToList());
+                newArea.AxisY.TitleForeColor = sensorSeries.FirstOrDefault(x => x.Color != Color.Transparent)?.Color ?? Color.Transparent;
+                sensorSeries.ForEach(x => x.ChartArea = newArea.Name);
+                newArea.Visible = visible;
             }
         }
 
@@ -1976,10 +1955,10 @@ namespace RenroZa
             #endregion
             DateTime dt = Form_Dashboard.dtStartTest;
             // Before the first reading the axis ends as the live one does, from now.
-            DateTime dtd = dSensors.Values.FirstOrDefault()?.dPairVal.LastOrDefault().Value?.dt ?? DateTime.Now;
+            DateTime lastReading = dSensors.Values.FirstOrDefault()?.dPairVal.LastOrDefault().Value?.dt ?? DateTime.Now;
 
             // Uses the same start rule as LoadTests.
-            if (dt > dtd)
+            if (dt > lastReading)
             {
                 dt = dSensors.Values.Min(x => x.dPairVal.Values.Min(y => y.dt));
             }
@@ -1991,7 +1970,7 @@ namespace RenroZa
 
             // The end is rounded up to a multiple of Secs2Reload: 412 s with 300 gives ceil(1.37)
             // = 2, so the axis ends at 600 s.
-            int secs = (int)Math.Ceiling(dtd.Subtract(Form_Dashboard.dtStartTest).TotalSeconds / Secs2Reload) * Secs2Reload;
+            int secs = (int)Math.Ceiling(lastReading.Subtract(Form_Dashboard.dtStartTest).TotalSeconds / Secs2Reload) * Secs2Reload;
 
             if (newArea.AxisX.Maximum != dt.AddSeconds(secs).ToOADate())
             {
