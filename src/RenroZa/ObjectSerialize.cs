@@ -114,8 +114,8 @@ namespace RenroZa
             using (MemoryStream ms = new MemoryStream())
             {
                 BinaryFormatter formatter = new BinaryFormatter();
-                var dataUnompress = Decompress(alltest);
-                ms.Write(dataUnompress, 0, dataUnompress.Length);
+                var decompressed = Decompress(alltest);
+                ms.Write(decompressed, 0, decompressed.Length);
                 ms.Seek(0, SeekOrigin.Begin);
                 formatter.Binder = new TestFileBinder();
                 obj = (CSensorLogic)formatter.Deserialize(ms);
@@ -123,10 +123,10 @@ namespace RenroZa
                 foreach (var item in obj.dSensors.Keys)
                 {
                     var allBytes = File.ReadAllBytes(dirpath + "\\" + item + ".dat");
-                    var dicRdkeys = ZeroFormatterSerializer.Deserialize<Dictionary<int, Tuple<long, double>>>(allBytes);
+                    var readings = ZeroFormatterSerializer.Deserialize<Dictionary<int, Tuple<long, double>>>(allBytes);
                     lock(CSensor._lockerSensor)
                     {
-                        obj.dSensors[item].dPairVal = dicRdkeys.ToDictionary(y => y.Key, y => new CPairVal(new DateTime(y.Value.Item1),y.Value.Item2));
+                        obj.dSensors[item].dPairVal = readings.ToDictionary(y => y.Key, y => new CPairVal(new DateTime(y.Value.Item1),y.Value.Item2));
                     }
 
                    
@@ -197,8 +197,8 @@ namespace RenroZa
                 using (MemoryStream ms = new MemoryStream())
                 {
                     BinaryFormatter formatter = new BinaryFormatter();
-                    var dataUnompress = Decompress(alltest);
-                    ms.Write(dataUnompress, 0, dataUnompress.Length);
+                    var decompressed = Decompress(alltest);
+                    ms.Write(decompressed, 0, decompressed.Length);
                     ms.Seek(0, SeekOrigin.Begin);
                     formatter.Binder = new TestFileBinder();
                     return formatter.Deserialize(ms);
@@ -386,27 +386,27 @@ namespace RenroZa
                             using (FileStream readStream = File.OpenRead(filepath))
                             {
                                 XmlSerializer sr = new XmlSerializer(typeof(CTest));
-                                CTest tests;
+                                CTest test;
                                 // A damaged details file leaves only its own test out of the list.
                                 try
                                 {
-                                    tests = sr.Deserialize(readStream) as CTest;
+                                    test = sr.Deserialize(readStream) as CTest;
                                 }
                                 catch (InvalidOperationException)
                                 {
                                     continue;
                                 }
 
-                                tests.SubPath = dirtest;
-                                var sc = "";
-                                foreach(var c in tests.TestComments)
+                                test.SubPath = dirtest;
+                                var comments = "";
+                                foreach(var c in test.TestComments)
                                 {
-                                    sc = sc + c + " ";
+                                    comments = comments + c + " ";
 
                                 }
-                                if (!bComments || sc.ToLower().Contains(testComments.ToLower()))
+                                if (!bComments || comments.ToLower().Contains(testComments.ToLower()))
                                 {
-                                    l_tests.Add(tests);
+                                    l_tests.Add(test);
                                 }
                             }
                         }
