@@ -46,11 +46,11 @@ namespace RenroZa
         /// <summary>
         /// SensorSerial is not taken here and stays null.
         /// </summary>
-        public CTriggered(string l_SensorName, double l_MaxPres, double l_MinPress, bool l_bMax, bool l_bMin)
+        public CTriggered(string l_SensorName, double l_MaxPres, double l_MinPres, bool l_bMax, bool l_bMin)
         {
             SensorName = l_SensorName;
             MaxPres = l_MaxPres;
-            MinPres = l_MinPress;
+            MinPres = l_MinPres;
             bMax = l_bMax;
             bMin = l_bMin;
         }
@@ -97,11 +97,11 @@ namespace RenroZa
 
         }
 
-        public CTimed(string l_t, string l_start, string l_d)
+        public CTimed(string l_TestName, string l_DateTimeStart, string l_Duration)
         {
-            TestName = l_t;
-            DateTimeStart = l_start;
-            Duration = l_d;
+            TestName = l_TestName;
+            DateTimeStart = l_DateTimeStart;
+            Duration = l_Duration;
         }
     }
 
@@ -174,14 +174,14 @@ namespace RenroZa
         /// and each annotation is rebuilt as a new object. Later changes to the caller's lists or
         /// annotations therefore do not alter this record.
         /// </summary>
-        public CTest(string l_N, List<string> l_C, string l_S, string l_e, string l_D, List<CAnnotation> l_Annotations, DateTime l_startTime)
+        public CTest(string l_TestName, List<string> l_TestComments, string l_DateTimeStart, string l_DatetimeEnd, string l_Duration, List<CAnnotation> l_Annotations, DateTime l_startTime)
         {
-            this.TestName = l_N;
+            this.TestName = l_TestName;
             this.TestComments = new List<string>();
-            l_C.ForEach((s => this.TestComments.Add(s)));
-            this.DateTimeStart = l_S;
-            this.DatetimeEnd = l_e;
-            this.Duration = l_D;
+            l_TestComments.ForEach((s => this.TestComments.Add(s)));
+            this.DateTimeStart = l_DateTimeStart;
+            this.DatetimeEnd = l_DatetimeEnd;
+            this.Duration = l_Duration;
             this.Annotations = new List<CAnnotation>();
             this.StartTime = l_startTime;
             foreach (var annotation in l_Annotations)
