@@ -66,24 +66,24 @@ namespace RenroZa
             return _port.Read(buffer, offset, count);
         }
 
-        public void DataReceivedAdd(SerialDataReceivedEventHandler _EventHandler)
+        public void DataReceivedAdd(SerialDataReceivedEventHandler handler)
         {
-            _port.DataReceived += _EventHandler;
+            _port.DataReceived += handler;
         }
 
-        public void DataReceivedRemove(SerialDataReceivedEventHandler _EventHandler)
+        public void DataReceivedRemove(SerialDataReceivedEventHandler handler)
         {
-            _port.DataReceived -= _EventHandler;
+            _port.DataReceived -= handler;
         }
 
-        public void DataErrorAdd(SerialErrorReceivedEventHandler _EventHandler)
+        public void DataErrorAdd(SerialErrorReceivedEventHandler handler)
         {
-            _port.ErrorReceived += _EventHandler;
+            _port.ErrorReceived += handler;
         }
 
-        public void DataErrorRemove(SerialErrorReceivedEventHandler _EventHandler)
+        public void DataErrorRemove(SerialErrorReceivedEventHandler handler)
         {
-            _port.ErrorReceived -= _EventHandler;
+            _port.ErrorReceived -= handler;
         }
 
         public int BytesToRead
@@ -179,17 +179,17 @@ namespace RenroZa
                     return;
                 }
                 object eventRunner = fieldInfo.GetValue(internalSerialStream);
-                Type typeFromHandle = eventRunner.GetType();
-                FieldInfo field = typeFromHandle.GetField("endEventLoop", BindingFlags.Instance | BindingFlags.NonPublic);
-                FieldInfo field2 = typeFromHandle.GetField("eventLoopEndedSignal", BindingFlags.Instance | BindingFlags.NonPublic);
-                FieldInfo field3 = typeFromHandle.GetField("waitCommEventWaitHandle", BindingFlags.Instance | BindingFlags.NonPublic);
-                if (field == null || field2 == null || field3 == null)
+                Type eventRunnerType = eventRunner.GetType();
+                FieldInfo endEventLoopField = eventRunnerType.GetField("endEventLoop", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo eventLoopEndedSignalField = eventRunnerType.GetField("eventLoopEndedSignal", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo waitCommEventWaitHandleField = eventRunnerType.GetField("waitCommEventWaitHandle", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (endEventLoopField == null || eventLoopEndedSignalField == null || waitCommEventWaitHandleField == null)
                 {
                     return;
                 }
-                var waitHandle = (WaitHandle)field2.GetValue(eventRunner);
-                var manualResetEvent = (ManualResetEvent)field3.GetValue(eventRunner);
-                field.SetValue(eventRunner, true);
+                var waitHandle = (WaitHandle)eventLoopEndedSignalField.GetValue(eventRunner);
+                var manualResetEvent = (ManualResetEvent)waitCommEventWaitHandleField.GetValue(eventRunner);
+                endEventLoopField.SetValue(eventRunner, true);
                 do
                 {
                     manualResetEvent.Set();
