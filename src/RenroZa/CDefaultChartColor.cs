@@ -35,9 +35,9 @@ namespace RenroZa
 
             using (StreamWriter l_sw = new StreamWriter(l_filename))
             {
-                XmlSerializer lo_xml = new XmlSerializer(typeof(CDefaultChartColor));
+                XmlSerializer serializer = new XmlSerializer(typeof(CDefaultChartColor));
 
-                lo_xml.Serialize(l_sw, options);
+                serializer.Serialize(l_sw, options);
                 l_sw.Flush();
             }
         }
@@ -51,9 +51,9 @@ namespace RenroZa
             {
                 using (FileStream l_fs = File.OpenRead(l_filename))
                 {
-                    XmlSerializer ls_xml = new XmlSerializer(typeof(CDefaultChartColor));
+                    XmlSerializer serializer = new XmlSerializer(typeof(CDefaultChartColor));
 
-                    l_defaultChartColor = ls_xml.Deserialize(l_fs) as CDefaultChartColor;
+                    l_defaultChartColor = serializer.Deserialize(l_fs) as CDefaultChartColor;
 
                     // A null result is turned into an exception so it falls through to the same
                     // default as a read error.

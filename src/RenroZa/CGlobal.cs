@@ -128,8 +128,8 @@ namespace RenroZa
             string path = sBaseDir + "\\StartUp.xml";
             using (StreamWriter writeStream = new StreamWriter(path))
             {
-                XmlSerializer sw = new XmlSerializer(typeof(StartUpOtions));
-                sw.Serialize(writeStream, options);
+                XmlSerializer serializer = new XmlSerializer(typeof(StartUpOtions));
+                serializer.Serialize(writeStream, options);
                 writeStream.Flush();
             }
 
@@ -145,9 +145,9 @@ namespace RenroZa
 
                 using (FileStream readStream = File.OpenRead(path))
                 {
-                    XmlSerializer sr = new XmlSerializer(typeof(StartUpOtions));
-                    var files = sr.Deserialize(readStream) as StartUpOtions;
-                    return files;
+                    XmlSerializer serializer = new XmlSerializer(typeof(StartUpOtions));
+                    var options = serializer.Deserialize(readStream) as StartUpOtions;
+                    return options;
                 }
             }
             catch
