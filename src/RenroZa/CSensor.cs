@@ -270,13 +270,11 @@ namespace RenroZa
         /// </summary>
         public Bitmap CreateCircle()
         {
-            var dColor = mColor;
-
             int w = 9, h = 9;
             circle = new Bitmap(w, h);
 
             using (Graphics gr = Graphics.FromImage(circle))
-            using (Brush brush = new SolidBrush(dColor))
+            using (Brush brush = new SolidBrush(mColor))
                 gr.FillRectangle(brush, 0, 0, w, h);
 
             return circle;
@@ -331,7 +329,7 @@ namespace RenroZa
                 this.lastRead = dtStart.AddTicks(ticks ?? stopwatch.ElapsedTicks);
                 // State 1 from the wrapper marks a missing reading and stores NaN; otherwise the
                 // calibration offset is subtracted, e.g. raw 102.5 with offset 2.5 gives 100.0.
-                this.SensorPresValue = (this.Wrapper.State == 1) ? double.NaN : (lastP - PressCalibrationVal);
+                this.SensorPresValue = (this.Wrapper.State == (int)STATE.NOK) ? double.NaN : (lastP - PressCalibrationVal);
                 // A NaN reading fails both comparisons in SetMinMax, so missing values never
                 // change the minimum or maximum.
                 this.SetMinMax();

@@ -45,7 +45,7 @@ namespace RenroZa
 
         /// <summary>
         /// For BLE the prefix is the device name. For wireless it is a short label picked by
-        /// MagTypeFrom: 1–6 give "p", 7 gives "T".
+        /// MagTypeFrom: the pressure units give "p", C gives "T".
         /// </summary>
         public string Prefix
         {
@@ -57,22 +57,22 @@ namespace RenroZa
                 }
                 else
                 {
-                    switch (WDevice.MagTypeFrom)
+                    switch ((EFromMagUnits)WDevice.MagTypeFrom)
                     {
-                        case 1: return "p";
-                        case 2: return "p";
-                        case 3: return "p";
-                        case 4: return "p";
-                        case 5: return "p";
-                        case 6: return "p";
-                        case 7: return "T";
-                        case 8: return "RH";
-                        case 13: return "Unknown";
-                        case 9: return "V";
-                        case 10: return "V";
-                        case 11: return "Vac";
-                        case 12: return "mA";
-                        case 14: return "Digital";
+                        case EFromMagUnits.mbar_g: return "p";
+                        case EFromMagUnits.mbar_abs: return "p";
+                        case EFromMagUnits.Bar_abs: return "p";
+                        case EFromMagUnits.Bar_g: return "p";
+                        case EFromMagUnits.psi_g: return "p";
+                        case EFromMagUnits.psi_abs: return "p";
+                        case EFromMagUnits.C: return "T";
+                        case EFromMagUnits.RH: return "RH";
+                        case EFromMagUnits.Perct: return "Unknown";
+                        case EFromMagUnits.V: return "V";
+                        case EFromMagUnits.mV: return "V";
+                        case EFromMagUnits.mVac: return "Vac";
+                        case EFromMagUnits.mA: return "mA";
+                        case EFromMagUnits.Digital: return "Digital";
                     }
                     // Codes outside 1–14 get an empty prefix.
                     return "";
