@@ -51,14 +51,14 @@ namespace RenroZa
             using (Font f = new Font("Microsoft Sans Serif", 20.25f, FontStyle.Bold))
             {
                 SizeF extent;
-                using (Font ff = FlexFont(e.Graphics, 5, max, layoutRectangle.Size, refText, f, out extent))
+                using (Font fitted = FlexFont(e.Graphics, 5, max, layoutRectangle.Size, refText, f, out extent))
                 {
                     PointF p = new PointF((layoutRectangle.Width - extent.Width) / 2, (layoutRectangle.Height - extent.Height) / 2);
                     // Left padding is half the length shortfall, rounded down. Example: refText of
                     // 7 characters and text of 4 give 1 space. Text longer than refText gets no
                     // padding.
                     using (var brush = new SolidBrush(color))
-                        e.Graphics.DrawString(text.PadLeft(text.Length + (int)Math.Floor((decimal)(refText.Length - text.Length) / 2), ' '), ff, brush, p);
+                        e.Graphics.DrawString(text.PadLeft(text.Length + (int)Math.Floor((decimal)(refText.Length - text.Length) / 2), ' '), fitted, brush, p);
                 }
             }
         }

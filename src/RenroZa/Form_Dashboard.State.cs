@@ -78,7 +78,7 @@ namespace RenroZa
         /// Kept static so the watcher outlives any one form instance; null until a watch is
         /// started.
         /// </summary>
-        private static ManagementEventWatcher watchingObect = null;
+        private static ManagementEventWatcher watchingObject = null;
         public static bool UsbChanged = false;
         public static bool CalculationChannelMode = false;
         public static bool CalculationSplitted = false;

@@ -144,16 +144,16 @@ namespace RenroZa
                 {
 
                     XmlSerializer serializer = new XmlSerializer(typeof(CPlantView));
-                    var _result = serializer.Deserialize(stream) as CPlantView;
+                    var view = serializer.Deserialize(stream) as CPlantView;
 
-                    backgroundImagePath = _result.BackgroundImage;
+                    backgroundImagePath = view.BackgroundImage;
                     // A layout saved without a picture, or whose picture file is gone, loads without one.
                     backgroundImage?.Dispose();
                     backgroundImage = File.Exists(backgroundImagePath) ? Image.FromFile(backgroundImagePath) : null;
 
                     // Color.FromArgb reverses the ToArgb used when saving, alpha included.
-                    lines = _result.Lines.Select(x => new Line(new Point(x.StartX, x.StartY), new Point(x.EndX, x.EndY), Color.FromArgb(x.Color))).ToList();
-                    sensorsXML = _result.Sensors.Select(x => new SensorXML { SerialCode = x.SerialCode, Name = x.Name, NewName = x.NewName, X = x.X, Y = x.Y, Height = x.Height, Width = x.Width }).ToList();                    
+                    lines = view.Lines.Select(x => new Line(new Point(x.StartX, x.StartY), new Point(x.EndX, x.EndY), Color.FromArgb(x.Color))).ToList();
+                    sensorsXML = view.Sensors.Select(x => new SensorXML { SerialCode = x.SerialCode, Name = x.Name, NewName = x.NewName, X = x.X, Y = x.Y, Height = x.Height, Width = x.Width }).ToList();                    
                 }
 
                 RelocateSensors(true);
@@ -180,14 +180,14 @@ namespace RenroZa
                         {
 
                             XmlSerializer serializer = new XmlSerializer(typeof(CPlantView));
-                            var _result = serializer.Deserialize(stream) as CPlantView;
+                            var view = serializer.Deserialize(stream) as CPlantView;
 
-                            backgroundImagePath = _result.BackgroundImage;
+                            backgroundImagePath = view.BackgroundImage;
                             backgroundImage?.Dispose();
                             backgroundImage = File.Exists(backgroundImagePath) ? Image.FromFile(backgroundImagePath) : null;
 
-                            lines = _result.Lines.Select(x => new Line(new Point(x.StartX, x.StartY), new Point(x.EndX, x.EndY), Color.FromArgb(x.Color))).ToList();
-                            sensorsXML = _result.Sensors.Select(x => new SensorXML { SerialCode = x.SerialCode, Name = x.Name, NewName = x.NewName, X = x.X, Y = x.Y, Height = x.Height, Width = x.Width }).ToList();
+                            lines = view.Lines.Select(x => new Line(new Point(x.StartX, x.StartY), new Point(x.EndX, x.EndY), Color.FromArgb(x.Color))).ToList();
+                            sensorsXML = view.Sensors.Select(x => new SensorXML { SerialCode = x.SerialCode, Name = x.Name, NewName = x.NewName, X = x.X, Y = x.Y, Height = x.Height, Width = x.Width }).ToList();
                         }
                                                 
                         RelocateSensors(false);                                               

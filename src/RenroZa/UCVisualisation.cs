@@ -154,7 +154,7 @@ namespace RenroZa
 
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void btnRemove_Click(object sender, EventArgs e)
         {
             canvas.DeleteSelected();
         }
@@ -271,30 +271,30 @@ namespace RenroZa
                     {
                         continue; // Skip if sensor ID not found
                     }
-                    int Num = 1;
+                    int scale = 1;
                     if (layer.SensorId == "Sensor1")
                     {
-                        Num = 1;
+                        scale = 1;
                     }
                     if (layer.SensorId == "Sensor2")
                     {
-                        Num = 10;
+                        scale = 10;
                     }
                     if (layer.SensorId == "Sensor3")
                     {
-                        Num = 100;
+                        scale = 100;
                     }
-                    // Num scales the range: Sensor1 gives 0–100, Sensor2 0–1000 and Sensor3
+                    // scale sets the range: Sensor1 gives 0–100, Sensor2 0–1000 and Sensor3
                     // 0–10000.
-                    double sensorVal =  rng.NextDouble()  * 100 * Num;
+                    double sensorVal =  rng.NextDouble()  * 100 * scale;
                     sensorValues[layer.SensorId].Value = sensorVal.ToString();
                     // Max and Min are drawn independently of each other and of Value, so no
                     // ordering between them holds.
-                    sensorValues[layer.SensorId].Max = (rng.NextDouble() * 100 * Num).ToString();
-                    sensorValues[layer.SensorId].Min = (rng.NextDouble() * 100 * Num).ToString();
+                    sensorValues[layer.SensorId].Max = (rng.NextDouble() * 100 * scale).ToString();
+                    sensorValues[layer.SensorId].Min = (rng.NextDouble() * 100 * scale).ToString();
                     // The alarm fires above 80% of the range. For Sensor2 that means a value above
                     // 800.
-                    sensorValues[layer.SensorId].IsInAlarm = sensorVal > 80 * Num;
+                    sensorValues[layer.SensorId].IsInAlarm = sensorVal > 80 * scale;
                 }
                 // Update the canvas with new sensor values
                 canvas.UpdateSensorValues(sensorValues);
@@ -303,7 +303,7 @@ namespace RenroZa
             timer.Start();
 
             // Bind PropertyGrid
-            canvas.LayerSelected += (Layer) => fProperties.propertyGrid.SelectedObject = Layer;
+            canvas.LayerSelected += (layer) => fProperties.propertyGrid.SelectedObject = layer;
 
         }
 
@@ -652,7 +652,7 @@ namespace RenroZa
             this.btnRemove.Name = "btnRemove";
             this.btnRemove.Size = new System.Drawing.Size(34, 36);
             this.btnRemove.Text = "Delete selected object";
-            this.btnRemove.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
             // 
             // toolStripSeparator1
             // 
