@@ -228,14 +228,14 @@ namespace RenroZa
         /// </summary>
         public void AddImage(Image img, Rectangle bounds)
         {
-            var img2 = new ImageLayer()
+            var imageLayer = new ImageLayer()
             {
                 Image = img,
                 Bounds = bounds,
                 ParentCanvas = this
             };
-            layers.Add(img2);
-            SelectLayer(img2);
+            layers.Add(imageLayer);
+            SelectLayer(imageLayer);
             this.Invalidate();
         }
 
