@@ -11,9 +11,7 @@ using System.Linq;
 
 using RenroZa;
 
-using ModDev = Modbus.Device.ModbusMaster;
-
-using ModRTU = Modbus.Device.ModbusSerialMaster;
+using Modbus.Device;
 
 
 namespace MbComm
@@ -67,7 +65,6 @@ namespace MbComm
 		        {
 					try
 					{
-						bool ret0 = false;
 						using (SerialPort serialPort = new SerialPort(portName, 38400, Parity.None, 8, StopBits.One))
 						{
 							if (!serialPort.IsOpen) serialPort.Open();
@@ -80,56 +77,53 @@ namespace MbComm
 							{
 								portsUsed.Add(portName);
 
-								ModDev mm = ModRTU.CreateRtu(serialPort);
+								ModbusMaster master = ModbusSerialMaster.CreateRtu(serialPort);
                                 // The gateway is addressed as Modbus slave 11.
-                                byte sA = 11;
-                                int tAB = (int)uiDeviceTypeBaseRegisterAddr;
-                                // Type registers are read in four blocks of ntDV channels from
-                                // 6400. In test mode only the first block of 4 is read.
-                                ushort ntDV = COptions.bTest ? (ushort)4 : (ushort)32;
+                                byte slaveAddress = 11;
+                                int baseAddress = uiDeviceTypeBaseRegisterAddr;
+                                // Type registers are read in four blocks of channelsPerBlock channels
+                                // from 6400. In test mode only the first block of 4 is read.
+                                ushort channelsPerBlock = COptions.bTest ? (ushort)4 : (ushort)32;
 
-                                Dictionary<int,WDevice> idcoz = new Dictionary<int,WDevice>();
-                                int idxchn = 0;
-                                for(ushort tclass = 0;tclass<4;tclass++)
+                                Dictionary<int,WDevice> devicesByChannel = new Dictionary<int,WDevice>();
+                                for(ushort block = 0;block<4;block++)
                                 {
-                                    ushort[] ai = mm.ReadHoldingRegisters(sA, (ushort)(tAB + tclass*ntDV), ntDV);
-                                    for (int x = 0; x < ntDV; x++)
+                                    ushort[] types = master.ReadHoldingRegisters(slaveAddress, (ushort)(baseAddress + block*channelsPerBlock), channelsPerBlock);
+                                    for (int x = 0; x < channelsPerBlock; x++)
                                     {
-                                      // The channel index is tclass * ntDV + x, e.g. block 2 entry
-                                      // 5 with 32 channels is channel 69. Only the low byte of
+                                      // The channel index is block * channelsPerBlock + x, e.g. block
+                                      // 2 entry 5 with 32 channels is channel 69. Only the low byte of
                                       // each register is used as the type.
-                                      idcoz[tclass * ntDV + x] = (DeviceType.GetDeviceSpanZeroLabel((byte) (ai[x]), tclass * ntDV + x));
-                                        idcoz[tclass * ntDV + x].sPort = portName;
+                                      devicesByChannel[block * channelsPerBlock + x] = (DeviceType.GetDeviceSpanZeroLabel((byte) (types[x]), block * channelsPerBlock + x));
+                                        devicesByChannel[block * channelsPerBlock + x].sPort = portName;
                                     }
                                     if (COptions.bTest)
                                       break; // we only query 1 make that number of channels in test mode
                                 }
 
-                                tAB = (int)uiDataBaseRegisterAddr;
-                                ntDV = 10;
-                                List<WDevice> portDevices = idcoz.Where(x=>x.Value.Valid).Select(p=>p.Value).ToList();
+                                List<WDevice> portDevices = devicesByChannel.Where(x=>x.Value.Valid).Select(p=>p.Value).ToList();
                                 
                                 // glue in serial number
-                                tAB = (int)uiDataBaseRegisterAddr;
-                                int mejzs = 11; // test serial numbers
+                                baseAddress = uiDataBaseRegisterAddr;
+                                int testSerialNumber = 11; // test serial numbers
                                 foreach(WDevice wd in portDevices)
                                 {
                                     // Each channel owns 10 data registers, and the serial number
                                     // is at offset 1 and 2, e.g. channel 3 reads registers 31 and
                                     // 32.
-                                    ushort[] serNum = mm.ReadHoldingRegisters(sA, (ushort)(tAB + wd.ChannelBase0*10 + 1), 2);
+                                    ushort[] serNum = master.ReadHoldingRegisters(slaveAddress, (ushort)(baseAddress + wd.ChannelBase0*10 + 1), 2);
 
                                     // The words are swapped so that the first register becomes the
                                     // high word on a little-endian host, e.g. {0x0001, 0x0002}
                                     // gives 0x00010002 = 65538.
-                                    ushort[] rev = new ushort[2] {serNum[1], serNum[0]};
-                                    byte[] set = new byte[4];
-                                    Buffer.BlockCopy(rev, 0, set, 0, 4);
-                                    wd.SerialNumber = BitConverter.ToInt32(set,0);
+                                    ushort[] swapped = new ushort[2] {serNum[1], serNum[0]};
+                                    byte[] bytes = new byte[4];
+                                    Buffer.BlockCopy(swapped, 0, bytes, 0, 4);
+                                    wd.SerialNumber = BitConverter.ToInt32(bytes,0);
                                                
                                     // for testing purposes
                                     if(COptions.bTest)
-                                      wd.SerialNumber = mejzs++;
+                                      wd.SerialNumber = testSerialNumber++;
                                 }
                                 // A port's devices are kept, beside those of earlier ports, only
                                 // once all their serial numbers are read.
@@ -153,31 +147,31 @@ namespace MbComm
 		/// Maps a device rate code to a rate value. Codes 0 to 7 are listed; any other code falls
 		/// back to the same value as code 0.
 		/// </summary>
-		public static int GetUpdateRate(byte uD)
+		public static int GetUpdateRate(byte code)
 		{
 		    
-				if (uD == 0)
+				if (code == 0)
 					return 10;
 
-				if (uD == 1)
+				if (code == 1)
 					return 20;
 
-				if (uD == 2)
+				if (code == 2)
 					return 30;
 
-				if (uD == 3)
+				if (code == 3)
 					return 60;
 
-				if (uD == 4)
+				if (code == 4)
 					return 120;
 
-				if (uD == 5)
+				if (code == 5)
 					return 600;
 
-            if (uD == 6)
+            if (code == 6)
                 return 1;
 
-            if (uD == 7)
+            if (code == 7)
                 return 5;
 
 			return 10;
