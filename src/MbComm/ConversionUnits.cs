@@ -243,8 +243,8 @@ namespace MbComm
 				    #endregion
 				}
 			}
-			catch (Exception ex)
-			{Exception savedEx = ex;}
+			catch
+			{}
 
             vals.Add(r);
             return r;
