@@ -59,7 +59,6 @@ namespace MbComm
 				// failure on a port, including a Modbus timeout, is caught below and the scan
 				// moves on to the next port.
 				List<string> portsAvailable = SerialPort.GetPortNames().ToList();
-				List<string> portsUsed = new List<string>();
 
 		        foreach (string portName in portsAvailable)
 		        {
@@ -75,8 +74,6 @@ namespace MbComm
 							// check for a sensor
 							if (serialPort.IsOpen)
 							{
-								portsUsed.Add(portName);
-
 								ModbusMaster master = ModbusSerialMaster.CreateRtu(serialPort);
                                 // The gateway is addressed as Modbus slave 11.
                                 byte slaveAddress = 11;
