@@ -361,7 +361,7 @@ namespace RenroZa
 
                 bRun = true;
 
-                byte unit = 11;
+                byte slaveAddress = 11;
                 int start = MbComm.MbProcess.uiDataBaseRegisterAddr;
 
                 // A port name is needed even when there are no wireless sensors, because a
@@ -410,7 +410,7 @@ namespace RenroZa
                                 // Each channel uses a block of 10 holding registers starting at
                                 // start + channel*10. Word 0 holds the value, word 6 the
                                 // update-rate code, word 8 the quality and word 9 the age.
-                                var registers = master.ReadHoldingRegisters(unit, (ushort)(start + dev.Value.mDevice.ChannelBase0 * 10), 10);
+                                var registers = master.ReadHoldingRegisters(slaveAddress, (ushort)(start + dev.Value.mDevice.ChannelBase0 * 10), 10);
 
                                 dev.Value.mDevice.UpdateRate = MbComm.MbProcess.GetUpdateRate((byte)registers[6]); //compatible with wireless module
                                 dev.Value.mDevice.Quality = (byte)registers[8];
