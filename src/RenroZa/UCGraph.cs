@@ -856,9 +856,9 @@ namespace RenroZa
         }
 
         /// <summary>
-        /// Uses the same snapping as CreateAnnotation: nearest in X per series, then nearest in Y
-        /// among those. Returns null while bFirst is set, when no series has points, or on any
-        /// error.
+        /// Snaps as CreateAnnotation does: nearest in X per series, then nearest in Y among those,
+        /// but a series whose nearest point has no value (NaN) is left out. Returns null while
+        /// bFirst is set, when no series has a valued point there, or on any error.
         /// </summary>
         public DataPoint GetNearest(double valx, double valy)
         {
@@ -882,7 +882,8 @@ namespace RenroZa
                         var i = serie.Points.Select((point, idx) => new { delta = Math.Abs(point.XValue - valxT), i = idx }).OrderBy(z => z.delta).First().i;
                         bestPoint = serie.Points[i];
 
-                        d[l_sensor.SensorName] = bestPoint;
+                        if (!double.IsNaN(bestPoint.YValues[0]))
+                            d[l_sensor.SensorName] = bestPoint;
                     }
                 }
 

@@ -341,9 +341,17 @@ namespace RenroZa.Tests
             Assert.Equal(4, saved.Y);
         }
 
-        [Fact]
-        public void PointToPointNotesBothValuesAndTheirDifferenceAndReturnsWhenTheTestIsLoaded()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PointToPointNotesBothValuesAndTheirDifferenceAndReturnsWhenTheTestIsLoaded(bool sensor2HasNoReadingAtTheSecondEnd)
         {
+            if (sensor2HasNoReadingAtTheSecondEnd)
+            {
+                // A reading stored as NaN (a sensor out of reach) is no candidate for the 2nd point.
+                logic.dSensors["Sensor 2"].dPairVal[40] = new CPairVal(Start.AddSeconds(40), double.NaN);
+                graph.LoadTests(new List<CAnnotation>());
+            }
             List<string> offered = null;
             Answer<SaveAnnotation>(f =>
             {
