@@ -374,6 +374,8 @@ namespace RenroZa.Tests
             graph.LoadTests(logic.Annotations);
             Assert.Equal("rise", graph.Annotations.Single().name);
             Assert.Equal("riseline", chart.Annotations.OfType<LineAnnotation>().Single().Name);
+            // Reloaded, the measurement's 2nd end lies on Sensor 1 again.
+            Assert.Equal(Shown("Sensor 1", 6), chart.Annotations.OfType<CalloutAnnotation>().Single().AnchorDataPoint.YValues[0]);
         }
     }
 }
