@@ -789,11 +789,12 @@ namespace RenroZa
                     {
                         double valxT = x;
                         // For each series this takes the point nearest in X; ties go to the
-                        // earlier point.
+                        // earlier point. A point with no value (NaN) is no candidate for the anchor.
                         var i = serie.Points.Select((point, idx) => new { delta = Math.Abs(point.XValue - valxT), i = idx }).OrderBy(z => z.delta).First().i;
                         bestPoint = serie.Points[i];
 
-                        d[l_sensor.SensorName] = bestPoint;
+                        if (!double.IsNaN(bestPoint.YValues[0]))
+                            d[l_sensor.SensorName] = bestPoint;
                     }
                 }
 
@@ -857,8 +858,8 @@ namespace RenroZa
 
         /// <summary>
         /// Snaps as CreateAnnotation does: nearest in X per series, then nearest in Y among those,
-        /// but a series whose nearest point has no value (NaN) is left out. Returns null while
-        /// bFirst is set, when no series has a valued point there, or on any error.
+        /// leaving out a series whose nearest point has no value (NaN). Returns null while bFirst
+        /// is set, when no series has a valued point there, or on any error.
         /// </summary>
         public DataPoint GetNearest(double valx, double valy)
         {

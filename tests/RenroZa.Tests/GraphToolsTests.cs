@@ -293,9 +293,18 @@ namespace RenroZa.Tests
             finally { File.Delete(file); }
         }
 
-        [Fact]
-        public void RightClickAnnotationNotesEverySensorsValueAndClickingTheNoteEditsOrDeletesIt()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RightClickAnnotationNotesEverySensorsValueAndClickingTheNoteEditsOrDeletesIt(bool sensor2HasNoReadingAtTheClickedTime)
         {
+            double sensor2 = sensor2HasNoReadingAtTheClickedTime ? double.NaN : 1;
+            if (sensor2HasNoReadingAtTheClickedTime)
+            {
+                // Sensor 2's NaN is still noted, but is no candidate for the note's anchor.
+                logic.dSensors["Sensor 2"].dPairVal[20] = new CPairVal(Start.AddSeconds(20), double.NaN);
+                graph.LoadTests(new List<CAnnotation>());
+            }
             List<string> offered = null;
             Answer<SaveAnnotation>(f =>
             {
@@ -307,10 +316,11 @@ namespace RenroZa.Tests
             Mouse("MouseDown", At(20, Shown("Sensor 1", 4)), MouseButtons.Right);
             chart.ContextMenuStrip.Items[0].PerformClick();
 
-            Assert.Equal(new[] { "TimeStamp: 2026-12-01 10:00:20", "", "Sensor 1", "Value: " + N2("Sensor 1", 4) + " bar", "Sensor 2", "Value: " + N2("Sensor 2", 1) + " bar" }, offered);
+            Assert.Equal(new[] { "TimeStamp: 2026-12-01 10:00:20", "", "Sensor 1", "Value: " + N2("Sensor 1", 4) + " bar", "Sensor 2", "Value: " + N2("Sensor 2", sensor2) + " bar" }, offered);
             var note = graph.Annotations.Single();
             Assert.Equal("valve", note.name);
             Assert.Equal(Start.AddSeconds(20).ToOADate(), note.pX, 6);
+            Assert.Equal(Shown("Sensor 1", 4), note.pY);
             var box = chart.Annotations.OfType<RectangleAnnotation>().Single();
             graph.GetImage().Dispose();
             var onNote = new Point((int)Px(Area.AxisX, note.X) + 12, (int)Px(Area.AxisY, note.Y) + 12);
