@@ -827,6 +827,8 @@ namespace RenroZa
 
                 // If no series has points, bestPoint is null here, the exception is caught and the
                 // method returns null.
+                // It returns null as well when every series' nearest point at x is NaN: d is then
+                // empty and First() above throws.
                 string TimeStamp = "TimeStamp: " + DateTime.FromOADate(bestPoint.XValue).ToString("yyyy-MM-dd HH:mm:ss");
                 // Two inserts at 0 leave the timestamp first, then a blank line, then a name and
                 // value pair per sensor.
